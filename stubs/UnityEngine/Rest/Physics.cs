@@ -1,0 +1,279 @@
+// Stand-in for UnityEngine's 3D physics queries: Physics.Raycast / RaycastAll test a ray against the
+// Box, Sphere and Capsule colliders of active GameObjects whose collider is enabled, keeping only
+// those whose GameObject layer bit is in the layer mask. Hits are ordered nearest first. As in
+// Unity, a collider that the ray starts inside is not hit. A MeshCollider has no mesh here and is
+// never hit. There is no simulation (no rigidbodies, no contacts).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public struct RaycastHit
+	{
+		public Vector3 point;
+		public Vector3 normal;
+		public float distance;
+		public Collider collider;
+
+		public Transform transform { get { return collider != null ? collider.transform : null; } }
+	}
+
+	public static class Physics
+	{
+		/// <summary>Every layer but "Ignore Raycast" (2).</summary>
+		public const int DefaultRaycastLayers = ~(1 << 2);
+
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+		{
+			List<RaycastHit> hits = Cast(ray, maxDistance, layerMask);
+			hitInfo = hits.Count > 0 ? hits[0] : new RaycastHit();
+			return hits.Count > 0;
+		}
+
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance)
+		{
+			return Cast(ray, maxDistance, DefaultRaycastLayers).ToArray();
+		}
+
+		static List<RaycastHit> Cast(Ray ray, float maxDistance, int layerMask)
+		{
+			List<RaycastHit> hits = new List<RaycastHit>();
+			Vector3 dir = ray.direction.normalized;
+			if (dir == Vector3.zero)
+				return hits;
+			foreach (GameObject go in Engine.SceneObjects())
+			{
+				if (!go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0)
+					continue;
+				foreach (Component comp in go.m_Components)
+				{
+					Collider c = comp as Collider;
+					if (c != null && c.enabled)
+						Test(c, ray.origin, dir, maxDistance, hits);
+				}
+			}
+			hits.Sort((a, b) => a.distance.CompareTo(b.distance));
+			return hits;
+		}
+
+		static void Test(Collider c, Vector3 origin, Vector3 dir, float maxDistance, List<RaycastHit> hits)
+		{
+			float t;
+			Vector3 n;
+			if (c.Intersect(origin, dir, out t, out n) && t >= 0f && t <= maxDistance)
+			{
+				RaycastHit h = new RaycastHit();
+				h.collider = c;
+				h.distance = t;
+				h.point = origin + dir * t;
+				h.normal = n;
+				hits.Add(h);
+			}
+		}
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled { get; set; } = true;
+
+		/// <summary>Distance t along the unit direction where the ray enters the collider, and the
+		/// surface normal there. False if missed or if the origin is inside.</summary>
+		internal virtual bool Intersect(Vector3 origin, Vector3 dir, out float t, out Vector3 normal)
+		{
+			t = 0f;
+			normal = Vector3.zero;
+			return false;
+		}
+
+		// World point and direction to the collider's local space (inverse of position, rotation and lossyScale).
+		internal void ToLocal(Vector3 origin, Vector3 dir, out Vector3 lo, out Vector3 ld)
+		{
+			Quaternion inv = Quaternion.Inverse(transform.rotation);
+			Vector3 s = SafeScale(transform.lossyScale);
+			lo = Div(inv * (origin - transform.position), s);
+			ld = Div(inv * dir, s);
+		}
+
+		internal Vector3 PointToWorld(Vector3 local)
+		{
+			return transform.position + transform.rotation * Vector3.Scale(transform.lossyScale, local);
+		}
+
+		internal Vector3 NormalToWorld(Vector3 localNormal)
+		{
+			Vector3 s = SafeScale(transform.lossyScale);
+			return (transform.rotation * Div(localNormal, s)).normalized;
+		}
+
+		internal static Vector3 SafeScale(Vector3 s)
+		{
+			return new Vector3(s.x == 0f ? 1e-6f : s.x, s.y == 0f ? 1e-6f : s.y, s.z == 0f ? 1e-6f : s.z);
+		}
+
+		internal static Vector3 Div(Vector3 a, Vector3 b)
+		{
+			return new Vector3(a.x / b.x, a.y / b.y, a.z / b.z);
+		}
+
+		// Ray against a sphere; the entry distance, or false if missed or starting inside.
+		internal static bool RaySphere(Vector3 o, Vector3 d, Vector3 c, float r, out float t)
+		{
+			t = 0f;
+			Vector3 oc = o - c;
+			float b = Vector3.Dot(oc, d);
+			float cc = Vector3.Dot(oc, oc) - r * r;
+			if (cc <= 0f)
+				return false;
+			float h = b * b - cc;
+			if (h < 0f)
+				return false;
+			t = -b - (float)Math.Sqrt(h);
+			return t >= 0f;
+		}
+	}
+
+	/// <summary>A box of size around center, in the transform's local space.</summary>
+	public class BoxCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public Vector3 size = Vector3.one;
+
+		internal override bool Intersect(Vector3 origin, Vector3 dir, out float t, out Vector3 normal)
+		{
+			t = 0f;
+			normal = Vector3.zero;
+			Vector3 lo, ld;
+			ToLocal(origin, dir, out lo, out ld);
+			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
+			int axis = -1;
+			float sign = 0f;
+			for (int i = 0; i < 3; i++)
+			{
+				float min = center[i] - Math.Abs(size[i]) * 0.5f;
+				float max = center[i] + Math.Abs(size[i]) * 0.5f;
+				if (ld[i] == 0f)
+				{
+					if (lo[i] < min || lo[i] > max)
+						return false;
+					continue;
+				}
+				float t1 = (min - lo[i]) / ld[i];
+				float t2 = (max - lo[i]) / ld[i];
+				float s = -1f;
+				if (t1 > t2)
+				{
+					float tmp = t1; t1 = t2; t2 = tmp;
+					s = 1f;
+				}
+				if (t1 > tmin)
+				{
+					tmin = t1;
+					axis = i;
+					sign = s;
+				}
+				if (t2 < tmax)
+					tmax = t2;
+				if (tmin > tmax)
+					return false;
+			}
+			// Starting inside (or a box with no extent on the ray's axes) is no hit.
+			if (axis < 0 || tmin < 0f)
+				return false;
+			t = tmin;
+			Vector3 ln = Vector3.zero;
+			ln[axis] = sign;
+			normal = NormalToWorld(ln);
+			return true;
+		}
+	}
+
+	/// <summary>A sphere around center (local space); the radius grows with the largest scale axis.</summary>
+	public class SphereCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public float radius = 0.5f;
+
+		internal override bool Intersect(Vector3 origin, Vector3 dir, out float t, out Vector3 normal)
+		{
+			normal = Vector3.zero;
+			Vector3 s = transform.lossyScale;
+			float r = Math.Abs(radius) * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
+			Vector3 c = PointToWorld(center);
+			if (!RaySphere(origin, dir, c, r, out t))
+				return false;
+			normal = (origin + dir * t - c).normalized;
+			return true;
+		}
+	}
+
+	/// <summary>A capsule around center (local space) along direction (0 = x, 1 = y, 2 = z); the radius
+	/// grows with the larger of the two other scale axes, the height with the axis's scale.</summary>
+	public class CapsuleCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public float radius = 0.5f;
+		public float height = 2f;
+		public int direction = 1;
+
+		internal override bool Intersect(Vector3 origin, Vector3 dir, out float t, out Vector3 normal)
+		{
+			t = 0f;
+			normal = Vector3.zero;
+			Vector3 s = transform.lossyScale;
+			int ax = Mathf.Clamp(direction, 0, 2);
+			float r = Math.Abs(radius) * Math.Max(Math.Abs(s[(ax + 1) % 3]), Math.Abs(s[(ax + 2) % 3]));
+			float half = Math.Max(0f, Math.Abs(height * s[ax]) * 0.5f - r);
+			Vector3 axisLocal = Vector3.zero;
+			axisLocal[ax] = 1f;
+			Vector3 axis = (transform.rotation * axisLocal).normalized;
+			Vector3 c = PointToWorld(center);
+			Vector3 a = c - axis * half;
+			Vector3 b = c + axis * half;
+
+			// Inside test: distance from the segment.
+			float along = Mathf.Clamp(Vector3.Dot(origin - a, axis), 0f, 2f * half);
+			if ((origin - (a + axis * along)).sqrMagnitude <= r * r)
+				return false;
+
+			float best = float.PositiveInfinity;
+			// The side of the cylinder.
+			Vector3 oa = origin - a;
+			float dd = Vector3.Dot(dir, axis);
+			float od = Vector3.Dot(oa, axis);
+			Vector3 dp = dir - axis * dd;
+			Vector3 op = oa - axis * od;
+			float qa = Vector3.Dot(dp, dp);
+			if (qa > 1e-12f)
+			{
+				float qb = Vector3.Dot(op, dp);
+				float qc = Vector3.Dot(op, op) - r * r;
+				float h = qb * qb - qa * qc;
+				if (h >= 0f)
+				{
+					float tc = (-qb - (float)Math.Sqrt(h)) / qa;
+					float y = od + tc * dd;
+					if (tc >= 0f && y >= 0f && y <= 2f * half)
+						best = tc;
+				}
+			}
+			// The two end caps.
+			float ts;
+			if (RaySphere(origin, dir, a, r, out ts) && ts < best)
+				best = ts;
+			if (RaySphere(origin, dir, b, r, out ts) && ts < best)
+				best = ts;
+			if (float.IsPositiveInfinity(best))
+				return false;
+			t = best;
+			Vector3 p = origin + dir * t;
+			float k = Mathf.Clamp(Vector3.Dot(p - a, axis), 0f, 2f * half);
+			normal = (p - (a + axis * k)).normalized;
+			return true;
+		}
+	}
+
+	/// <summary>There is no mesh in this build, so a MeshCollider is never hit.</summary>
+	public class MeshCollider : Collider
+	{
+	}
+}
