@@ -954,7 +954,7 @@ public partial class InGameMenu : MonoBehaviour
                    Main.timeForThisStep = 0;
                     // Only playback is gated by the sound effects setting. The sound source is
                     // moved to the camera either way.
-                    if(Main.sFxSoundIsOn)
+                    if(Main.SFXsoundIsOn)
                     primaryClickSound.Play();
 
                 }

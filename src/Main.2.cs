@@ -67,7 +67,7 @@ public partial class Main : MonoBehaviour
         {
             checkForInternetConnection();
         }
-        zalrizoSetup();
+        chillingoSetup();
 
 
         bool haskey2 = false;

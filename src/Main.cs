@@ -178,7 +178,7 @@ public partial class Main : MonoBehaviour
 		// A value of 1 means the choice has not been logged yet. Moving it to 2 makes the event
 		// fire only once.
 		if (PlayerPrefs.GetInt ("langSelected", 0) == 1) {
-			Plugin.logEventWithParams ("LanguageSelected", LocalizationManager.CurrentLanguage);
+			Main.logEventWithParams ("LanguageSelected", LocalizationManager.CurrentLanguage);
 			PlayerPrefs.SetInt ("langSelected", 2);
 		}
 

@@ -5,20 +5,10 @@ using I2.Loc;
 /// Attaches rifles to the player and opponent soldier models before a match, picks the computer
 /// opponent's gun and stance, and prepares the locked-gun preview shown with its rank-up hint.
 /// </summary>
-public class MultiplayerScript : MonoBehaviour {
+public partial class MultiplayerScript : MonoBehaviour {
 
-    public GameObject rankUpGuns;
-    public Camera particleCamera;
-    public Canvas rankupPanelCanvas;
 
-    GameObject soldierPlayerObj; //player model
-    GameObject soldierEnemyObj; //opponent model
 
-    GameObject gunPlayerObject;
-    GameObject gunOpponentObject;
-    bool isSinglePlayer = false;
-    public int playerStoredWinsCountForCurrentMultiplayerMatch;
-    public int opponentStanceId;
 
     /// <summary>
     /// Builds both gun objects, parents them to the soldiers' right hands, then prepares the
@@ -275,7 +265,6 @@ public class MultiplayerScript : MonoBehaviour {
         InitRankUpGun();
     }
 
-    public GameObject gunRankUpObj;
     /// <summary>
     /// Shows the first gun whose unlock level the player has not passed and whose unlock message
     /// has not been flagged as shown in PlayerPrefs. A missing PlayerPrefs key reads as 0, so that

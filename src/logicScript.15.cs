@@ -4,54 +4,10 @@ using I2.Loc;
 using UnityEngine.UI;
 public partial class logicScript : MonoBehaviour 
 {
-	public GameObject menuAchievementObj;
-	public GameObject versusPageBackButton;
-	public GameObject versusThermalGO;
-	public GameObject versusPillsGO;
 
 
-	public Text vsScreenTextPlayerName;
-	public Text vsScreenTextPlayerWins;
-	public Text vsScreenTextPlayerPlays;
-	public Text vsScreenTextPlayerKills;
-	public Text vsScreenTextPlayerHealth;
-	public Text vsScreenTextPlayerPower;
-	public Text vsScreenPlayerRankNameText;
-	public Text vsScreenTextOpponentName;
-	public Text vsScreenTextOpponentWins;
-	public Text vsScreenTextOpponentPlays;
-	public Text vsScreenTextOpponentKills;
-	public Text vsScreenTextOpponentHealth;
-	public Text vsScreenTextOpponentPower;
-	public Text vsScreenOpponentRankNameText;
-	public RawImage vsScreenPlayerRankIconTexture;
 
-	public GameObject topBarCanvasPanelObj;
-	public GameObject rightPanelCanvas;
-	public Text rightPanelItemName;
-	public Text rightPanelItemNameBottom;
-	public Text rifleBarStateCostText;
-	public GameObject rifleBarCoinsTexture;
-	public GameObject rifleBarPremiumTexture;
-	public Light standingLight;
-	public Light crouchLight;
-	public Texture[] rankTextures;
 
-	Main mainScriptRef;
-	bool dontShowBackButtonForUpgradeTutorial = false;
-	float playMenuSoldierOffset = 0.0f;
-	public GameObject betaBlockerOnVideo;
-	Vector3 camRotUpg;
-	Vector3 currCamPos;
-	int gunSelectionIndex;	
-	GameObject _gun1Obj;
-	GameObject _gun2Obj;
-	GameObject _gun3Obj;
-	GameObject _gun4Obj;
-	GameObject _gun5Obj;
-	int lastSelectedGunsCost = 0;
-	int currentSelectedGunsCost=0;
-	int diffGunsCost=0;
 	/// <summary>
 	/// Shows only the rifle at gunSelectionIndex and hides the other four. It sets the name and
 	/// state text and eases the displayed price. It does nothing while the upgrades or gear page is
@@ -540,16 +496,6 @@ public partial class logicScript : MonoBehaviour
 		// frame.
 		RenderSettings.fogEndDistance += (fogEndValue - RenderSettings.fogEndDistance) * 0.99f * Time.deltaTime * 3f;
 	}
-	bool versusdatareceived;
-	float menustate_versus_timer = 0.0f;
-	bool showInsufficientPopup = false;
-	Vector3 newCamPos;
-	bool gearPageOn = false;
-	bool upgradesPageOn = false;
-	bool mainPageOn;
-	public GameObject mainBottomObject;
-	float fogEndValue;
-	float leftPanelOffset;
 	public static void handlePurchaseFailure()
 	{
 	}

@@ -450,7 +450,7 @@ public partial class logicScript : MonoBehaviour {
                     float delayFactor = 0.6f;
                     LeanTween.delayedCall(1.1f, () => 
                     {
-                        if (Main.sFxSoundIsOn)
+                        if (Main.SFXsoundIsOn)
                         {
                             playCanvas.GetComponent<AudioSource>().Play();
                         }

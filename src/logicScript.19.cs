@@ -33,9 +33,9 @@ public partial class logicScript : MonoBehaviour
             buyUpgradeTutorialBuyClicked = true;
             // The tutorial scope delivery deducts the fixed W1_SCOPE price with no balance check,
             // so the cash total can go below zero here.
-            Main.SetTotalCash(Main.GetTotalCash() - UpgradeTimers.PremiumCurrencyData[(int)UpgradeID.W1_SCOPE]);
-            Main.playerStats.SetTotalExpenditurePremium(Main.playerStats.GetTotalExpenditurePremium() + UpgradeTimers.PremiumCurrencyData[(int)UpgradeID.W1_SCOPE]);
-            Main.playerStats.SetTotalExpenditurePremiumDeliveries(Main.playerStats.GetTotalExpenditurePremiumDeliveries() + UpgradeTimers.PremiumCurrencyData[(int)UpgradeID.W1_SCOPE]);
+            Main.SetTotalCash(Main.GetTotalCash() - UpgradeTimers.PremiumCurrencyData[(int)UpgradeTimers.UpgradeTimerEnums.GUN1_SCOPE1]);
+            Main.playerStats.SetTotalExpenditurePremium(Main.playerStats.GetTotalExpenditurePremium() + UpgradeTimers.PremiumCurrencyData[(int)UpgradeTimers.UpgradeTimerEnums.GUN1_SCOPE1]);
+            Main.playerStats.SetTotalExpenditurePremiumDeliveries(Main.playerStats.GetTotalExpenditurePremiumDeliveries() + UpgradeTimers.PremiumCurrencyData[(int)UpgradeTimers.UpgradeTimerEnums.GUN1_SCOPE1]);
 
             Vector3 screenWorldToPos = topBarCurrencyText.transform.position;
             // The scope tutorial shifts the pop's target by 0.2, while the barrel tutorial shifts
@@ -50,7 +50,7 @@ public partial class logicScript : MonoBehaviour
             Main.variablesDictionary.Add("Days since install", Main.playerStats.GetDaysSinceInstall().ToString());
             Main.variablesDictionary.Add("Total sessions", Main.playerStats.GetTotalSessions().ToString());
             Main.variablesDictionary.Add("Total Matches", Main.playerStats.GetTotalGamesPlayed().ToString());
-            Main.variablesDictionary.Add("Transaction Amount", UpgradeTimers.PremiumCurrencyData[(int)UpgradeID.W1_SCOPE].ToString());
+            Main.variablesDictionary.Add("Transaction Amount", UpgradeTimers.PremiumCurrencyData[(int)UpgradeTimers.UpgradeTimerEnums.GUN1_SCOPE1].ToString());
             // The item id uses the index before the increment that follows, so the first delivery
             // reports level 1 while the index moves from 0 to 1.
             Main.CallToFuseBox("Deliver Upgrade Component", "Item Id", Main.GetGunName(Main.GetCurrentEquippedGunId()) + " Scope " + (upgrade_scopeIndex + 1));
@@ -66,9 +66,9 @@ public partial class logicScript : MonoBehaviour
         else if (tutorialUpgradeTimerOn)
         {
             buyUpgradeTutorialBuyClicked = true;
-            Main.SetTotalCash(Main.GetTotalCash() - UpgradeTimers.PremiumCurrencyData[(int)UpgradeID.W1_BARREL_L1]);
-            Main.playerStats.SetTotalExpenditurePremium(Main.playerStats.GetTotalExpenditurePremium() + UpgradeTimers.PremiumCurrencyData[(int)UpgradeID.W1_BARREL_L1]);
-            Main.playerStats.SetTotalExpenditurePremiumDeliveries(Main.playerStats.GetTotalExpenditurePremiumDeliveries() + UpgradeTimers.PremiumCurrencyData[(int)UpgradeID.W1_BARREL_L1]);
+            Main.SetTotalCash(Main.GetTotalCash() - UpgradeTimers.PremiumCurrencyData[(int)UpgradeTimers.UpgradeTimerEnums.GUN1_BARREL1]);
+            Main.playerStats.SetTotalExpenditurePremium(Main.playerStats.GetTotalExpenditurePremium() + UpgradeTimers.PremiumCurrencyData[(int)UpgradeTimers.UpgradeTimerEnums.GUN1_BARREL1]);
+            Main.playerStats.SetTotalExpenditurePremiumDeliveries(Main.playerStats.GetTotalExpenditurePremiumDeliveries() + UpgradeTimers.PremiumCurrencyData[(int)UpgradeTimers.UpgradeTimerEnums.GUN1_BARREL1]);
 
             Vector3 screenWorldToPos = topBarCurrencyText.transform.position;
             screenWorldToPos.x = screenWorldToPos.x - 50;
@@ -79,7 +79,7 @@ public partial class logicScript : MonoBehaviour
             Main.variablesDictionary.Add("Days since install", Main.playerStats.GetDaysSinceInstall().ToString());
             Main.variablesDictionary.Add("Total sessions", Main.playerStats.GetTotalSessions().ToString());
             Main.variablesDictionary.Add("Total Matches", Main.playerStats.GetTotalGamesPlayed().ToString());
-            Main.variablesDictionary.Add("Transaction Amount", UpgradeTimers.PremiumCurrencyData[(int)UpgradeID.W1_BARREL_L1].ToString());
+            Main.variablesDictionary.Add("Transaction Amount", UpgradeTimers.PremiumCurrencyData[(int)UpgradeTimers.UpgradeTimerEnums.GUN1_BARREL1].ToString());
             Main.CallToFuseBox("Deliver Upgrade Component", "Item Id", Main.GetGunName(Main.GetCurrentEquippedGunId()) + " Barrel " + (upgrade_barrelIndex + 1));
 
             upgrade_barrelIndex += 1;

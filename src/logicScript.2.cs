@@ -24,10 +24,7 @@ public partial class logicScript : MonoBehaviour {
 	/// </summary>
 	private int version = 242;
 	
-	private string reward_id = string.Empty;
 	
-	private string reward_type = string.Empty;
-	private string reward_amt = string.Empty;
 	private string reward_claimed = string.Empty;
 	
 	private string rankText = "Corporal";

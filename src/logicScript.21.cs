@@ -801,7 +801,7 @@ public partial class logicScript : MonoBehaviour {
 		// The preference is written before handleLogicsMusic runs, because that method reads
 		// PlayerPrefs, not the toggle.
 		PlayerPrefs.SetInt("MusicSoundIsOn", musicToggle.isOn?1:0);
-		Main.musicSoundIsOn = musicToggle.isOn;
+		Main.MusicsoundIsOn = musicToggle.isOn;
 		handleLogicsMusic ();
 
 	}
@@ -812,7 +812,7 @@ public partial class logicScript : MonoBehaviour {
 		}
 
 		PlayerPrefs.SetInt("SFXSoundIsOn", sfxToggle.isOn?1:0);
-		Main.sFxSoundIsOn = sfxToggle.isOn;
+		Main.SFXsoundIsOn = sfxToggle.isOn;
 		handleLogicsSFX ();
 	}
 
@@ -820,7 +820,7 @@ public partial class logicScript : MonoBehaviour {
 		primaryClickSound.Play ();
 
 		PlayerPrefs.SetInt("VOSoundIsOn", voToggle.isOn?1:0);
-		Main.voSoundIsOn = voToggle.isOn;
+		Main.VOsoundIsOn = voToggle.isOn;
 		handleLogicsVO ();
 
 	}
@@ -975,9 +975,9 @@ public partial class logicScript : MonoBehaviour {
 		musicToggle.isOn = PlayerPrefs.GetInt ("MusicSoundIsOn") == 1 ? true : false;
 		voToggle.isOn = PlayerPrefs.GetInt ("VOSoundIsOn") == 1 ? true : false;
 
-		Main.sFxSoundIsOn = PlayerPrefs.GetInt ("SFXSoundIsOn") == 1 ? true : false;
-		Main.musicSoundIsOn = PlayerPrefs.GetInt ("MusicSoundIsOn") == 1 ? true : false;
-		Main.voSoundIsOn = PlayerPrefs.GetInt ("VOSoundIsOn") == 1 ? true : false;
+		Main.SFXsoundIsOn = PlayerPrefs.GetInt ("SFXSoundIsOn") == 1 ? true : false;
+		Main.MusicsoundIsOn = PlayerPrefs.GetInt ("MusicSoundIsOn") == 1 ? true : false;
+		Main.VOsoundIsOn = PlayerPrefs.GetInt ("VOSoundIsOn") == 1 ? true : false;
 
 
 		handleLogicsSFX ();

@@ -106,7 +106,7 @@ public partial class logicScript : MonoBehaviour {
 		// Marks that the player has chosen a language, even when the index fell to the default
 		// case.
 		PlayerPrefs.SetInt ("langSelected", 1);
-		Plugin.logEventWithParams ("LanguageSelectedReset", LocalizationManager.CurrentLanguage);
+		Main.logEventWithParams ("LanguageSelectedReset", LocalizationManager.CurrentLanguage);
 	}
 
 
