@@ -1,8 +1,9 @@
 // Stand-in for Prime31's Google Play Game Services real-time multiplayer: GPGMultiplayer,
 // GPGMultiplayerManager (its events), GPGRoom, GPGRoomUpdateStatus, GPGMultiplayerParticipant.
-// Rooms go through GPGMultiplayer.roomService (IGPGRoomService), which the program may set to a relay
-// (the stand-in server). Without one, createRoomProgrammatically reports on the next frame that the
-// room could not be created, and messages go nowhere.
+// Rooms go through GPGMultiplayer.roomService (IGPGRoomService), which the program may set; when it is
+// unset and the environment variable GAME_SERVER_URL is set, the stand-in server's relay (GPGRelay) is
+// used. With neither, createRoomProgrammatically reports on the next frame that the room could not be
+// created, and messages go nowhere.
 // Events are plain static delegates, so a room service (or a test) can raise them; a service that runs
 // on another thread hands its reports to GPGMultiplayerManager.post, which raises them on the next frame.
 // Engine.Reset drops the handlers (roomService stays).
@@ -40,13 +41,16 @@ namespace Prime31
 
 	public static class GPGMultiplayer
 	{
-		/// <summary>The room relay; null (the default): no rooms.</summary>
+		/// <summary>The room relay; null (the default): the relay at GAME_SERVER_URL if set, else no rooms.</summary>
 		public static IGPGRoomService roomService;
+
+		static IGPGRoomService service { get { return roomService ?? GPGRelay.FromEnvironment(); } }
 
 		public static void createRoomProgrammatically(int minAutoMatchPlayers, int maxAutoMatchPlayers, long exclusiveBitMask, int variant)
 		{
-			if (roomService != null) {
-				roomService.createRoom(minAutoMatchPlayers, maxAutoMatchPlayers, exclusiveBitMask, variant);
+			IGPGRoomService s = service;
+			if (s != null) {
+				s.createRoom(minAutoMatchPlayers, maxAutoMatchPlayers, exclusiveBitMask, variant);
 				return;
 			}
 			PluginLoop.Later(() => {
@@ -62,22 +66,26 @@ namespace Prime31
 
 		public static void sendReliableRealtimeMessageToAll(byte[] message)
 		{
-			if (roomService != null) roomService.sendToAll(message, true);
+			IGPGRoomService s = service;
+			if (s != null) s.sendToAll(message, true);
 		}
 
 		public static void sendUnreliableRealtimeMessageToAll(byte[] message)
 		{
-			if (roomService != null) roomService.sendToAll(message, false);
+			IGPGRoomService s = service;
+			if (s != null) s.sendToAll(message, false);
 		}
 
 		public static void leaveRoom()
 		{
-			if (roomService != null) roomService.leaveRoom();
+			IGPGRoomService s = service;
+			if (s != null) s.leaveRoom();
 		}
 
 		public static string getCurrentPlayerParticipantId()
 		{
-			return roomService != null ? roomService.participantId : "";
+			IGPGRoomService s = service;
+			return s != null ? s.participantId : "";
 		}
 	}
 
