@@ -143,14 +143,14 @@ public class BotAI : MonoBehaviour {
                 return;
               }
               ShootPlayer();
-              // aiCapacity is the number of shots left before a reload; it is only refilled by
-              // SelectAILevelVer2.
+              // aiCapacity is the number of shots left before a reload.
               aiCapacity--;
-              // Once the magazine is empty every later shot waits aiReloadTime, because aiCapacity
-              // stays at or below zero.
+              // Once the magazine is empty the next shot waits aiReloadTime, and the magazine is
+              // refilled to the level's capacity.
               if(aiCapacity <= 0)
               {              	
               	nextKillTime += aiReloadTime;
+              	aiCapacity = Main.capacityArray[Main.currentAILevel];
               }
               else
               {              	

@@ -81,9 +81,9 @@ public class FeedbackTextPops : MonoBehaviour {
         { pillPanelText.text = "" + noOfPills; }
 
         //Update and tween panel transform
-        pillPanelText.transform.position = startPos;
+        pillPanel.transform.position = startPos;
 
-        LeanTween.move(pillPanelText.gameObject, endPos, 1.0f).setEase(LeanTweenType.easeInCirc);
+        LeanTween.move(pillPanel.gameObject, endPos, 1.0f).setEase(LeanTweenType.easeInCirc);
 
         LeanTween.scale(pillPanel.gameObject, new Vector3(0.5f, 0.5f, 0.5f), 1.1f).setEase(LeanTweenType.easeInQuad).setOnComplete(
             () =>

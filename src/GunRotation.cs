@@ -62,9 +62,9 @@ public class GunRotation : MonoBehaviour
 			}
 			if(currentPosition.x - startPosition.x > Screen.width * 0.005f)
 			{
-				// The divisor depends on the current y; y is 0 it divides by zero, and when y is
-				// negative the rightward step turns the other way.
-				currentRotation.y += swipeFactorRight * (currentPosition.x - startPosition.x)/(currentRotation.y*2);
+				// The mirror of the left swipe: the divisor grows as y rises, so each rightward step
+				// tilts less as the weapon nears the 8 limit.
+				currentRotation.y += swipeFactorRight * (currentPosition.x - startPosition.x)/((2.2f+currentRotation.y)*2);
 				if(currentRotation.y>8){
 					currentRotation.y= 8;
 					paused = true;
@@ -175,7 +175,7 @@ public class GunRotation : MonoBehaviour
 					}
 					if(currentPosition.x - startPosition.x > Screen.width * 0.005f)
 					{
-						currentRotation.y += swipeFactorRight * (currentPosition.x - startPosition.x)/(currentRotation.y*2);
+						currentRotation.y += swipeFactorRight * (currentPosition.x - startPosition.x)/((2.2f+currentRotation.y)*2);
 						if(currentRotation.y>8){
 							currentRotation.y= 8;
 							paused = true;

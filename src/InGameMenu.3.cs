@@ -596,7 +596,7 @@ public partial class InGameMenu : MonoBehaviour {
 					if (fireViewRect.Contains(touchPosition) && touches[i].phase == TouchPhase.Began)
 					{
 						if(Main.tutorialOn){
-							if(tutorialInternalId==TUT_FIRE_BUTTON || (tutorialInternalId==TUT_USE_PILL && Main.steadyPillOn)){
+							if(tutorialId==TUT_FIRE_BUTTON || (tutorialId==TUT_USE_PILL && Main.steadyPillOn)){
 								_fireButtonClicked = true;
 							}else{
 								// In the tutorial, a fire tap outside the allowed steps returns at

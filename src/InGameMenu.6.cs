@@ -200,7 +200,7 @@ public partial class InGameMenu :  MonoBehaviour {
 							// During the fire-button and pill tutorial steps, both axes aim at
 							// _quadPt0, the zero wind and distance mark, whatever the live offsets
 							// are.
-							if(tutorialInternalId == TUT_FIRE_BUTTON || tutorialInternalId == TUT_USE_PILL)
+							if(tutorialId == TUT_FIRE_BUTTON || tutorialId == TUT_USE_PILL)
 							{
 								scopePoint	=Camera.main.WorldToScreenPoint(_quadPt0.transform.position);
 								binoPoint   = Camera.main.WorldToScreenPoint(_quadPt0.transform.position);
@@ -309,7 +309,7 @@ public partial class InGameMenu :  MonoBehaviour {
 							multiplayerScriptRef.showFireFeedback = true;
 							Vector3 scopePoint = new Vector3(0,0,0) ;
 							Vector3 binoPoint = new Vector3(0,0,0) ;
-							if(tutorialInternalId == TUT_FIRE_BUTTON || tutorialInternalId == TUT_USE_PILL)
+							if(tutorialId == TUT_FIRE_BUTTON || tutorialId == TUT_USE_PILL)
 							{
 								scopePoint	=Camera.main.WorldToScreenPoint(_quadPt0.transform.position);
 								binoPoint   = Camera.main.WorldToScreenPoint(_quadPt0.transform.position);

@@ -298,6 +298,8 @@ public partial class logicScript : MonoBehaviour
 						Main.noOfUpgrades = PlayerPrefs.GetInt ("UpgradesNos") + 1;
 						PlayerPrefs.SetInt ("UpgradesNos", Main.noOfUpgrades);
 						Main.AccessoriesOwned[upgrade_accessoriesIndex] = 1;
+						// Tells the timer system this tier was delivered, before the index moves on.
+						UpgradeTimers.ItemBought (GetCurrentItemSelectedUpgradeTimerId ());
 						upgrade_accessoriesIndex++;
 						// Accessory slot 1 is granted with slot 0. Buying slot 0 marks 0 and 1
 						// owned and moves the index from 0 to 2.
@@ -307,9 +309,6 @@ public partial class logicScript : MonoBehaviour
 						}
 						lastPanelId = upgrade_accessoriesIndex;
 						rightPanelEquipButtonClicked = false;
-						// Tells the timer system the item was delivered, after ownership and the
-						// index are updated.
-						UpgradeTimers.ItemBought (GetCurrentItemSelectedUpgradeTimerId ());
 					}
 					showPurchaseAnim = true;
 					showpurchaseanimtime = 0f;
@@ -377,10 +376,10 @@ public partial class logicScript : MonoBehaviour
 						Main.noOfUpgrades = PlayerPrefs.GetInt ("UpgradesNos") + 1;
 						PlayerPrefs.SetInt ("UpgradesNos", Main.noOfUpgrades);
 						Main.StanceOwned[upgrade_stanceIndex] = 1;
+						UpgradeTimers.ItemBought (GetCurrentItemSelectedUpgradeTimerId ());
 						upgrade_stanceIndex++;
 						lastPanelId = upgrade_stanceIndex;
 						rightPanelEquipButtonClicked = false;
-						UpgradeTimers.ItemBought (GetCurrentItemSelectedUpgradeTimerId ());
 					}
 					showPurchaseAnim = true;
 					showpurchaseanimtime = 0f;
@@ -449,10 +448,10 @@ public partial class logicScript : MonoBehaviour
 							PlayerPrefs.SetInt("IAPPurchaseActivated", 0);
 						}
 						mainScriptRef.ArmorOwnedData [upgrade_packIndex, Main.Armor_BODY] = 1;
+						UpgradeTimers.ItemBought (GetCurrentItemSelectedUpgradeTimerId ());
 						upgrade_packIndex++;
 						lastPanelId = upgrade_packIndex;
 						rightPanelEquipButtonClicked = false;
-						UpgradeTimers.ItemBought (GetCurrentItemSelectedUpgradeTimerId ());
 					}
 					showPurchaseAnim = true;
 					showpurchaseanimtime = 0f;
@@ -512,10 +511,10 @@ public partial class logicScript : MonoBehaviour
 							PlayerPrefs.SetInt("IAPPurchaseActivated", 0);
 						}
 						mainScriptRef.ArmorOwnedData [upgrade_helmetIndex, Main.Armor_HEAD] = 1;
+						UpgradeTimers.ItemBought (GetCurrentItemSelectedUpgradeTimerId ());
 						upgrade_helmetIndex++;
 						lastPanelId = upgrade_helmetIndex;
 						rightPanelEquipButtonClicked = false;
-						UpgradeTimers.ItemBought (GetCurrentItemSelectedUpgradeTimerId ());
 					}
 					showPurchaseAnim = true;
 					showpurchaseanimtime = 0f;
@@ -574,10 +573,10 @@ public partial class logicScript : MonoBehaviour
 						}
 						doOnceStoreHealthVal = true;
 						mainScriptRef.ArmorOwnedData [upgrade_kneeIndex, Main.Armor_LIMBS] = 1;
+						UpgradeTimers.ItemBought (GetCurrentItemSelectedUpgradeTimerId ());
 						upgrade_kneeIndex++;
 						lastPanelId = upgrade_kneeIndex;
 						rightPanelEquipButtonClicked = false;
-						UpgradeTimers.ItemBought (GetCurrentItemSelectedUpgradeTimerId ());
 					}
 					showPurchaseAnim = true;
 					showpurchaseanimtime = 0f;
@@ -923,9 +922,9 @@ public partial class logicScript : MonoBehaviour
 
 						if(indexOfHit == MENU_SKIN) {
 							upgrade_skinIndex++;
-							// The index cannot go past tier 2 for skins or tier 11 for other parts
-							// (12 tiers at most). Once at the cap it stays there, and the count
-							// check above blocks further buys.
+							// The index cannot go past tier 2 for skins or 12 for other parts
+							// (12 tiers at most, so 12 means all bought). Once at the cap it stays
+							// there, and the count check above blocks further buys.
 							if(upgrade_skinIndex > 2)
 								upgrade_skinIndex = 2;
 							lastPanelId = upgrade_skinIndex;
@@ -933,8 +932,8 @@ public partial class logicScript : MonoBehaviour
 						}
 						if(indexOfHit == MENU_CLIP){
 							upgrade_clipIndex++;
-							if(upgrade_clipIndex > 11)
-								upgrade_clipIndex = 11;
+							if(upgrade_clipIndex > 12)
+								upgrade_clipIndex = 12;
 							lastPanelId = upgrade_clipIndex;
 							SetUpgrade(MENU_CLIP);
 							Main.menuAchievements.SetAchievement(Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_UPGRADE_CLIP); 
@@ -951,8 +950,8 @@ public partial class logicScript : MonoBehaviour
 						}
 						if(indexOfHit == MENU_SCOPE){
 							upgrade_scopeIndex++;
-							if(upgrade_scopeIndex > 11)
-								upgrade_scopeIndex = 11;
+							if(upgrade_scopeIndex > 12)
+								upgrade_scopeIndex = 12;
 							lastPanelId = upgrade_scopeIndex;
 							SetUpgrade(MENU_SCOPE);
 							Main.menuAchievements.SetAchievement(Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_UPGRADE_SCOPE); 
@@ -966,8 +965,8 @@ public partial class logicScript : MonoBehaviour
 						}
 						if(indexOfHit == MENU_BARREL){
 							upgrade_barrelIndex++;
-							if(upgrade_barrelIndex > 11)
-								upgrade_barrelIndex = 11;
+							if(upgrade_barrelIndex > 12)
+								upgrade_barrelIndex = 12;
 							lastPanelId = upgrade_barrelIndex;
 							SetUpgrade(MENU_BARREL);
 							Main.menuAchievements.SetAchievement(Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_UPGRADE_BARREL); 
@@ -981,8 +980,8 @@ public partial class logicScript : MonoBehaviour
 						}
 						if(indexOfHit == MENU_BULLET){
 							upgrade_bulletIndex++;
-							if(upgrade_bulletIndex > 11)
-								upgrade_bulletIndex = 11;
+							if(upgrade_bulletIndex > 12)
+								upgrade_bulletIndex = 12;
 							lastPanelId = upgrade_bulletIndex;
 							SetUpgrade(MENU_BULLET);
 							Main.menuAchievements.SetAchievement(Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_UPGRADE_BULLET); 

@@ -128,8 +128,9 @@ public partial class Main : MonoBehaviour
 		{ 1000, 1000, 1000, 1000, 25 },
 		{ 1500, 1500, 1500, 1500, 30 }
 	};
-	// Coin price of each gun; the rifle tutorial shows 5000 for the Acepoint (logicScript.7).
-	public static int[] GunsCost = { 5000, 10000, 25000, 50000, 100000 };
+	// Price of each gun: coins, but cash for GUN_MM and GUN_T7 (LogicScript.11); the rifle tutorial
+	// shows 5000 for the Acepoint (logicScript.7), LogicScript.11 a cash cost of 500.
+	public static int[] GunsCost = { 5000, 10000, 250, 50000, 500 };
 	// Rank that unlocks each gun.
 	public static int[] gunLockLevels = { 0, 2, 5, 8, 10 };
 	// Gun model position per gun and stance before it is parented to the hand.
@@ -609,6 +610,7 @@ public partial class Main : MonoBehaviour
 	public static float stabilityMinXAxisVal = 0.1f;
 	public static float stabilityMaxXAxisVal = 0.5f;
 	public static float stabilityMinYAxisVal = 0.1f;
+	public static float stabilityMaxYAxisVal = 0.5f;
 	public static float stabilityRotSpeed;
 	public static float currentStabilityXVal;
 	public static float currentStabilityYVal;

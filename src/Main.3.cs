@@ -572,8 +572,8 @@ public partial class Main : MonoBehaviour
 		
 		string accessoryProps = string.Empty;
 		accessoryProps = accessoryProps + PlayerPrefs.GetInt ("AccessoryThermal") + ",";
-		accessoryProps = accessoryProps + PlayerPrefs.GetInt ("AccessorySpotter") + ",";
 		accessoryProps = accessoryProps + PlayerPrefs.GetInt ("AccessoryIntel") + ",";
+		accessoryProps = accessoryProps + PlayerPrefs.GetInt ("AccessorySpotter") + ",";
 		
 		playerHealth = GetPlayerHealth ();
 		playerPower = GetPower (GetCurrentEquippedGunId ());
@@ -725,7 +725,10 @@ public partial class Main : MonoBehaviour
 		showNoGameCenter = true;
 		
 		if (error.Contains ("SERVICE_VERSION_UPDATE_REQUIRED")) {
-			
+			// Play Games cannot be used on this device: as in the editor (logicScript's logo), there
+			// is no profile to restore, and the menu goes on without it, its buttons hidden.
+			showNoGameCenter = false;
+			restoreCancel = true;
 		} else {
 			if (!PlayGameServices.isSignedIn ()) {
 				PlayGameServices.authenticate ();

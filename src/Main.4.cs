@@ -182,6 +182,7 @@ void initEssentials() {
         if (!regId.Equals(PlayerPrefs.GetString("NotifID"))) {
             PlayerPrefs.SetString("NotifID", regId);
         }
+        getAdOrder();
     };
     Prime31.GoogleCloudMessagingManager.notificationReceivedEvent += notificationReceivedEvent;
     interstitialAd = new AudienceNetwork.InterstitialAd("YOUR_FB_INTERSTITIAL_PLACEMENT_ID");
@@ -549,7 +550,7 @@ public static string getProductTitle(int productID) {
     if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
         for (int i = 0; i < PlayerPrefs.GetInt("Products"); i++) {
             if (PlayerPrefs.GetString("ProductIds" + i).Equals(androidSKUs[productID])) {
-                return " " + PlayerPrefs.GetString("ProductPrices" + i);
+                return " " + PlayerPrefs.GetString("ProductTitles" + i);
             }
         }
     }

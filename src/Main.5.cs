@@ -569,7 +569,7 @@ public partial class Main : MonoBehaviour {
 		int timeInSecsLoc = 10;
 		int rngNo = 0;
 
-		int oneHour = 60;
+		int oneHour = 3600;
 
 		switch (param) {
 		case 0:

@@ -56,6 +56,7 @@ public partial class Main : MonoBehaviour
 
 		checkForInternetConnection ();
 
+		registerPlayServicesListeners ();
 		chillingoSetup ();
 
 		bool found = false;
@@ -167,7 +168,7 @@ public partial class Main : MonoBehaviour
 		PlayerPrefs.SetString("ProductDescriptions11","A mountain of gold to use in-game");
 		PlayerPrefs.SetString("ProductCurrencyCode11","$");
 
-		PlayerPrefs.SetInt("Products",11);
+		PlayerPrefs.SetInt("Products",12);
 
 		if (!PlayerPrefs.HasKey ("MusicSoundIsOn")) {
 			PlayerPrefs.SetInt ("MusicSoundIsOn", 1);

@@ -65,7 +65,7 @@ public class ModeSelection : MonoBehaviour {
 			// chosen mode. Both buttons go through "LoadingScene", which loads whatever
 			// LoadManager.sceneToLoad names.
 			mainScriptRef.SetSinglePlayer(true);
-			LoadManager.sceneToLoad = "Multiplayer";
+			LoadManager.sceneToLoad = "MultiPlayer";
 			Application.LoadLevel ("LoadingScene");
 		}
 		if (GUI.Button(new Rect(button2_x, Screen.height * 0.4f, box_x, Screen.height * 0.1f), "MultiPlayer", sPmPTextStyle)) 

@@ -480,7 +480,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 		// set.
 		doOnceForwardCalcForCloseCam = true;
 
-		if (!bulletObj.activeSelf) {
+		if (bulletObj.activeSelf) {
 			bulletObj.SetActive (false);
 		}
 		
@@ -1460,7 +1460,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 			minVal = Main.stabilityMinXAxisVal;
 			maxVal = Main.stabilityMaxXAxisVal;
 			minValY = Main.stabilityMinYAxisVal;
-			maxValY = Main.stabilityMinYAxisVal;
+			maxValY = Main.stabilityMaxYAxisVal;
 			
 			SetStabilityMatches ();
 			// Higher scope FOV widens the sway per match. At FOV 10 this adds (10 − 1) / 9 × 0.03
@@ -1560,14 +1560,11 @@ public class MultiPlayerCamera : MonoBehaviour {
 
 			if(Main.GunsOwnedData[Main.GetCurrentGunId(),Main.STABILTY,11]==1) {
 				Main.maxStabilityMatches = Main.stabilityMaxMatchesT7[12];
-			}
-			if(Main.GunsOwnedData[Main.GetCurrentGunId(),Main.STABILTY,10]==1) {
+			}else if(Main.GunsOwnedData[Main.GetCurrentGunId(),Main.STABILTY,10]==1) {
 				Main.maxStabilityMatches = Main.stabilityMaxMatchesT7[11];
-			}
-			if(Main.GunsOwnedData[Main.GetCurrentGunId(),Main.STABILTY,9]==1) {
+			}else if(Main.GunsOwnedData[Main.GetCurrentGunId(),Main.STABILTY,9]==1) {
 				Main.maxStabilityMatches = Main.stabilityMaxMatchesT7[10];
-			}
-			if(Main.GunsOwnedData[Main.GetCurrentGunId(),Main.STABILTY,8]==1) {
+			}else if(Main.GunsOwnedData[Main.GetCurrentGunId(),Main.STABILTY,8]==1) {
 				Main.maxStabilityMatches = Main.stabilityMaxMatchesT7[9];
 			}else 
 			if(Main.GunsOwnedData[Main.GetCurrentGunId(),Main.STABILTY,7]==1) {

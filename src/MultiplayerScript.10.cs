@@ -130,7 +130,7 @@ public partial class MultiplayerScript : MonoBehaviour {
             else if (playerStoredWinsCountForCurrentMultiplayerMatch < 27) { // STAND STANCE
                 opponentStanceId = Main.STANCE_STAND;
             }
-            else if (Main.playerStats.GetTotalWins() < 34) { //STAND & CROUCH STANCE
+            else if (playerStoredWinsCountForCurrentMultiplayerMatch < 34) { //STAND & CROUCH STANCE
                 int pickedRandomNumber = UnityEngine.Random.Range(0, 3);
                 if (pickedRandomNumber == 1) // STAND STANCE
                     opponentStanceId = Main.STANCE_STAND;

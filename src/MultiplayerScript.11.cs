@@ -540,10 +540,12 @@ public partial class MultiplayerScript : MonoBehaviour
 		newScoreComeBackKill = false;
 		newScorefastestKill = false;
 	
-		// roundsTimer has three slots, one per round.
+		// roundsTimer has five slots; rounds one to three are stored at 2, 3 and 4.
 		roundsTimer[0] = 0.0f;
 		roundsTimer[1] = 0.0f;
 		roundsTimer[2] = 0.0f;
+		roundsTimer[3] = 0.0f;
+		roundsTimer[4] = 0.0f;
 		
 	}
 	
@@ -672,8 +674,8 @@ public partial class MultiplayerScript : MonoBehaviour
 		Main.showBloodForPlayer = true;
 		Main.showOpponentShootSpark = true;
 		
-		// Integer Random.Range excludes its upper bound, so randomPart is 0 to 4.
-		int randomPart = UnityEngine.Random.Range(0, 5);
+		// Integer Random.Range excludes its upper bound, so randomPart is 0 to 11.
+		int randomPart = UnityEngine.Random.Range(0, 12);
 		if (randomPart==0)
 		{
 			inGameMenuRefScript.setHitBodyArea(0, "Lf_Thighs");

@@ -55,13 +55,13 @@ public partial class MultiplayerScript: MonoBehaviour
                 }
             }
 
-            // Reuses k from the scope pass, so the barrel result depends on that value as well as
-            // on this loop.
+            // k is reset, so the barrel shown follows barrel ownership alone.
+            k = -1;
             cameraGunAcePointBarrels[0].SetActive(true);
             for (int j = 0; j < 3; j++)
             {
                 cameraGunAcePointBarrels[j + 1].SetActive(false);
-                if (Main.GunsOwnedData[Main.GUN_AP, Main.SCOPE, j] == 1)
+                if (Main.GunsOwnedData[Main.GUN_AP, Main.BARREL, j] == 1)
                 {
                     k = j;
                 }
@@ -115,11 +115,12 @@ public partial class MultiplayerScript: MonoBehaviour
                 }
             }
 
+            k = -1;
             cameraGunScottBarrels[0].SetActive(true);
             for (int j = 0; j < 5; j++)
             {
                 cameraGunScottBarrels[j + 1].SetActive(false);
-                if (Main.GunsOwnedData[Main.GUN_SSX, Main.SCOPE, j] == 1)
+                if (Main.GunsOwnedData[Main.GUN_SSX, Main.BARREL, j] == 1)
                 {
                     k = j;
                 }
@@ -170,11 +171,12 @@ public partial class MultiplayerScript: MonoBehaviour
                 }
             }
 
+            k = -1;
             cameraGunMarksManBarrels[0].SetActive(true);
             for (int j = 0; j < 7; j++)
             {
                 cameraGunMarksManBarrels[j + 1].SetActive(false);
-                if (Main.GunsOwnedData[Main.GUN_MM, Main.SCOPE, j] == 1)
+                if (Main.GunsOwnedData[Main.GUN_MM, Main.BARREL, j] == 1)
                 {
                     k = j;
                 }
@@ -227,11 +229,12 @@ public partial class MultiplayerScript: MonoBehaviour
             }
 
 
+            k = -1;
             cameraGunWeidmannBarrels[0].SetActive(true);
             for (int j = 0; j < 9; j++)
             {
                 cameraGunWeidmannBarrels[j + 1].SetActive(false);
-                if (Main.GunsOwnedData[Main.GUN_WM, Main.SCOPE, j] == 1)
+                if (Main.GunsOwnedData[Main.GUN_WM, Main.BARREL, j] == 1)
                 {
                     k = j;
                 }
@@ -284,11 +287,12 @@ public partial class MultiplayerScript: MonoBehaviour
             }
 
 
+            k = -1;
             cameraGunT7Barrels[0].SetActive(true);
             for (int j = 0; j < 12; j++)
             {
                 cameraGunT7Barrels[j + 1].SetActive(false);
-                if (Main.GunsOwnedData[Main.GUN_T7, Main.SCOPE, j] == 1)
+                if (Main.GunsOwnedData[Main.GUN_T7, Main.BARREL, j] == 1)
                 {
                     k = j;
                 }
@@ -506,7 +510,7 @@ public partial class MultiplayerScript: MonoBehaviour
 					// three entries.
 					name1.text = System.Uri.UnescapeDataString( mainScriptRef.lstFriendsWeekly[currentplayerIndex-2].playerName);
 					wins1.text = ""+mainScriptRef.lstFriendsWeekly[currentplayerIndex-2].playerWins;
-					rank1.text = ""+(currentplayerIndex-2);
+					rank1.text = ""+(currentplayerIndex-1);
 					Facebook.instance.fetchProfileImageForUserId(System.Uri.UnescapeDataString(mainScriptRef.lstFriendsWeekly[currentplayerIndex-2].playerID), (tex) => {
 						if (tex != null)
 						{
@@ -515,7 +519,7 @@ public partial class MultiplayerScript: MonoBehaviour
 					});
 					name2.text = System.Uri.UnescapeDataString( mainScriptRef.lstFriendsWeekly[currentplayerIndex-1].playerName);
 					wins2.text = ""+mainScriptRef.lstFriendsWeekly[currentplayerIndex-1].playerWins;
-					rank2.text = ""+(currentplayerIndex-1);
+					rank2.text = ""+currentplayerIndex;
 					Facebook.instance.fetchProfileImageForUserId(System.Uri.UnescapeDataString(mainScriptRef.lstFriendsWeekly[currentplayerIndex-1].playerID), (tex) => {
 						if (tex != null)
 						{
@@ -524,7 +528,7 @@ public partial class MultiplayerScript: MonoBehaviour
 					});
 					name3.text = System.Uri.UnescapeDataString( mainScriptRef.lstFriendsWeekly[currentplayerIndex].playerName);
 					wins3.text = ""+mainScriptRef.lstFriendsWeekly[currentplayerIndex].playerWins;
-					rank3.text = ""+currentplayerIndex;
+					rank3.text = ""+(currentplayerIndex+1);
 					Facebook.instance.fetchProfileImageForUserId(System.Uri.UnescapeDataString(mainScriptRef.lstFriendsWeekly[currentplayerIndex].playerID), (tex) => {
 						if (tex != null)
 						{
@@ -536,7 +540,7 @@ public partial class MultiplayerScript: MonoBehaviour
 					// above and one below.
 					name1.text = System.Uri.UnescapeDataString( mainScriptRef.lstFriendsWeekly[currentplayerIndex-1].playerName);
 					wins1.text = ""+mainScriptRef.lstFriendsWeekly[currentplayerIndex-1].playerWins;
-					rank1.text = ""+(currentplayerIndex-1);
+					rank1.text = ""+currentplayerIndex;
 					Facebook.instance.fetchProfileImageForUserId(System.Uri.UnescapeDataString(mainScriptRef.lstFriendsWeekly[currentplayerIndex-1].playerID), (tex) => {
 						if (tex != null)
 						{
@@ -545,7 +549,7 @@ public partial class MultiplayerScript: MonoBehaviour
 					});
 					name2.text = System.Uri.UnescapeDataString( mainScriptRef.lstFriendsWeekly[currentplayerIndex].playerName);
 					wins2.text = ""+mainScriptRef.lstFriendsWeekly[currentplayerIndex].playerWins;
-					rank2.text = ""+currentplayerIndex;
+					rank2.text = ""+(currentplayerIndex+1);
 					Facebook.instance.fetchProfileImageForUserId(System.Uri.UnescapeDataString(mainScriptRef.lstFriendsWeekly[currentplayerIndex].playerID), (tex) => {
 						if (tex != null)
 						{
@@ -554,7 +558,7 @@ public partial class MultiplayerScript: MonoBehaviour
 					});
 					name3.text = System.Uri.UnescapeDataString( mainScriptRef.lstFriendsWeekly[currentplayerIndex+1].playerName);
 					wins3.text = ""+mainScriptRef.lstFriendsWeekly[currentplayerIndex+1].playerWins;
-					rank3.text = ""+(currentplayerIndex+1);
+					rank3.text = ""+(currentplayerIndex+2);
 					Facebook.instance.fetchProfileImageForUserId(System.Uri.UnescapeDataString(mainScriptRef.lstFriendsWeekly[currentplayerIndex+1].playerID), (tex) => {
 						if (tex != null)
 						{

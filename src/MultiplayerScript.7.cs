@@ -397,21 +397,21 @@ public partial class MultiplayerScript : MonoBehaviour
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_ONE_GOLD, NewAchievements.NEWACHV_GET_2_HEAD_SHOT_INAROW);
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_ONE_GOLD, NewAchievements.NEWACHV_GET_2_HEART_SHOT_INAROW);
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_ONE_GOLD, NewAchievements.NEWACHV_GET_2_LUNGS_SHOT_INAROW);
-								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_ONE_GOLD, NewAchievements.NEWACHV_GET_2_LUNGS_SHOT_INAROW);
+								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_ONE_GOLD, NewAchievements.NEWACHV_GET_2_PELVIS_SHOT_INAROW);
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_ONE_GOLD, NewAchievements.NEWACHV_GET_2_TORSO_SHOT_INAROW);
 
 								Main.menuAchievements.UpdateAchievement (Main.menuAchievements.TYPE_TWO_GOLD, NewAchievements.NEWACHV_GET_4_LIMBS_SHOT_INAROW, 0);
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_TWO_GOLD, NewAchievements.NEWACHV_GET_4_HEAD_SHOT_INAROW);
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_TWO_GOLD, NewAchievements.NEWACHV_GET_4_HEART_SHOT_INAROW);
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_TWO_GOLD, NewAchievements.NEWACHV_GET_4_LUNGS_SHOT_INAROW);
-								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_TWO_GOLD, NewAchievements.NEWACHV_GET_4_LUNGS_SHOT_INAROW);
+								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_TWO_GOLD, NewAchievements.NEWACHV_GET_4_PELVIS_SHOT_INAROW);
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_TWO_GOLD, NewAchievements.NEWACHV_GET_4_TORSO_SHOT_INAROW);
 
 								Main.menuAchievements.UpdateAchievement (Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_GET_6_LIMBS_SHOT_INAROW, 0);
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_GET_6_HEAD_SHOT_INAROW);
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_GET_6_HEART_SHOT_INAROW);
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_GET_6_LUNGS_SHOT_INAROW);
-								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_GET_6_LUNGS_SHOT_INAROW);
+								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_GET_6_PELVIS_SHOT_INAROW);
 								Main.menuAchievements.ResetAchievementCounter (Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_GET_6_TORSO_SHOT_INAROW);
 
 								//get the item opponent has to decide hit points taken away
@@ -578,7 +578,7 @@ public partial class MultiplayerScript : MonoBehaviour
 									Main.achievements.UpdateAchievement (Main.achievements.TYPE_TWO_STAR, Main.achievements.ACHV_10_KILLS_WITH_TORSO_SHOT, 0);
 									if (hit.collider.gameObject.name == "Pelvis") {
 										//update some chieves
-										Main.menuAchievements.UpdateAchievement (Main.menuAchievements.TYPE_ONE_GOLD, NewAchievements.NEWACHV_KILL_WITH_HEAD_SHOT_2_TIMES, 0);
+										Main.menuAchievements.UpdateAchievement (Main.menuAchievements.TYPE_ONE_GOLD, NewAchievements.NEWACHV_KILL_WITH_PELVIS_SHOT_2_TIMES, 0);
 										Main.menuAchievements.UpdateAchievement (Main.menuAchievements.TYPE_TWO_GOLD, NewAchievements.NEWACHV_KILL_WITH_PELVIS_SHOT_4_TIMES, 0);
 										Main.menuAchievements.UpdateAchievement (Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_KILL_WITH_PELVIS_SHOT_6_TIMES, 0);
 									} else if (hit.collider.gameObject.name == "Rt_Chest") {

@@ -687,10 +687,10 @@ public class NewAchievements : MonoBehaviour {
             DateTime missionExitTime = serverDateTime.AddHours(24);
             PlayerPrefs.SetString("DailyMissionExitTime", missionExitTime.ToString());
 
-            // This advances from the in-memory field by one, and SetCurrentSetId writes the new id
-            // and the three tier ids to PlayerPrefs. The counters and achieved flags loaded above
-            // are kept as stored. ResetAchievementsData is the method that zeroes them.
-            SetCurrentSetId(currentAchievementSetId + 1);
+            // This advances from the saved set id by one, wrapping after the last row, and
+            // SetCurrentSetId writes the new id and the three tier ids to PlayerPrefs. The counters
+            // and achieved flags loaded above are kept as stored. ResetAchievementsData zeroes them.
+            SetCurrentSetId((GetCurrentSetId() + 1) % achievementIdsSet.GetLength(0));
             Debug.Log("Initialize SetCurrentSetId " + currentAchievementSetId);
         }
         else
@@ -702,8 +702,8 @@ public class NewAchievements : MonoBehaviour {
     public void changeAchievements()
     {
         currentAchievementSetId++;
-        // The index wraps to 0 once it reaches TOTAL_THREE_GOLD_ACHV, which is 47.
-        if (currentAchievementSetId >= TOTAL_THREE_GOLD_ACHV)
+        // The index wraps to 0 after the last row of achievementIdsSet.
+        if (currentAchievementSetId >= achievementIdsSet.GetLength(0))
         {
             currentAchievementSetId = 0;
         }

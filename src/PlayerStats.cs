@@ -758,20 +758,20 @@ public class PlayerStats
         bool prefStatus = false;
 
         PlayerPrefs.SetInt("totalWins", 0);
-        totalWins = GetTotalWins();
+        totalWins = 0;
 
         PlayerPrefs.SetInt("totalKills", 0);
-        totalKills = GetTotalKills();
+        totalKills = 0;
 
         PlayerPrefs.SetInt("totalShotsFired", 0);
-        totalShotsFired = GetTotalShotsFired();
+        totalShotsFired = 0;
 
 
         PlayerPrefs.SetInt("totalHeadShots", 0);
-        totalHeadShots = GetTotalHeadShots();
+        totalHeadShots = 0;
 
         PlayerPrefs.SetInt("totalGamesPlayed", 0);
-        totalGamesPlayed = GetTotalGamesPlayed();
+        totalGamesPlayed = 0;
 
 
         prefStatus = PlayerPrefs.HasKey("totalHitsReceived");

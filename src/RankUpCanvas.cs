@@ -187,9 +187,8 @@ public class RankUpCanvas : MonoBehaviour
             displayXpNewRank = 0f;
             newXpNewRank = Main.GetTotalXP();
             rankUpSliderNewRank.value = 0f;
-            // Reads xpRequired at levelNumber + 1, so the array must extend two entries past the
-            // current level.
-            newSliderValueNewRank = newXpNewRank / (Main.xpRequired[Main.achievements.levelNumber + 1] - Main.xpRequired[Main.achievements.levelNumber]);
+            // The bar divides by the same rank span that its label shows.
+            newSliderValueNewRank = newXpNewRank / (Main.xpRequired[Main.achievements.levelNumber] - Main.xpRequired[Main.achievements.levelNumber - 1]);
             rankUpXpTextNewRank.text = displayXpNewRank.ToString() + " / " + (Main.xpRequired[Main.achievements.levelNumber] - Main.xpRequired[Main.achievements.levelNumber - 1]).ToString() + " " + ScriptLocalization.XP;
 
             LeanTween.scale(prevRank.gameObject, new Vector3(1.2f, 1.2f, 1.2f), 0.3f).setEase(LeanTweenType.easeInOutQuad);

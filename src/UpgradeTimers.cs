@@ -1000,8 +1000,8 @@ public class UpgradeTimers
 	}
 
 	/// <summary>
-	/// Re-schedules a device notification for each unfinished running upgrade, using the elapsed
-	/// seconds since activation as the value passed to the scheduler. Elapsed times of 3 seconds or
+	/// Re-schedules a device notification for each unfinished running upgrade, using the seconds
+	/// left until it completes as the value passed to the scheduler. Times left of 3 seconds or
 	/// less schedule nothing.
 	/// </summary>
 	public static void SetUpgradeNotificationOnceAtStart()
@@ -1023,7 +1023,7 @@ public class UpgradeTimers
 					
 					DateTime jsResDate = DateTime.UtcNow;
 					TimeSpan tsDiffTime = jsResDate.Subtract(oData.timeDateInfo);
-					int difTime = (int)tsDiffTime.TotalSeconds;
+					int difTime = TimeDateData[i] - (int)tsDiffTime.TotalSeconds;
 
 					if (difTime > 3)
 					{

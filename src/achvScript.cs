@@ -109,8 +109,7 @@ public class achvScript : MonoBehaviour {
 		int j;
 		int b = 0;
 		b = PlayerPrefs.GetInt("achvFirstTime");
-		b = 0;
-		if(b == 0){
+		{
 			PlayerPrefs.SetInt("achvFirstTime",1);
 			
 			totalAchievementCount = 28;
@@ -118,7 +117,7 @@ public class achvScript : MonoBehaviour {
 			achvStatus = new int[totalAchievementCount];
 			for(j=0;j<totalAchievementCount;j++){
 				achvStatus[j] = PlayerPrefs.GetInt ("achv" + j);
-				PlayerPrefs.SetInt ("achv" + (j), 0);
+				if(b == 0) PlayerPrefs.SetInt ("achv" + (j), 0);
 			}
 			
 			

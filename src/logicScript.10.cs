@@ -518,11 +518,11 @@ public partial class logicScript : MonoBehaviour {
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.BARREL, i] == 1)
 			{
 				upgrade_barrelIndex++;
-				// The index is capped at 11 whatever the ownership data holds.
-				if (upgrade_barrelIndex > 11)
+				// The index is capped at 12 (the T7's tier count) whatever the ownership data holds.
+				if (upgrade_barrelIndex > 12)
 				{
 
-					upgrade_barrelIndex = 11;
+					upgrade_barrelIndex = 12;
 
 				}
 
@@ -531,30 +531,30 @@ public partial class logicScript : MonoBehaviour {
 			{
 				upgrade_scopeIndex++;
 
-				if (upgrade_scopeIndex > 11)
+				if (upgrade_scopeIndex > 12)
 				{
 
-					upgrade_scopeIndex = 11;
+					upgrade_scopeIndex = 12;
 
 				}
 			}
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.CLIP, i] == 1)
 			{
 				upgrade_clipIndex++;
-				if (upgrade_clipIndex > 11)
+				if (upgrade_clipIndex > 12)
 				{
 
-					upgrade_clipIndex = 11;
+					upgrade_clipIndex = 12;
 
 				}
 			}
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.BULLET, i] == 1)
 			{
 				upgrade_bulletIndex++;
-				if (upgrade_bulletIndex > 11)
+				if (upgrade_bulletIndex > 12)
 				{
 
-					upgrade_bulletIndex = 11;
+					upgrade_bulletIndex = 12;
 
 				}
 			}

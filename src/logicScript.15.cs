@@ -194,7 +194,6 @@ public partial class logicScript : MonoBehaviour
 				rifleBarStateCostText.transform.localPosition = new Vector3(-20.2f, rifleBarStateCostText.transform.localPosition.y, 0.0f);
 				rifleBarCoinsTexture.SetActive(true);
 				rifleBarCoinsTexture.transform.localPosition = new Vector3(109.0f, rifleBarCoinsTexture.transform.localPosition.y, 0.0f);
-				PlayerPrefs.SetInt("totalExpenditureRifles", 0);
 
 				if (lastSelectedGunsCost > currentSelectedGunsCost)
 				{

@@ -748,9 +748,9 @@ public partial class logicScript : MonoBehaviour {
                         {
                             rankXPText.text = Main.GetTotalXP().ToString() + " / " + Main.xpRequired[Main.achievements.levelNumber] + " " + ScriptLocalization.XP;
                         }
-                        // The slider is total XP over the current level's threshold, not the
-                        // within-level gap used by the text above.
-                        rankXPSlider.value = (float)Main.GetTotalXP() / (float)Main.xpRequired[Main.achievements.levelNumber];
+                        // The slider is the XP held in this level over the level's span, as the
+                        // text above shows it.
+                        rankXPSlider.value = (float)Main.GetTotalXP() / (float)(Main.xpRequired[Main.achievements.levelNumber] - (Main.achievements.levelNumber > 0 ? Main.xpRequired[Main.achievements.levelNumber - 1] : 0));
                         Main.setRankText = false;
                     }
                     thermalCostText.text = Main.thermalCost.ToString();

@@ -56,11 +56,10 @@ public partial class logicScript : MonoBehaviour
             Main.CallToFuseBox("Deliver Upgrade Component", "Item Id", Main.GetGunName(Main.GetCurrentEquippedGunId()) + " Scope " + (upgrade_scopeIndex + 1));
             updateTextForHitpoint();
             upgrade_scopeIndex += 1;
-            // The index is capped at 11, giving 12 levels (0–11). Clicks at the cap keep reporting
-            // "12" and keep charging.
-            if (upgrade_scopeIndex > 11)
+            // The index is capped at 12, the most tiers a gun has (12 means all bought).
+            if (upgrade_scopeIndex > 12)
             {
-                upgrade_scopeIndex = 11;
+                upgrade_scopeIndex = 12;
             }
         }
         else if (tutorialUpgradeTimerOn)
@@ -83,9 +82,9 @@ public partial class logicScript : MonoBehaviour
             Main.CallToFuseBox("Deliver Upgrade Component", "Item Id", Main.GetGunName(Main.GetCurrentEquippedGunId()) + " Barrel " + (upgrade_barrelIndex + 1));
 
             upgrade_barrelIndex += 1;
-            if (upgrade_barrelIndex > 11)
+            if (upgrade_barrelIndex > 12)
             {
-                upgrade_barrelIndex = 11;
+                upgrade_barrelIndex = 12;
             }
         }
         else if (UpgradeTimers.IsUpgradeActivationOn(GetCurrentItemSelectedUpgradeTimerId()) == 1)

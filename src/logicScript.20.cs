@@ -805,6 +805,7 @@ public partial class logicScript : MonoBehaviour {
 			return;
 		}
 		playMenuFacebookClicked = true;
+		connectToFacebookAlt ();
 	}
 	
 	public void handlePlayMenuLeaderboardButton() {

@@ -592,15 +592,15 @@ public partial class logicScript : MonoBehaviour {
 
 		}
 		
-		// All three accessory tiers share the single id 159.
+		// Accessory tiers 0-2 map to 159-161.
 		if (indexOfHit == MENU_ACCESSORIES) {
 
 			if (upgrade_accessoriesIndex == 0) {
 				return 159;
 			} else if (upgrade_accessoriesIndex == 1) {
-				return 159;
+				return 160;
 			} else if (upgrade_accessoriesIndex == 2) {
-				return 159;
+				return 161;
 			} 
 
 		}
@@ -905,7 +905,6 @@ public partial class logicScript : MonoBehaviour {
                             if (nameEntryText.text.ToLower().Contains(xml.content.ToLower()))
                             {
                                 popupErrorForNameEntry.SetActive(true);
-                                nameEntryText.text = string.Empty;
                             }
                         }
                         else
@@ -913,7 +912,6 @@ public partial class logicScript : MonoBehaviour {
                             if (placeholderText.text.ToLower().Contains(xml.content.ToLower()))
                             {
                                 popupErrorForNameEntry.SetActive(true);
-                                placeholderText.text = string.Empty;
                             }
                         }
                     }
@@ -966,10 +964,16 @@ public partial class logicScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// All three toggles start off when their preference key has never been set, because GetInt
-	/// returns 0 for a missing key.
+	/// On a first start the keys are not set yet (Main.Start, which sets them, runs after this
+	/// Awake), so the same defaults are set here: all three on.
 	/// </summary>
 	private void Awake(){
+
+		if (!PlayerPrefs.HasKey ("MusicSoundIsOn")) {
+			PlayerPrefs.SetInt ("MusicSoundIsOn", 1);
+			PlayerPrefs.SetInt ("SFXSoundIsOn", 1);
+			PlayerPrefs.SetInt ("VOSoundIsOn", 1);
+		}
 
 		sfxToggle.isOn = PlayerPrefs.GetInt ("SFXSoundIsOn") == 1 ? true : false;
 		musicToggle.isOn = PlayerPrefs.GetInt ("MusicSoundIsOn") == 1 ? true : false;

@@ -419,9 +419,10 @@ public partial class logicScript : MonoBehaviour {
                     doOnceScrollLeaderboard = true;
                 }
             }
-            // This block runs whether or not a PlayerID is stored; only the global list above
-            // needs one. It rebuilds the friends' weekly list each time Main.leaderboardUpdated is
-            // set.
+        }
+            // This block runs whether or not an FB_ID or a PlayerID is stored; only the global lists
+            // above need one. It rebuilds the friends' weekly list each time Main.leaderboardUpdated
+            // is set.
             if (Main.leaderboardUpdated)
             {
                 if (scrollViewFriendsObj != null)
@@ -517,7 +518,6 @@ public partial class logicScript : MonoBehaviour {
 
                 doOnceScrollLeaderboard = true;
             }
-        }
         
     }
 

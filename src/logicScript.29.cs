@@ -230,12 +230,11 @@ public partial class logicScript : MonoBehaviour
         return;
       }
     }
-    // The activation index ranges are fixed per upgrade type. The loops stop before their end
-    // index, so indices 35, 71, 122, 158, 174, 184 and 194 are never checked, and nothing between
-    // 72 and 86 or between 159 and 164 is checked either.
+    // The activation index ranges are fixed per upgrade type, end index included. Skins (72 to
+    // 86), accessories and stances (159 to 164) have no clock here.
     int startIndex = 0;
     int endIndex = 35;
-    for (int x = startIndex; x < endIndex; ++x) {
+    for (int x = startIndex; x <= endIndex; ++x) {
       if (UpgradeTimers.IsUpgradeActivationOn (x) == 1) {
         scopeUpgradeIsOn = true;
         clockScope.transform.parent.gameObject.SetActive (true);
@@ -243,7 +242,7 @@ public partial class logicScript : MonoBehaviour
     }
     startIndex = 36;
     endIndex = 71;
-    for (int x = startIndex; x < endIndex; ++x) {
+    for (int x = startIndex; x <= endIndex; ++x) {
       if (UpgradeTimers.IsUpgradeActivationOn (x) == 1) {
         barrelUpgradeIsOn = true;
         clockBarrel.transform.parent.gameObject.SetActive (true);
@@ -251,7 +250,7 @@ public partial class logicScript : MonoBehaviour
     }
     startIndex = 87;
     endIndex = 122;
-    for (int x = startIndex; x < endIndex; ++x) {
+    for (int x = startIndex; x <= endIndex; ++x) {
       if (UpgradeTimers.IsUpgradeActivationOn (x) == 1) {
         clipUpgradeIsOn = true;
         clockClip.transform.parent.gameObject.SetActive (true);
@@ -259,7 +258,7 @@ public partial class logicScript : MonoBehaviour
     }
     startIndex = 123;
     endIndex = 158;
-    for (int x = startIndex; x < endIndex; ++x) {
+    for (int x = startIndex; x <= endIndex; ++x) {
       if (UpgradeTimers.IsUpgradeActivationOn (x) == 1) {
         bulletUpgradeIsOn = true;
         clockBullet.transform.parent.gameObject.SetActive (true);
@@ -271,7 +270,7 @@ public partial class logicScript : MonoBehaviour
     // helmet).
     startIndex = 165;
     endIndex = 174;
-    for (int x = startIndex; x < endIndex; ++x) {
+    for (int x = startIndex; x <= endIndex; ++x) {
       if (UpgradeTimers.IsUpgradeActivationOn (x) == 1) {
         helmetUpgradeisOn = true;
         gearClockObj.transform.parent.gameObject.transform.localPosition = new Vector3 (-670f, gearClockObj.transform.parent.gameObject.transform.localPosition.y, gearClockObj.transform.parent.gameObject.transform.localPosition.z);
@@ -281,7 +280,7 @@ public partial class logicScript : MonoBehaviour
 
     startIndex = 175;
     endIndex = 184;
-    for (int x = startIndex; x < endIndex; ++x) {
+    for (int x = startIndex; x <= endIndex; ++x) {
       if (UpgradeTimers.IsUpgradeActivationOn (x) == 1) {
         packUpgradeIsOn = true;
         gearClockObj.transform.parent.gameObject.transform.localPosition = new Vector3 (-330f, gearClockObj.transform.parent.gameObject.transform.localPosition.y, gearClockObj.transform.parent.gameObject.transform.localPosition.z);
@@ -291,7 +290,7 @@ public partial class logicScript : MonoBehaviour
 
     startIndex = 185;
     endIndex = 194;
-    for (int x = startIndex; x < endIndex; ++x) {
+    for (int x = startIndex; x <= endIndex; ++x) {
       if (UpgradeTimers.IsUpgradeActivationOn (x) == 1) {
         kneeUpgradeIsOn = true;
         gearClockObj.transform.parent.gameObject.transform.localPosition = new Vector3 (0f, gearClockObj.transform.parent.gameObject.transform.localPosition.y, gearClockObj.transform.parent.gameObject.transform.localPosition.z);
@@ -561,9 +560,9 @@ public partial class logicScript : MonoBehaviour
         TimeSpan tsLocal = currentTimeUtc.Subtract(giverServerDateTimeLocal);
         var serverTime = Main.serverDateTime.AddSeconds(tsLocal.TotalSeconds);
         PlayerPrefs.SetString("MissionStartDateTime", serverTime.ToString());
-        // Set ids cycle from 0 up to TOTAL_THREE_GOLD_ACHV minus 1.
+        // Set ids cycle through the rows of achievementIdsSet.
         int id = Main.menuAchievements.GetCurrentSetId() + 1;
-        if(id >= NewAchievements.TOTAL_THREE_GOLD_ACHV) {
+        if(id >= NewAchievements.achievementIdsSet.GetLength(0)) {
           id = 0;
         }
         Main.menuAchievements.SetCurrentSetId(id);

@@ -730,9 +730,9 @@ public partial class logicScript : MonoBehaviour {
           else
               rankXPText.text = Main.GetTotalXP() + " / " + Main.xpRequired[Main.achievements.levelNumber] + " " + ScriptLocalization.XP;
 
-          // Without the animation, the bar divides total XP by the full threshold of the current
-          // level, not by the span used above.
-          rankXPSlider.value = (float)Main.GetTotalXP() / (float)Main.xpRequired[Main.achievements.levelNumber];
+          // Without the animation, the bar divides the XP held in this level by the level's span,
+          // as the text above does.
+          rankXPSlider.value = (float)Main.GetTotalXP() / (float)(Main.xpRequired[Main.achievements.levelNumber] - (Main.achievements.levelNumber > 0 ? Main.xpRequired[Main.achievements.levelNumber - 1] : 0));
       }
 
       functionTimeStart = System.DateTime.UtcNow;
@@ -811,8 +811,8 @@ public partial class logicScript : MonoBehaviour {
 
                   int missionGroup = Main.menuAchievements.GetCurrentSetId() + 1;
 
-                  // Set ids wrap to 0 at TOTAL_THREE_GOLD_ACHV.
-                  if (missionGroup >= NewAchievements.TOTAL_THREE_GOLD_ACHV)
+                  // Set ids wrap to 0 after the last row of achievementIdsSet.
+                  if (missionGroup >= NewAchievements.achievementIdsSet.GetLength(0))
                       missionGroup = 0;
 
                   Main.menuAchievements.SetCurrentSetId(missionGroup);

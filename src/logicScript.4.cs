@@ -53,7 +53,7 @@ public partial class logicScript : MonoBehaviour {
 			// With no weekly data the slots are switched on but keep whatever text and textures
 			// they already had.
 			if (mainScriptRef.lstFriendsWeekly != null && mainScriptRef.lstFriendsWeekly.Count > 0) {
-				int	localIndex = -1;
+				int	localIndex = 0;
 				// The stored id is decrypted and each fetched id is unescaped so both sides are
 				// compared in the same plain form.
 				string	fbID = mainScriptRef.Decrypt (PlayerPrefs.GetString ("FB_ID"));
@@ -64,9 +64,10 @@ public partial class logicScript : MonoBehaviour {
 						break;
 					}
 				}
-				// Player on top: show them first and then up to two players below. The Count
-				// checks keep short lists from indexing past the end.
-				if (localIndex == 0) {
+				// Player on top, not on the board, or a list too short for a window: show the
+				// top of the board. The Count checks keep short lists from indexing past the end.
+				if (localIndex == 0 || mainScriptRef.lstFriendsWeekly.Count < 3) {
+					localIndex = 0;
 					name1.text	= mainScriptRef.lstFriendsWeekly[localIndex].playerName;
 					wins1.text	= "" + mainScriptRef.lstFriendsWeekly[localIndex].playerWins;
 					rank1.text	= "1";
@@ -90,8 +91,6 @@ public partial class logicScript : MonoBehaviour {
 						}
 					}
 				} else if (localIndex == (mainScriptRef.lstFriendsWeekly.Count - 1)) {
-					// Index minus two needs at least three entries; with a list of one or two, the
-					// first branch or the middle branch handles it only when index is 0.
 					name1.text	= mainScriptRef.lstFriendsWeekly[localIndex - 2].playerName;
 					wins1.text	= "" + mainScriptRef.lstFriendsWeekly[localIndex - 2].playerWins;
 					rank1.text	= "" + ((int)localIndex - 1);
@@ -282,7 +281,7 @@ public partial class logicScript : MonoBehaviour {
 				}
 			}
 		}
-		if (mainScriptRef.globalRefund != null && mainScriptRef.globalRefund.Count > 0) {
+		if (!rewardCanvas.gameObject.activeSelf && mainScriptRef.globalRefund != null && mainScriptRef.globalRefund.Count > 0) {
 			for (int i = 0; i < mainScriptRef.globalRefund.Count; i++) {
 				if (mainScriptRef.claimedGlobalRefund != null) {
 					// With an empty claimed list every global refund is pending, so the first one
@@ -539,9 +538,7 @@ public partial class logicScript : MonoBehaviour {
 					posTo	= topBarEnergyRemainingText.transform.position;
 					posTo.x = posTo.x - 50;
 					feedbackTextPops.triggerEnergy (rewardText.transform.position, posTo, (int)amt);
-					// This saves fuelCount plus amt after the cap, so the stored value can differ
-					// from fuelCount. In the example above it would be 15.
-					PlayerPrefs.SetInt("TotalFuel", Main.fuelCount + amt);
+					PlayerPrefs.SetInt("TotalFuel", Main.fuelCount);
 					// Starts the refill clock only when no last-fuel time is stored, so an
 					// existing timer is not restarted.
 					if (PlayerPrefs.GetString ("LastFuelTime").Length <= 1) {

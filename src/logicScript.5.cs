@@ -351,9 +351,9 @@ public partial class logicScript : MonoBehaviour
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.BARREL, j] == 1)
 			{
 				upgrade_barrelIndex++;
-				if (upgrade_barrelIndex > 11)
+				if (upgrade_barrelIndex > 12)
 				{
-					upgrade_barrelIndex = 11;
+					upgrade_barrelIndex = 12;
 				}
 				if (j == num2 && indexOfHit == MENU_BARREL)
 				{
@@ -363,9 +363,9 @@ public partial class logicScript : MonoBehaviour
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.SCOPE, j] == 1)
 			{
 				upgrade_scopeIndex++;
-				if (upgrade_scopeIndex > 11)
+				if (upgrade_scopeIndex > 12)
 				{
-					upgrade_scopeIndex = 11;
+					upgrade_scopeIndex = 12;
 				}
 				if (j == num2 && indexOfHit == MENU_SCOPE)
 				{
@@ -375,9 +375,9 @@ public partial class logicScript : MonoBehaviour
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.CLIP, j] == 1)
 			{
 				upgrade_clipIndex++;
-				if (upgrade_clipIndex > 11)
+				if (upgrade_clipIndex > 12)
 				{
-					upgrade_clipIndex = 11;
+					upgrade_clipIndex = 12;
 				}
 				if (j == num2 && indexOfHit == MENU_CLIP)
 				{
@@ -399,9 +399,9 @@ public partial class logicScript : MonoBehaviour
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.BULLET, j] == 1)
 			{
 				upgrade_bulletIndex++;
-				if (upgrade_bulletIndex > 11)
+				if (upgrade_bulletIndex > 12)
 				{
-					upgrade_bulletIndex = 11;
+					upgrade_bulletIndex = 12;
 				}
 				if (j == num2 && indexOfHit == MENU_BULLET)
 				{

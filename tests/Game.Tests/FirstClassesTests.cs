@@ -55,9 +55,9 @@ namespace Game.Tests
 		[Fact]
 		public void LoadingSceneLoadsTheSceneToLoadAfterItsDelay()
 		{
-			LoadManager.sceneToLoad = "desert";
 			using (var s = Harness.Start("LoadingScene"))
 			{
+				LoadManager.sceneToLoad = "desert";
 				Assert.NotNull(Find<LoadManager>());
 				s.Run("wait 0.5");
 				Assert.Equal(new[] { "LoadingScene" }, Engine.LoadedScenes);
@@ -65,7 +65,6 @@ namespace Game.Tests
 				Assert.Equal(new[] { "desert" }, Engine.LoadedScenes);
 				Assert.Null(Find<LoadManager>());
 			}
-			LoadManager.sceneToLoad = "Start";
 		}
 
 		static T Find<T>() where T : Component

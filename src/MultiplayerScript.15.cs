@@ -1,0 +1,95 @@
+using UnityEngine;
+
+/// <summary>
+/// The game loop of the match: the per-frame parts of the other pieces, in the order that their
+/// flags pass from one to the next.
+/// </summary>
+public partial class MultiplayerScript : MonoBehaviour
+{
+	void Update ()
+	{
+		// Start asks for the arena (loadLevelScene sets levelassetloaded). The match is set up once,
+		// on the next frame, which also charges the match's energy.
+		if (!levelassetloaded) {
+			return;
+		}
+		if (!doonceloadAfterABSuccess) {
+			doonceloadAfterABSuccess = true;
+			setupAfterLoadLevelComplete ();
+		}
+
+		// A fire press (InGameMenu stores the ray and raises fireButtonClicked) arms the shot that
+		// checkTargetKill takes and scores, and uses a round of the magazine.
+		if (fireButtonClicked) {
+			fireButtonClicked = false;
+			doubleTapStatus = true;
+			startShootingStatus = true;
+			UpdateCapacity ();
+			PlayFireAnimation (1);
+		}
+		// The round's clock (the bot's shot times, the kill times shown) runs once the banner is gone.
+		if (!roundStarted) {
+			Main.oneRoundTimeCounter += Time.deltaTime;
+		}
+		checkTargetKill ();
+		updateBullet ();
+		updateBulletEnemy ();
+
+		// A miss shows its dust and the near-miss line once the bullet has had time to get there.
+		if (bulletHitMissOn) {
+			bulletHitDelayCounter += Time.deltaTime;
+			if (bulletHitDelayCounter >= 0.2f) {
+				bulletHitMissOn = false;
+				playBulletHitMissFX (posMissParticle);
+				playNearMissVO ();
+			}
+		}
+
+		// The reload that UpdateCapacity started counts down, then the magazine is full again.
+		if (reload) {
+			reloadTimeCounter -= Time.deltaTime;
+			if (reloadTimeCounter <= 0f) {
+				reload = false;
+				reloadTimeCounter = 0f;
+				gunCapacity = mainScriptRef.GetCapacity (Main.GetCurrentEquippedGunId ());
+			}
+		}
+
+		// A kill ends the round: the round goes to its winner, and the in-game menu shows the
+		// message and then calls resetGame (next round or the result).
+		if (!displayWinMessage && !Main.GetIsResultScreenOn ()) {
+			if (playerWonThisRound) {
+				playerWonThisRound = false;
+				playerWon = true;
+				winRoundCount++;
+				winRoundIds [winRoundIdCounter++ % winRoundIds.Length] = 1;
+				displayWinMessage = true;
+				displayWinMessageCounter = 0f;
+			} else if (Main.opponentKilledYou && !opponentWon) {
+				opponentWon = true;
+				opponentWinRoundCount++;
+				winRoundIdCounter++;
+				displayWinMessage = true;
+				displayWinMessageCounter = 0f;
+			}
+		}
+
+		UpdateIdleAnimations (2);
+
+		// The end screens: the result, and the mission (star) and rank-up screens, which take over
+		// from it while their flags are up.
+		if (Main.GetIsResultScreenOn ()) {
+			updateResultScreen ();
+		}
+		updateMissionScreen ();
+		updateRankUpScreen ();
+
+		// Next on the last end screen asks for the menu (exitToMenu with the loading text): it loads
+		// behind the loading screen, once; the menu clears exitToMenu when it starts.
+		if (Main.exitToMenu && showLoadingText && !doonceLoadingCanvas) {
+			doonceLoadingCanvas = true;
+			LoadManager.sceneToLoad = "Start";
+			Application.LoadLevel ("LoadingScene");
+		}
+	}
+}

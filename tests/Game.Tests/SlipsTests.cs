@@ -1,0 +1,133 @@
+// Rules the menu's jobs rest on, where plain slips had broken them (issue 7): the profile's
+// counters, unlocks and daily mission set across a launch; a fully upgraded T7 part; the refund popup.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Player;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class SlipsTests
+	{
+		static Session Menu(string prefs)
+		{
+			Session s = Harness.Start("Start", prefs);
+			s.Run("wait 2");
+			s.Run("load Start");
+			s.Run("wait 3");
+			return s;
+		}
+
+		static logicScript Logic()
+		{
+			return GameObject.Find("logicScript").GetComponent<logicScript>();
+		}
+
+		[Fact]
+		public void ResetCountersUnlocksAndTheDailySetHoldAcrossALaunch()
+		{
+			string prefs = Harness.NewPrefsDir();
+			using (Session s = Harness.Start("Start", prefs))
+			{
+				s.Run("wait 2");
+				// Reset, then a win: the count starts again from zero.
+				Main.playerStats.AddTotalWins(5);
+				Main.playerStats.AddTotalKills(7);
+				Main.playerStats.Reset();
+				Main.playerStats.AddTotalWins(1);
+				Assert.Equal(1, PlayerPrefs.GetInt("totalWins"));
+				Assert.Equal(0, Main.playerStats.GetTotalKills());
+
+				// The first achievement unlocked, as the match's check stores it.
+				PlayerPrefs.SetInt("achv0", 1);
+
+				// The last daily set, its time long past.
+				Main.menuAchievements.SetCurrentSetId(NewAchievements.achievementIdsSet.GetLength(0) - 1);
+				PlayerPrefs.SetString("DailyMissionExitTime", DateTime.UtcNow.AddDays(-3).ToString());
+				s.Quit();
+			}
+			using (Session s = Harness.Start("Start", prefs))
+			{
+				s.Run("wait 2");
+				Assert.Equal(1, PlayerPrefs.GetInt("achv0"));
+				Assert.Equal(1, Main.playerStats.GetTotalWins());
+				// The set after the last wraps to the first.
+				Assert.Equal(0, Main.menuAchievements.GetCurrentSetId());
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void AFullyUpgradedT7PartReadsFullyUpgradedAndIsNotChargedAgain()
+		{
+			string prefs = Harness.NewPrefsDir();
+			using (Session s = Harness.Start("Start", prefs))
+			{
+				s.Run("wait 1");
+				Main.SetTotalCoins(100000);
+				PlayerPrefs.SetInt("levelNumber", 20);
+				PlayerPrefs.SetInt("tutorialOn", 1);
+				PlayerPrefs.SetString("PlayerName", "Tester");
+				PlayerPrefs.SetInt("GunsOwned4", 1);
+				PlayerPrefs.SetInt("currentGunId", Main.GUN_T7);
+				PlayerPrefs.SetInt("currentEquippedGunId", Main.GUN_T7);
+				for (int k = 0; k < 12; k++)
+					PlayerPrefs.SetInt("Gun4ClipUpgrade" + k, 1);
+				s.Quit();
+			}
+			using (Session s = Menu(prefs))
+			{
+				try
+				{
+					s.Run("call logicScript logicScript.handleMainUpgradesButton");
+					s.Run("wait 1");
+					s.Run("call logicScript logicScript.handleUpgradeOnSoldierClip");
+					s.Run("frames 2");
+					logicScript m = Logic();
+					Assert.Equal(I2.Loc.ScriptLocalization.Fully_Upgraded, m.rightPanelItemNameBottom.text);
+					s.Run("call logicScript logicScript.handleRightPanelBuyItemClick");
+					s.Run("frames 2");
+					Assert.Equal(100000, Main.GetTotalCoins());
+					Assert.Empty(Engine.Exceptions);
+				}
+				finally
+				{
+					// Main's statics outlive the session in-process: a later new profile starts on gun 0.
+					Main.SetCurrentGunId(Main.GUN_AP);
+					Main.SetCurrentEquippedGunId(Main.GUN_AP);
+				}
+			}
+		}
+
+		[Fact]
+		public void ALocalRefundShowsBeforeAGlobalOneAndEnergyIsSavedOnce()
+		{
+			string prefs = Harness.NewPrefsDir();
+			using (Session s = Harness.Start("Start", prefs))
+			{
+				s.Run("wait 1");
+				PlayerPrefs.SetInt("tutorialOn", 1);
+				PlayerPrefs.SetString("PlayerName", "Tester");
+				s.Quit();
+			}
+			using (Session s = Menu(prefs))
+			{
+				Main main = GameObject.FindGameObjectWithTag("MainScript").GetComponent<Main>();
+				Main.fuelCount = 2;
+				main.localRefund = new List<Main.LocalRefund> { new Main.LocalRefund { refund_id = "L1", refund_type = "3", refund_amt = "3", refund_claimed = "0" } };
+				main.globalRefund = new List<Main.GlobalRefund> { new Main.GlobalRefund { refund_id = "G1", refund_type = "1", refund_amt = "50" } };
+				s.Run("frames 2");
+				logicScript m = Logic();
+				Assert.Equal("3 Energy.", m.rewardText.text);
+
+				s.Run("call logicScript logicScript.handleOkForReward");
+				s.Run("frames 2");
+				Assert.Equal(5, Main.fuelCount);
+				Assert.Equal(5, PlayerPrefs.GetInt("TotalFuel"));
+				Assert.StartsWith("50 ", m.rewardText.text);
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+	}
+}
