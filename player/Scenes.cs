@@ -13,7 +13,7 @@ namespace Player
 		{
 			// The first scene: Main (it keeps itself with DontDestroyOnLoad), the menu
 			// (logicScript) and what they find by tag or hold as game-script fields.
-			Engine.RegisterScene("Start", () =>
+			System.Action menu = () =>
 			{
 				// The menu camera (Camera.main).
 				new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
@@ -156,7 +156,10 @@ namespace Player
 				Engine.SetArrayLength(logic, "starfill", 7);			// checkForStars: 0..6
 				Engine.SetArrayLength(logic, "starfillBg", 7);
 				Engine.SetArrayLength(logic, "rankTextures", 23);		// one a rank (Achievements.LevelNames)
-			});
+			};
+			Engine.RegisterScene("Start", menu);
+			// ModeSelection's MultiPlayer button loads "mainScene": the menu, whose Fight matchmakes.
+			Engine.RegisterScene("mainScene", menu);
 
 			// Shown between scenes: loads LoadManager.sceneToLoad behind a spinner.
 			Engine.RegisterScene("LoadingScene", () =>
@@ -167,6 +170,15 @@ namespace Player
 			// The match (MultiplayerScript, InGameMenu, BotAI, MultiPlayerCamera); Main comes
 			// from "Start" (DontDestroyOnLoad).
 			Engine.RegisterScene("MultiPlayer", BuildMultiPlayer);
+
+			// ModeSelection's OnGUI mode buttons (single player: the match against the bot;
+			// multiplayer: "mainScene"), both through the loading scene. Nothing in the game loads
+			// this scene (`load ModeSelection` after "Start", which brings Main).
+			Engine.RegisterScene("ModeSelection", () =>
+			{
+				new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+				new GameObject("ModeSelection").AddComponent<ModeSelection>();
+			});
 		}
 
 		/// <summary>The match scene "MultiPlayer": what MultiplayerScript, InGameMenu, BotAI and

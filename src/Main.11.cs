@@ -404,7 +404,8 @@ public partial class Main : MonoBehaviour
 	public static bool allImagesLoaded;
 	public static bool allImagesLoadedFB;
 	public static int leaderBoardNo;
-	public static int promotionFlag;
+	// 1 (no league popup) until the global board's answer sets it to its pdFlag.
+	public static int promotionFlag = 1;
 	public static string promotionScoreWeek;
 	public static DateTime resetDateTime;
 	public static bool restoreCancel;

@@ -2,7 +2,6 @@
 // in-process on a free port, with GAME_SERVER_URL pointing at it for the test's duration. Sign-in
 // goes through the Play Games stand-in's test account; a returning player is stated through prefs.
 using System;
-using System.Globalization;
 using System.Net.Http;
 using System.Threading;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -52,13 +51,14 @@ namespace Game.Tests
 			return GameObject.FindGameObjectWithTag("MainScript").GetComponent<Main>();
 		}
 
-		/// <summary>Main's statics that these jobs read, as a new process has them (the tests share one).</summary>
+		/// <summary>Starts the game on the prefs folder. A new folder resets the game's statics (Harness);
+		/// a second start on the same folder (a relaunch) sets those these jobs read as a new process has them.</summary>
 		static Session Launch(string prefs)
 		{
 			Main.firstTimeForMenu = true;
 			Main.serverDateTime = default(DateTime);
 			Main.bonusClaimed = 0;
-			Main.promotionFlag = 0;
+			Main.promotionFlag = 1;
 			Main.showNoInternetDialog = false;
 			Main.showRestoreProfile = false;
 			Main.restoreCancel = false;
@@ -158,7 +158,6 @@ namespace Game.Tests
 
 					// The restore check is done, so the menu goes on to the daily bonus: due by the server.
 					Until(s, () => Menu().showDailyBonus.activeSelf);
-					Assert.True(Menu().showDailyBonus.activeSelf);
 					Assert.Equal(3, ObscuredPrefs.GetInt("DailyBonusDay"));
 					Assert.Equal(server.Server.Now.Date, DateTime.Parse(ObscuredPrefs.GetString("LastBonusDate")).Date);
 
@@ -245,6 +244,9 @@ namespace Game.Tests
 					s.Run("call logicScript logicScript.handleOkForReward");
 					Assert.False(Menu().rewardCanvas.gameObject.activeSelf);
 					Assert.Equal(coins + 500, Main.GetTotalCoins());
+					// No board has answered (never signed in): no league popup follows.
+					s.Run("wait 1");
+					Assert.False(Menu().promotionCanvas.gameObject.activeSelf);
 					s.Quit();
 				}
 				using (var s = Launch(prefs))

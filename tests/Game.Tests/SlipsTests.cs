@@ -81,7 +81,7 @@ namespace Game.Tests
 				try
 				{
 					s.Run("call logicScript logicScript.handleMainUpgradesButton");
-					s.Run("wait 1");
+					s.Run("wait 3");	// the soldier's spawn animation, which holds the part buttons
 					s.Run("call logicScript logicScript.handleUpgradeOnSoldierClip");
 					s.Run("frames 2");
 					logicScript m = Logic();

@@ -1,0 +1,184 @@
+// The match against the bot (single player), issue 6 item 4: a returning player's Fight falls back
+// to the bot after the versus screen's wait; the bot shoots back; the player scopes, pans onto the
+// bot and fires until the match ends; the result pays coins and XP, the rank-up screen its reward,
+// and Next returns to the menu.
+using System;
+using CodeStage.AntiCheat.ObscuredTypes;
+using Player;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class MatchBotTests
+	{
+		/// <summary>A prefs folder holding a returning player past the tutorials.</summary>
+		static string Profile(Action set = null)
+		{
+			string dir = Harness.NewPrefsDir();
+			Environment.SetEnvironmentVariable("UNITY_PREFS_DIR", dir);
+			Engine.Reset();
+			PlayerPrefs.SetString("PlayerName", "Tester");
+			PlayerPrefs.SetInt("tutorialOn", 1);
+			PlayerPrefs.SetInt("EnergyTutorial", 1);
+			PlayerPrefs.SetInt("buyRifleTutorialDone", 1);
+			PlayerPrefs.SetInt("buyUpgradeTutorialDone", 1);
+			PlayerPrefs.SetInt("windDistancetutorialOn", 1);
+			if (set != null)
+				set();
+			PlayerPrefs.Save();
+			return dir;
+		}
+
+		/// <summary>Fight, then the versus screen's wait ends in a match against the bot.</summary>
+		static MultiplayerScript StartBotMatch(Session s)
+		{
+			s.Run("wait 3");
+			s.Run("call logicScript logicScript.handlePlayButton");
+			s.Run("wait 40");
+			Assert.Equal("MultiPlayer", Engine.LoadedScenes[0]);
+			Assert.True(Main.isSinglePlayer);
+			return GameObject.FindGameObjectWithTag("Player").GetComponent<MultiplayerScript>();
+		}
+
+		/// <summary>Scope in (once), pan the bot's chest onto the scope's aim mark by drags, fire.</summary>
+		static void AimAndFire(Session s, MultiplayerScript ms)
+		{
+			if (!ms.GetScopeStatus())
+			{
+				s.Run("call InGameMenu InGameMenu.handleScopeButton");
+				s.Run("wait 2");
+			}
+			for (int i = 0; i < 6; i++)
+			{
+				Vector3 e = Camera.main.WorldToScreenPoint(ms.getOpponentTransform().position + new Vector3(0, 1.2f, 0));
+				Vector3 a = new Vector3(Camera.main.WorldToScreenPoint(ms.windOffsetScopePos).x, Camera.main.WorldToScreenPoint(ms.distanceOffsetScopePos).y, 0);
+				s.Run("drag 640 360 " + (640 + (int)((e.x - a.x) * 0.3f)) + " " + (360 + (int)((e.y - a.y) * 0.3f)) + " 10");
+				s.Run("wait 1");
+			}
+			s.Run("call InGameMenu InGameMenu.handleFireButton");
+			s.Run("wait 2");
+		}
+
+		[Fact]
+		public void BotMatchShootsBackAndEndsInTheResultWithItsPayout()
+		{
+			using (Session s = Harness.Start("Start", Profile()))
+			{
+				UnityEngine.Random.InitState(1);
+				MultiplayerScript ms = StartBotMatch(s);
+				int lowestHealth = 100;
+				for (int shot = 0; shot < 20 && !Main.GetIsResultScreenOn(); shot++)
+				{
+					while ((ms.GetRoundStarted() || ms.displayWinMessage) && !Main.GetIsResultScreenOn())
+						s.Run("wait 1");
+					if (Main.GetIsResultScreenOn())
+						break;
+					AimAndFire(s, ms);
+					lowestHealth = Math.Min(lowestHealth, Main.playerHealth);
+					s.Run("wait 3");
+				}
+				// On this seed the bot kills the player in round 2; the player takes rounds 1 and 3.
+				Assert.Equal(0, lowestHealth);
+				Assert.Equal(2, ms.GetWinRoundCount());
+				s.Run("wait 10");
+				Assert.Equal("VICTORY", ms.resultPanelHeadingText.text);
+				Assert.Equal(ms.resultPanelTotalWonCoinsValueText.text, Main.GetTotalCoins().ToString());
+				Assert.Equal(4, PlayerPrefs.GetInt("TotalFuel"));
+				Assert.Equal(1, PlayerPrefs.GetInt("MatchesWon"));
+				// PlayerStats: two kills, each after a first wounding hit, the win, the bot match, the streak.
+				Assert.Equal(2, Main.playerStats.GetTotalKills());
+				Assert.Equal(2, Main.playerStats.GetTotalInjuredKills());
+				Assert.Equal(1, Main.playerStats.GetTotalWins());
+				Assert.Equal(1, Main.playerStats.GetTotalMatchesVsBots());
+				Assert.Equal(1, PlayerPrefs.GetInt("WinSpree"));
+				// The win's 50 XP reach rank 1: Next opens the rank-up screen and its reward.
+				Assert.Equal(1, PlayerPrefs.GetInt("levelNumber"));
+				int coins = Main.GetTotalCoins();
+				s.Run("call MultiplayerScript MultiplayerScript.handleResultsPanelNext");
+				s.Run("wait 15");
+				Assert.True(ms.showRankUpScreenStatus);
+				Assert.Equal(coins + 500, Main.GetTotalCoins());
+				Assert.Equal(Main.maxFuelCount, PlayerPrefs.GetInt("TotalFuel"));
+				s.Run("call MultiplayerScript MultiplayerScript.handleRankUpPanelNext");
+				s.Run("wait 8");
+				Assert.Equal("Start", Engine.LoadedScenes[0]);
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void ModeSelectionSinglePlayerButtonReachesTheBotMatchThroughTheLoadingScene()
+		{
+			using (Session s = Harness.Start("Start", Profile()))
+			{
+				s.Run("wait 3");
+				s.Run("load ModeSelection");
+				s.Run("frames 2");
+				Assert.Equal("pressed 'SinglePlayer'", s.Run("gui SinglePlayer"));
+				Assert.Equal("LoadingScene", Engine.LoadedScenes[0]);
+				s.Run("wait 6");
+				Assert.Equal("MultiPlayer", Engine.LoadedScenes[0]);
+				Assert.True(Main.isSinglePlayer);
+				Assert.True(GameObject.FindGameObjectWithTag("Player").GetComponent<MultiplayerScript>().getSinglePlayer());
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void HudScopeWindReadoutPillThermalMagazineAndSilhouettes()
+		{
+			// Five wins bring the wind and distance readout; two pills and the three thermals.
+			string dir = Profile(() => { PlayerPrefs.SetInt("totalWins", 6); ObscuredPrefs.SetInt("totalPills", 2); });
+			using (Session s = Harness.Start("Start", dir))
+			{
+				UnityEngine.Random.InitState(1);
+				MultiplayerScript ms = StartBotMatch(s);
+				InGameMenu m = ms.inGameMenuRefScript;
+				while (ms.GetRoundStarted())
+					s.Run("wait 1");
+				Assert.True(ms.GetBinocularStatus());
+				s.Run("call InGameMenu InGameMenu.handleScopeButton");
+				s.Run("wait 3");
+				Assert.True(ms.GetScopeStatus());
+				Assert.True(Camera.main.fieldOfView < 11f);
+				// The wind and distance readout types itself in the scope.
+				Assert.StartsWith("Wind", m.windText.text);
+				Assert.EndsWith(" M", m.distanceText.text);
+				// Zoom out to the binoculars, and back into the scope.
+				s.Run("call InGameMenu InGameMenu.handleScopeOutButton");
+				s.Run("wait 2");
+				Assert.True(ms.GetBinocularStatus());
+				s.Run("call InGameMenu InGameMenu.handleScopeButton");
+				s.Run("wait 3");
+				Assert.True(ms.GetScopeStatus());
+				s.Run("call InGameMenu InGameMenu.handleSteadyPillButton");
+				Assert.True(Main.steadyPillOn);
+				Assert.Equal(1, Main.GetTotalPills());
+				s.Run("call InGameMenu InGameMenu.handleThermalButton");
+				Assert.True(Main.thermalActiveStatus);
+				Assert.False(RenderSettings.fog);
+				Assert.Equal("2", m.totalThermalCountText.text);
+				s.Run("wait 11");
+				Assert.False(Main.thermalActiveStatus);
+				Assert.True(RenderSettings.fog);
+				// Three shots empty the magazine (the shot also ends the pill); the reload fills it again.
+				for (int shot = 0; shot < 3; shot++)
+				{
+					s.Run("call InGameMenu InGameMenu.handleFireButton");
+					s.Run("wait 2.5");
+				}
+				Assert.False(Main.steadyPillOn);
+				Assert.Equal(0, ms.gunCapacity);
+				Assert.True(ms.reload);
+				s.Run("wait 4");
+				Assert.Equal(3, ms.gunCapacity);
+				Assert.False(ms.reload);
+				// The bot has hit the player meanwhile: the player's silhouette names the zone.
+				Assert.True(Main.playerHealth < 100);
+				Assert.NotEqual("", m.playerSilHitAreaText.text);
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+	}
+}
