@@ -4,27 +4,24 @@ using Prime31;
 /// <summary>
 /// On the object tagged "fbObj"; Main keeps it in Main.fbObj after OnAgeVerificationCriteriaMet
 /// and hands it the shares and invites of the result and rank-up screens. Without an open
-/// Facebook session each of them asks for a login instead; with one, it records the story in
-/// lastPost and logs it.
+/// Facebook session each of them asks for a login instead; with one, it logs the story.
 /// </summary>
 public class FacebookBehaviourScript : MonoBehaviour
 {
-	public bool initialized;
-	public string lastPost;
-
 	private string[] readPermissions = new[] { "user_friends", "email" };
 
+	/// <summary>
+	/// Nothing to set up: the logins start from loginIfNeeded.
+	/// </summary>
 	public void init()
 	{
-		initialized = true;
 	}
 
 	public void postFB(string _desc, string _caption)
 	{
 		if (!loginIfNeeded())
 			return;
-		lastPost = _desc + "\n" + _caption;
-		Debug.Log("Facebook post: " + lastPost);
+		Debug.Log("Facebook post: " + _desc + "\n" + _caption);
 	}
 
 	public void postRankFB(string _desc, string _caption, int rank)

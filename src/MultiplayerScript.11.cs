@@ -570,6 +570,7 @@ public partial class MultiplayerScript : MonoBehaviour
 		Main.enemyFirstShotFired = true;
 		
 		thisLevelHitsReceiveCount++;
+		Main.playerStats.SetTotalHitsReceived(Main.playerStats.GetTotalHitsReceived() + 1);
 		
 		int factor = 80;
 		for (int i = 0; i < Main.NUM_HEALTH_UPGRADES; i++)
@@ -632,6 +633,7 @@ public partial class MultiplayerScript : MonoBehaviour
 		Main.enemyFirstShotFired = true;
 		
 		thisLevelHitsReceiveCount++;
+		Main.playerStats.SetTotalHitsReceived(Main.playerStats.GetTotalHitsReceived() + 1);
 		
 		// Limb hits use 50 percent without armour and read the HAND_UPGRADE column, with the same
 		// rule that the highest-index owned tier wins.
@@ -733,6 +735,7 @@ public partial class MultiplayerScript : MonoBehaviour
 		Main.enemyFirstShotFired = true;
 		
 		thisLevelHitsReceiveCount++;
+		Main.playerStats.SetTotalHitsReceived(Main.playerStats.GetTotalHitsReceived() + 1);
 		
 		// A head shot without armour deals the opponent's full power, at factor 100.
 		int factor = 100;

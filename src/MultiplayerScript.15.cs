@@ -27,6 +27,18 @@ public partial class MultiplayerScript : MonoBehaviour
 			UpdateCapacity ();
 			PlayFireAnimation (1);
 		}
+		// Each shot of the opponent (the bot's AI*Shot, the H and K messages online) raises
+		// showOpponentShootSpark: its soldier plays the fire clip and its tracer flies to the player.
+		if (Main.showOpponentShootSpark) {
+			Main.showOpponentShootSpark = false;
+			PlayFireAnimation (2);
+			startBulletPosEnemy = GetOpponentPosition ();
+			endBulletPosEnemy = getPlayerTransform ().position;
+			muzzleVelocityEnemy = 0f;
+			bulletTimerEnemy = 0f;
+			bulletTrailEnemy.SetActive (true);
+			shootBulletEnemyStatus = true;
+		}
 		// The round's clock (the bot's shot times, the kill times shown) runs once the banner is gone.
 		if (!roundStarted) {
 			Main.oneRoundTimeCounter += Time.deltaTime;
@@ -84,10 +96,19 @@ public partial class MultiplayerScript : MonoBehaviour
 		updateMissionScreen ();
 		updateRankUpScreen ();
 
-		// Next on the last end screen asks for the menu (exitToMenu with the loading text): it loads
-		// behind the loading screen, once; the menu clears exitToMenu when it starts.
-		if (Main.exitToMenu && showLoadingText && !doonceLoadingCanvas) {
+		// The quit popup's yes (InGameMenu raises backButtonClicked with the loading text): back to the menu.
+		if (backButtonClicked) {
+			backButtonClicked = false;
+			Main.exitToMenu = true;
+		}
+
+		// Next on the last end screen asks for the menu (exitToMenu with the loading text), and so do
+		// a disconnect and a wait given up (exitToMenu alone); the end of the first tutorial match
+		// raises exitToMenu before its rank-up screen, whose Next then adds the loading text. The
+		// menu loads behind the loading screen, once; the menu clears exitToMenu when it starts.
+		if (Main.exitToMenu && (showLoadingText || !showRankUpScreenStatus) && !doonceLoadingCanvas) {
 			doonceLoadingCanvas = true;
+			mainScriptRef.leaveRoom ();	// leaving the match leaves its room: the opponent is told
 			LoadManager.sceneToLoad = "Start";
 			Application.LoadLevel ("LoadingScene");
 		}

@@ -31,7 +31,7 @@ public partial class logicScript : MonoBehaviour
         else if (scopeTutorialUpgradeTimerStateOn)
         {
             buyUpgradeTutorialBuyClicked = true;
-            // The tutorial scope delivery deducts the fixed W1_SCOPE price with no balance check,
+            // The tutorial scope delivery deducts the fixed GUN1_SCOPE1 price with no balance check,
             // so the cash total can go below zero here.
             Main.SetTotalCash(Main.GetTotalCash() - UpgradeTimers.PremiumCurrencyData[(int)UpgradeTimers.UpgradeTimerEnums.GUN1_SCOPE1]);
             Main.playerStats.SetTotalExpenditurePremium(Main.playerStats.GetTotalExpenditurePremium() + UpgradeTimers.PremiumCurrencyData[(int)UpgradeTimers.UpgradeTimerEnums.GUN1_SCOPE1]);

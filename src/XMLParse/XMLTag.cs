@@ -9,7 +9,7 @@ namespace XMLParse {
 	/// BinarySearch inserts of sorted lists; equality stays reference equality, so
 	/// insideTags.Remove removes that very tag.
 	/// </summary>
-	public class XMLTag : IComparable, IComparable<XMLTag> {
+	public class XMLTag : IComparable<XMLTag> {
 		public String name = String.Empty;
 		public String content = String.Empty;
 		public List<XMLAttribute> attributes = new List<XMLAttribute>();
@@ -154,14 +154,6 @@ namespace XMLParse {
 				l.Add (a.value ?? String.Empty);
 			}
 			return l;
-		}
-
-		public int CompareTo(Object other) {
-			if (other is XMLTag) {
-				return CompareTo ((XMLTag)other);
-			} else {
-				throw new ArgumentException ("object is not an XMLTag");
-			}
 		}
 
 		public int CompareTo(XMLTag other) {

@@ -180,5 +180,99 @@ namespace Game.Tests
 				Assert.Empty(Engine.Exceptions);
 			}
 		}
+
+		// matchrest: the rest of issue 6's match jobs.
+
+		/// <summary>Aim and fire, shot after shot, until the match's result screen is up.</summary>
+		static void PlayToTheResult(Session s, MultiplayerScript ms)
+		{
+			for (int shot = 0; shot < 20 && !Main.GetIsResultScreenOn(); shot++)
+			{
+				while ((ms.GetRoundStarted() || ms.displayWinMessage) && !Main.GetIsResultScreenOn())
+					s.Run("wait 1");
+				if (!Main.GetIsResultScreenOn())
+					AimAndFire(s, ms);
+				s.Run("wait 3");
+			}
+			Assert.True(Main.GetIsResultScreenOn());
+		}
+
+		[Fact]
+		public void TheBotsHitsCountInTheHitsReceivedStat()
+		{
+			using (Session s = Harness.Start("Start", Profile()))
+			{
+				UnityEngine.Random.InitState(1);
+				MultiplayerScript ms = StartBotMatch(s);
+				for (int i = 0; i < 60 && ms.thisLevelHitsReceiveCount == 0; i++)
+					s.Run("wait 1");
+				Assert.True(ms.thisLevelHitsReceiveCount > 0);
+				Assert.Equal(ms.thisLevelHitsReceiveCount, Main.playerStats.GetTotalHitsReceived());
+				Assert.Equal(ms.thisLevelHitsReceiveCount, PlayerPrefs.GetInt("totalHitsReceived"));
+			}
+		}
+
+		[Fact]
+		public void TheBotsShotPlaysItsFireClipAndFliesItsTracerToThePlayer()
+		{
+			using (Session s = Harness.Start("Start", Profile()))
+			{
+				UnityEngine.Random.InitState(1);
+				MultiplayerScript ms = StartBotMatch(s);
+				for (int i = 0; i < 1800 && !Main.enemyFirstShotFired; i++)
+					s.Run("frames 1");
+				s.Run("frames 1");
+				Assert.EndsWith("fire", ms.getOpponentTransform().GetComponent<Animator>().currentStateName);
+				Assert.True(ms.bulletTrailEnemy.activeSelf);
+				float before = Vector3.Distance(ms.GetOpponentPosition(), ms.getPlayerTransform().position);
+				s.Run("wait 0.5");
+				Assert.True(Vector3.Distance(ms.bulletTrailEnemy.transform.position, ms.getPlayerTransform().position) < before);
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void TheMatchsEndUnlocksPlayGamesAchievementsAndPaysTheDailyMission()
+		{
+			// Ten games played: achvScript's ten-games achievement, and the daily missions are on (from 3).
+			using (Session s = Harness.Start("Start", Profile(() => PlayerPrefs.SetInt("totalGamesPlayed", 10))))
+			{
+				System.Collections.Generic.List<string> unlocked = new System.Collections.Generic.List<string>();
+				Prime31.GPGManager.unlockAchievementFailedEvent += (id, error) => unlocked.Add(id);
+				UnityEngine.Random.InitState(1);
+				MultiplayerScript ms = StartBotMatch(s);
+				int cash = Main.GetTotalCash();
+				PlayToTheResult(s, ms);
+				// Signed out, the unlock reaches Play Games and fails there; the game keeps it in its prefs.
+				Assert.Equal(1, PlayerPrefs.GetInt("achv4"));
+				Assert.Contains("GOOGLE_PLAY_ACHIEVEMENT_ID_04", unlocked);
+				// The day's one-gold mission, "play a deathmatch": its toast and its gold.
+				Assert.Equal("+1", ms.notificationGoldDisplayText.text);
+				Assert.Equal(Main.menuAchievements.GetOneStarAchievement(NewAchievements.NEWACHV_PLAY_1_DEATHMATCH), ms.notificationDisplayText.text);
+				Assert.Equal(cash + 1, Main.GetTotalCash());
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void TheBackButtonsQuitAndADisconnectLeaveTheMatchForTheMenu()
+		{
+			using (Session s = Harness.Start("Start", Profile()))
+			{
+				StartBotMatch(s);
+				s.Run("call InGameMenu InGameMenu.handleBackButton");
+				s.Run("call InGameMenu InGameMenu.handleBackPopupYesButton");
+				s.Run("wait 6");
+				Assert.Equal("Start", Engine.LoadedScenes[0]);
+				MultiplayerScript ms = StartBotMatch(s);
+				// What Main raises online when the room is left or the app was paused past its limit.
+				Main.displayPlayerDisconnectedMsg = true;
+				s.Run("wait 2");
+				Assert.True(ms.inGameMenuRefScript.multiplayerDisconnectedObj.activeSelf);
+				s.Run("wait 6");
+				Assert.Equal("Start", Engine.LoadedScenes[0]);
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
 	}
 }

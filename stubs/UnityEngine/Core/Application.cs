@@ -11,7 +11,6 @@ namespace UnityEngine
 	{
 		OSXEditor = 0,
 		OSXPlayer = 1,
-		WindowsPlayer = 2,
 		WindowsEditor = 7,
 		IPhonePlayer = 8,
 		Android = 11

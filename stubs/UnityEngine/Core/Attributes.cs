@@ -1,36 +1,17 @@
-// Stand-in for Unity's script attributes that the stand-in itself honours: SerializeField (a
-// private field that scenes and Instantiate copy) and RequireComponent (AddComponent adds the
-// named components first; a Transform subclass such as RectTransform replaces the Transform).
+// Stand-in for Unity's RequireComponent attribute, which the stand-in itself honours: AddComponent
+// adds the named component first (a Transform subclass such as RectTransform replaces the Transform).
 using System;
 
 namespace UnityEngine
 {
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute
-	{
-	}
-
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		internal readonly Type m_Type0, m_Type1, m_Type2;
+		internal readonly Type m_Type;
 
 		public RequireComponent(Type requiredComponent)
 		{
-			m_Type0 = requiredComponent;
-		}
-
-		public RequireComponent(Type requiredComponent, Type requiredComponent2)
-		{
-			m_Type0 = requiredComponent;
-			m_Type1 = requiredComponent2;
-		}
-
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-		{
-			m_Type0 = requiredComponent;
-			m_Type1 = requiredComponent2;
-			m_Type2 = requiredComponent3;
+			m_Type = requiredComponent;
 		}
 	}
 }

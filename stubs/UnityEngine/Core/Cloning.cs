@@ -1,6 +1,6 @@
 // Part of the engine stand-in: Instantiate's copying and the filling of a built scene's
-// serialized fields (see Engine.cs). Serialized means what Unity serializes: public or
-// [SerializeField] instance fields, not readonly, of a serializable type (primitives, enums,
+// serialized fields (see Engine.cs). Serialized means what Unity serializes (src marks no field
+// [SerializeField]): public instance fields, not readonly, of a serializable type (primitives, enums,
 // string, engine structs, UnityEngine.Object references, [Serializable] classes, and arrays or
 // List<T> of those).
 using System;
@@ -19,9 +19,7 @@ namespace UnityEngine
 
 		internal static bool IsSerialized(FieldInfo f)
 		{
-			if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false))
-				return false;
-			if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false))
+			if (!f.IsPublic || f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false))
 				return false;
 			return IsSerializableType(f.FieldType, true);
 		}

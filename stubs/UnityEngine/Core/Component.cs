@@ -34,11 +34,6 @@ namespace UnityEngine
 		{
 			return m_GameObject.GetComponentInChildren<T>();
 		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return m_GameObject.GetComponentsInChildren<T>();
-		}
 	}
 
 	public class Behaviour : Component

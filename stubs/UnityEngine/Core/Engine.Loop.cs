@@ -37,9 +37,8 @@ namespace UnityEngine
 			if (typeof(Transform).IsAssignableFrom(type))
 				return ReplaceTransform(go, type);
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (req != null && go.GetComponent(req) == null)
-						AddComponent(go, req);
+				if (go.GetComponent(rc.m_Type) == null)
+					AddComponent(go, rc.m_Type);
 			Component c = CreateComponentInstance(type);
 			c.m_GameObject = go;
 			go.m_Components.Add(c);

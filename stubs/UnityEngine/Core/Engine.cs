@@ -7,8 +7,8 @@
 //                                       layers, children). A name not registered loads empty.
 //   Engine.SetArrayLength(component, "field", n)   called inside build(): the serialized array or
 //                                       List field, if build() leaves it null, gets n placeholders.
-//   After build() returns, every serialized field (public, or [SerializeField]) of the game's
-//   components that is still null is filled as a deserialised scene would fill it:
+//   After build() returns, every serialized field (public; src marks none [SerializeField]) of the
+//   game's components that is still null is filled as a deserialised scene would fill it:
 //     - GameObject: a new root GameObject named after the field;
 //     - a Component type of the engine or of a plug-in (Transform, Text, Camera ...): a new
 //       GameObject named after the field carrying that component; a game-script type (declared
@@ -59,7 +59,7 @@
 // PlayerPrefs: one JSON file, $UNITY_PREFS_DIR/prefs.json (default ./UnityPrefs), loaded at first
 //   use, written on PlayerPrefs.Save, Engine.Pause(true) and Engine.Quit. PlayerPrefsStore keeps
 //   the keys in named spaces: PlayerPrefs uses PlayerPrefsStore.Plain, ObscuredPrefs
-//   PlayerPrefsStore.Obscured (Get/Set/HasKey/DeleteKey/DeleteAll/Entries take the space first).
+//   PlayerPrefsStore.Obscured (Get/Set/HasKey/DeleteKey/Entries take the space first).
 //
 // Logs: Debug.Log → stdout "[log] ...", LogWarning "[warning] ...", LogError/LogException →
 //   stderr "[error] ..."/"[exception] ...". Engine.LogToConsole = false silences the console;

@@ -10,7 +10,6 @@ namespace UnityEngine
 	{
 		Began,
 		Moved,
-		Stationary,
 		Ended,
 		Canceled
 	}

@@ -15,10 +15,6 @@ namespace UnityEngine
 		internal bool m_Destroyed;
 		readonly int m_InstanceID = ++s_NextId;
 
-		public Object()
-		{
-		}
-
 		public string name
 		{
 			get
@@ -117,11 +113,6 @@ namespace UnityEngine
 		public static void DestroyObject(Object obj)
 		{
 			Destroy(obj, 0f);
-		}
-
-		public static void DestroyImmediate(Object obj)
-		{
-			DestroyImmediate(obj, false);
 		}
 
 		/// <summary>Destroys now; a prefab handed out by Resources is destroyed too (it is not on disk).</summary>

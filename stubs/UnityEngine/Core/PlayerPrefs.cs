@@ -75,7 +75,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>The prefs file: values (int, long, float, double, bool or string) by space and key.</summary>
+	/// <summary>The prefs file: values (int, float or string) by space and key.</summary>
 	public static class PlayerPrefsStore
 	{
 		public const string Plain = "plain";
@@ -117,13 +117,11 @@ namespace UnityEngine
 			return key != null && Space(space).TryGetValue(key, out v) ? v : null;
 		}
 
+		/// <summary>value: an int, float or string.</summary>
 		public static void Set(string space, string key, object value)
 		{
-			if (key == null)
-				return;
-			if (!(value is int || value is long || value is float || value is double || value is bool || value is string))
-				throw new ArgumentException("PlayerPrefsStore keeps int, long, float, double, bool or string");
-			Space(space)[key] = value;
+			if (key != null)
+				Space(space)[key] = value;
 		}
 
 		public static bool HasKey(string space, string key)
@@ -135,11 +133,6 @@ namespace UnityEngine
 		{
 			if (key != null)
 				Space(space).Remove(key);
-		}
-
-		public static void DeleteAll(string space)
-		{
-			Space(space).Clear();
 		}
 
 		/// <summary>The keys and values of a space, sorted by key.</summary>
@@ -154,14 +147,14 @@ namespace UnityEngine
 			s_Spaces = null;
 		}
 
-		static readonly string[] TypeNames = { "int", "long", "float", "double", "bool", "string" };
+		static readonly string[] TypeNames = { "int", "float", "string" };
 
 		static string TypeName(object v)
 		{
-			return v is int ? "int" : v is long ? "long" : v is float ? "float" : v is double ? "double" : v is bool ? "bool" : "string";
+			return v is int ? "int" : v is float ? "float" : "string";
 		}
 
-		/// <summary>The file: { space: { type: { key: value } } }, type one of int long float double bool string.</summary>
+		/// <summary>The file: { space: { type: { key: value } } }, type one of int float string.</summary>
 		static void Load()
 		{
 			s_Spaces = new Dictionary<string, SortedDictionary<string, object>>();
@@ -180,10 +173,7 @@ namespace UnityEngine
 							switch (group.Name)
 							{
 								case "int": d[e.Name] = v.GetInt32(); break;
-								case "long": d[e.Name] = v.GetInt64(); break;
 								case "float": d[e.Name] = (float)v.GetDouble(); break;
-								case "double": d[e.Name] = v.GetDouble(); break;
-								case "bool": d[e.Name] = v.GetBoolean(); break;
 								default: d[e.Name] = v.GetString(); break;
 							}
 						}
@@ -219,14 +209,8 @@ namespace UnityEngine
 								object v = e.Value;
 								if (v is int)
 									w.WriteNumber(e.Key, (int)v);
-								else if (v is long)
-									w.WriteNumber(e.Key, (long)v);
 								else if (v is float)
 									w.WriteNumber(e.Key, float.IsFinite((float)v) ? (float)v : 0f);
-								else if (v is double)
-									w.WriteNumber(e.Key, double.IsFinite((double)v) ? (double)v : 0d);
-								else if (v is bool)
-									w.WriteBoolean(e.Key, (bool)v);
 								else
 									w.WriteString(e.Key, (string)v);
 							}

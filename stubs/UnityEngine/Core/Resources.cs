@@ -28,8 +28,8 @@ namespace UnityEngine
 		static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
 		static string s_Root;
 
-		static readonly string[] TextExt = { ".txt", ".xml", ".json", ".csv", ".bytes", ".html", ".htm", ".yaml" };
-		static readonly string[] ImageExt = { ".png", ".jpg", ".jpeg", ".tga", ".psd", ".gif", ".bmp", ".tif" };
+		static readonly string[] TextExt = { ".txt", ".xml", ".json", ".csv", ".bytes" };
+		static readonly string[] ImageExt = { ".png", ".jpg" };
 		static readonly Dictionary<string, string> OtherExt = new Dictionary<string, string>
 		{
 			{ ".prefab", "UnityEngine.GameObject" },

@@ -1,6 +1,6 @@
 // Stand-in for Unity's coroutine yields: YieldInstruction, WaitForSeconds, Coroutine,
 // CustomYieldInstruction (the base of WWW), AsyncOperation and ResourceRequest. The engine's
-// coroutine runner (Engine.Coroutines.cs) decides when a yielded value lets the routine go on.
+// coroutine runner (Engine.Loop.cs) decides when a yielded value lets the routine go on.
 using System.Collections;
 
 namespace UnityEngine
@@ -51,7 +51,7 @@ namespace UnityEngine
 			return keepWaiting;
 		}
 
-		public virtual void Reset()
+		public void Reset()
 		{
 		}
 	}

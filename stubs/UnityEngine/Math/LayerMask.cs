@@ -8,7 +8,7 @@ namespace UnityEngine
 	{
 		int m_Mask;
 
-		public int value { get { return m_Mask; } set { m_Mask = value; } }
+		public int value { get { return m_Mask; } }
 
 		public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
 		public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
@@ -32,23 +32,6 @@ namespace UnityEngine
 				if (names[i] == null) { names[i] = layerName; return i; }
 			}
 			return -1;
-		}
-
-		public static string LayerToName(int layer)
-		{
-			if (layer < 0 || layer >= 32) return "";
-			return names[layer] ?? "";
-		}
-
-		public static int GetMask(params string[] layerNames)
-		{
-			int mask = 0;
-			foreach (string n in layerNames)
-			{
-				int l = NameToLayer(n);
-				if (l >= 0) mask |= 1 << l;
-			}
-			return mask;
 		}
 
 		public override string ToString() { return m_Mask.ToString(); }

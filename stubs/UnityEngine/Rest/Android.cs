@@ -10,13 +10,7 @@ namespace UnityEngine
 	{
 		readonly string javaName;
 
-		public AndroidJavaObject(string className, params object[] args)
-		{
-			javaName = className;
-			Debug.Log("AndroidJavaObject new " + className + "(" + Join(args) + ")");
-		}
-
-		protected AndroidJavaObject(string className, bool isClass)
+		internal AndroidJavaObject(string className)
 		{
 			javaName = className;
 		}
@@ -39,7 +33,7 @@ namespace UnityEngine
 		T Result<T>(string methodName)
 		{
 			if (typeof(T) == typeof(AndroidJavaObject))
-				return (T)(object)new AndroidJavaObject(javaName + "." + methodName + "()", false);
+				return (T)(object)new AndroidJavaObject(javaName + "." + methodName + "()");
 			return default(T);
 		}
 
@@ -51,7 +45,7 @@ namespace UnityEngine
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) : base(className, true)
+		public AndroidJavaClass(string className) : base(className)
 		{
 			Debug.Log("AndroidJavaClass " + className);
 		}

@@ -1,27 +1,17 @@
 // Stand-in for UnityEngine's animation: the legacy Animation component (its clips, states and
-// which are playing), AnimationClip, and the Animator (it keeps the state name and parameters it was
-// given). Nothing moves. A legacy state runs on game time (Time.time, so Time.timeScale counts):
-// a clip that is not set to loop stops playing once its length has run at the state's speed.
+// which are playing), AnimationClip, and the Animator (it keeps the state name it was given).
+// Nothing moves. A legacy state runs on game time (Time.time, so Time.timeScale counts):
+// a clip stops playing once its length (1 s) has run at the state's speed.
 // The time is brought up to date whenever the state is read, so no frame hook is needed.
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode
-	{
-		Default = 0,
-		Once = 1,
-		Loop = 2,
-		ClampForever = 8
-	}
-
-	/// <summary>A named clip. It has no curves; its length (default 1 s) and wrapMode are set by
-	/// whoever builds the scene.</summary>
+	/// <summary>A named clip. It has no curves; its length is 1 s.</summary>
 	public class AnimationClip : Object
 	{
-		public float length { get; set; } = 1f;
-		public WrapMode wrapMode { get; set; }
+		public float length { get; } = 1f;
 	}
 
 	public class AnimationState
@@ -77,9 +67,6 @@ namespace UnityEngine
 			}
 			_time += (now - stamp) * _speed;
 			stamp = now;
-			WrapMode mode = clip != null ? clip.wrapMode : WrapMode.Default;
-			if (mode == WrapMode.Loop || mode == WrapMode.ClampForever)
-				return;
 			if ((_speed > 0f && _time >= length) || (_speed < 0f && _time <= 0f))
 			{
 				playing = false;
@@ -164,11 +151,9 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>The Animator keeps the state it was told to play and its bool parameters.</summary>
+	/// <summary>The Animator keeps the state it was told to play.</summary>
 	public class Animator : Behaviour
 	{
-		Dictionary<string, bool> bools = new Dictionary<string, bool>();
-
 		public float speed { get; set; } = 1f;
 
 		/// <summary>The state name last given to Play or CrossFade (a stand-in read-back, not Unity's).</summary>
@@ -186,13 +171,6 @@ namespace UnityEngine
 
 		public void SetBool(string name, bool value)
 		{
-			bools[name] = value;
-		}
-
-		public bool GetBool(string name)
-		{
-			bool v;
-			return bools.TryGetValue(name, out v) && v;
 		}
 
 		public void StartPlayback()

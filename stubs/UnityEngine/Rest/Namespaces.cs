@@ -13,8 +13,7 @@ namespace UnityEngine.SocialPlatforms
 {
 	public enum UserScope
 	{
-		Global = 0,
-		FriendsOnly = 1
+		Global = 0
 	}
 }
 
@@ -30,7 +29,6 @@ namespace UnityEngine.Networking
 {
 	public enum QosType
 	{
-		Reliable = 0,
-		Unreliable = 1
+		Reliable = 0
 	}
 }

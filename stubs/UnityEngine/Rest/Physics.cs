@@ -1,8 +1,8 @@
 // Stand-in for UnityEngine's 3D physics queries: Physics.Raycast / RaycastAll test a ray against the
-// Box, Sphere and Capsule colliders of active GameObjects whose collider is enabled, keeping only
-// those whose GameObject layer bit is in the layer mask. Hits are ordered nearest first. As in
-// Unity, a collider that the ray starts inside is not hit. A MeshCollider has no mesh here and is
-// never hit. There is no simulation (no rigidbodies, no contacts).
+// box colliders (the only kind src adds) of active GameObjects whose collider is enabled, keeping
+// only those whose GameObject layer bit is in the layer mask. Hits are ordered nearest first. As in
+// Unity, a collider that the ray starts inside is not hit. There is no simulation (no rigidbodies,
+// no contacts).
 using System;
 using System.Collections.Generic;
 
@@ -11,11 +11,8 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public Vector3 normal;
 		public float distance;
 		public Collider collider;
-
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public static class Physics
@@ -59,14 +56,12 @@ namespace UnityEngine
 		static void Test(Collider c, Vector3 origin, Vector3 dir, float maxDistance, List<RaycastHit> hits)
 		{
 			float t;
-			Vector3 n;
-			if (c.Intersect(origin, dir, out t, out n) && t >= 0f && t <= maxDistance)
+			if (c.Intersect(origin, dir, out t) && t >= 0f && t <= maxDistance)
 			{
 				RaycastHit h = new RaycastHit();
 				h.collider = c;
 				h.distance = t;
 				h.point = origin + dir * t;
-				h.normal = n;
 				hits.Add(h);
 			}
 		}
@@ -76,12 +71,11 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 
-		/// <summary>Distance t along the unit direction where the ray enters the collider, and the
-		/// surface normal there. False if missed or if the origin is inside.</summary>
-		internal virtual bool Intersect(Vector3 origin, Vector3 dir, out float t, out Vector3 normal)
+		/// <summary>Distance t along the unit direction where the ray enters the collider. False if
+		/// missed or if the origin is inside.</summary>
+		internal virtual bool Intersect(Vector3 origin, Vector3 dir, out float t)
 		{
 			t = 0f;
-			normal = Vector3.zero;
 			return false;
 		}
 
@@ -185,95 +179,5 @@ namespace UnityEngine
 			normal = NormalToWorld(ln);
 			return true;
 		}
-	}
-
-	/// <summary>A sphere around center (local space); the radius grows with the largest scale axis.</summary>
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-
-		internal override bool Intersect(Vector3 origin, Vector3 dir, out float t, out Vector3 normal)
-		{
-			normal = Vector3.zero;
-			Vector3 s = transform.lossyScale;
-			float r = Math.Abs(radius) * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
-			Vector3 c = PointToWorld(center);
-			if (!RaySphere(origin, dir, c, r, out t))
-				return false;
-			normal = (origin + dir * t - c).normalized;
-			return true;
-		}
-	}
-
-	/// <summary>A capsule around center (local space) along direction (0 = x, 1 = y, 2 = z); the radius
-	/// grows with the larger of the two other scale axes, the height with the axis's scale.</summary>
-	public class CapsuleCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-		public float height = 2f;
-		public int direction = 1;
-
-		internal override bool Intersect(Vector3 origin, Vector3 dir, out float t, out Vector3 normal)
-		{
-			t = 0f;
-			normal = Vector3.zero;
-			Vector3 s = transform.lossyScale;
-			int ax = Mathf.Clamp(direction, 0, 2);
-			float r = Math.Abs(radius) * Math.Max(Math.Abs(s[(ax + 1) % 3]), Math.Abs(s[(ax + 2) % 3]));
-			float half = Math.Max(0f, Math.Abs(height * s[ax]) * 0.5f - r);
-			Vector3 axisLocal = Vector3.zero;
-			axisLocal[ax] = 1f;
-			Vector3 axis = (transform.rotation * axisLocal).normalized;
-			Vector3 c = PointToWorld(center);
-			Vector3 a = c - axis * half;
-			Vector3 b = c + axis * half;
-
-			// Inside test: distance from the segment.
-			float along = Mathf.Clamp(Vector3.Dot(origin - a, axis), 0f, 2f * half);
-			if ((origin - (a + axis * along)).sqrMagnitude <= r * r)
-				return false;
-
-			float best = float.PositiveInfinity;
-			// The side of the cylinder.
-			Vector3 oa = origin - a;
-			float dd = Vector3.Dot(dir, axis);
-			float od = Vector3.Dot(oa, axis);
-			Vector3 dp = dir - axis * dd;
-			Vector3 op = oa - axis * od;
-			float qa = Vector3.Dot(dp, dp);
-			if (qa > 1e-12f)
-			{
-				float qb = Vector3.Dot(op, dp);
-				float qc = Vector3.Dot(op, op) - r * r;
-				float h = qb * qb - qa * qc;
-				if (h >= 0f)
-				{
-					float tc = (-qb - (float)Math.Sqrt(h)) / qa;
-					float y = od + tc * dd;
-					if (tc >= 0f && y >= 0f && y <= 2f * half)
-						best = tc;
-				}
-			}
-			// The two end caps.
-			float ts;
-			if (RaySphere(origin, dir, a, r, out ts) && ts < best)
-				best = ts;
-			if (RaySphere(origin, dir, b, r, out ts) && ts < best)
-				best = ts;
-			if (float.IsPositiveInfinity(best))
-				return false;
-			t = best;
-			Vector3 p = origin + dir * t;
-			float k = Mathf.Clamp(Vector3.Dot(p - a, axis), 0f, 2f * half);
-			normal = (p - (a + axis * k)).normalized;
-			return true;
-		}
-	}
-
-	/// <summary>There is no mesh in this build, so a MeshCollider is never hit.</summary>
-	public class MeshCollider : Collider
-	{
 	}
 }

@@ -1,0 +1,175 @@
+// Two players from matchmaking into the match (issue 6, item 4): the stand-in server runs in the test,
+// the second player is a child process (tests/TwoPlayer), the first runs here. Both are returning
+// players signed in with test accounts; they press Fight and wait at the pace of the wall clock
+// ("live") while the room relay matches them and carries the game's messages.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Player;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class TwoPlayerTests
+	{
+		/// <summary>A returning player's prefs folder: name, tutorials done, full energy, and what more() sets.</summary>
+		static string Profile(string name, Action more = null)
+		{
+			string dir = Harness.NewPrefsDir();
+			Environment.SetEnvironmentVariable("UNITY_PREFS_DIR", dir);
+			Engine.Reset();
+			PlayerPrefs.SetString("PlayerName", name);
+			PlayerPrefs.SetInt("tutorialOn", 1);
+			PlayerPrefs.SetInt("EnergyTutorial", 1);
+			PlayerPrefs.SetInt("windDistancetutorialOn", 1);
+			if (more != null)
+				more();
+			PlayerPrefs.Save();
+			return dir;
+		}
+
+		/// <summary>The menu as after a match, signed in, Fight pressed.</summary>
+		static readonly string[] ToFight = {
+			"wait 2", "load Start", "wait 3", "call logicScript logicScript.authenticateGameCenter", "live 1",
+			"call logicScript logicScript.handleFightButtonClicked" };
+
+		/// <summary>The second player: TwoPlayer.dll on its own prefs, the same server; its output, as a task.</summary>
+		static Process Second(string prefs, string url, string id, string name, string[] commands, out Task<string> output)
+		{
+			string file = Path.Combine(prefs, "commands.txt");
+			File.WriteAllLines(file, commands);
+			ProcessStartInfo psi = new ProcessStartInfo("dotnet") { UseShellExecute = false, RedirectStandardOutput = true };
+			foreach (string a in new[] { Path.Combine(AppContext.BaseDirectory, "TwoPlayer.dll"), id, name, file })
+				psi.ArgumentList.Add(a);
+			psi.Environment["UNITY_PREFS_DIR"] = prefs;
+			psi.Environment["GAME_SERVER_URL"] = url;
+			Process p = Process.Start(psi);
+			output = p.StandardOutput.ReadToEndAsync();
+			return p;
+		}
+
+		/// <summary>Runs the in-process player live, half a second at a time, until done() or the limit.</summary>
+		static bool LiveUntil(Session s, Func<bool> done, double seconds)
+		{
+			for (double t = 0; t < seconds && !done(); t += 0.5)
+				TwoPlayer.Program.Run(s, "live 0.5");
+			return done();
+		}
+
+		/// <summary>The server in the test; Bob (with 3 wins, 7 games, 9 kills) a child process running
+		/// ToFight and then bobAfter; Alice here, through ToFight, then alice(session). Bob's output.</summary>
+		static string Match(string[] bobAfter, Action<Session> alice)
+		{
+			GameServer.Server server = new GameServer.Server();
+			server.Start(0);
+			string before = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+			Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+			Process bob = null;
+			try
+			{
+				string bobPrefs = Profile("Bob", () => {
+					PlayerPrefs.SetInt("totalWins", 3);
+					PlayerPrefs.SetInt("totalGamesPlayed", 7);
+					PlayerPrefs.SetInt("totalKills", 9);
+				});
+				string alicePrefs = Profile("Alice");
+				bob = Second(bobPrefs, server.Url, "g2000067890", "Bob", ToFight.Concat(bobAfter).ToArray(), out Task<string> bobOut);
+				using (Session s = Harness.Start("Start", alicePrefs))
+				{
+					TwoPlayer.Program.SignIn("g1000012345", "Alice");
+					foreach (string c in ToFight)
+						TwoPlayer.Program.Run(s, c);
+					alice(s);
+					Assert.Empty(Engine.Exceptions);
+				}
+				Assert.True(bob.WaitForExit(60000));
+				return bobOut.GetAwaiter().GetResult();
+			}
+			finally
+			{
+				if (bob != null && !bob.HasExited)
+					bob.Kill();
+				server.Stop();
+				Environment.SetEnvironmentVariable("GAME_SERVER_URL", before);
+			}
+		}
+
+		static MultiplayerScript Game()
+		{
+			return GameObject.FindGameObjectWithTag("Player").GetComponent<MultiplayerScript>();
+		}
+
+		/// <summary>Until the match scene is up online and its first round has started.</summary>
+		static bool InMatch(Session s)
+		{
+			return LiveUntil(s, () => Engine.LoadedScenes[0] == "MultiPlayer" && Game().roundStarted, 30);
+		}
+
+		[Fact]
+		public void BothFightMeetInOneRoomSeeEachOtherOnTheVersusScreenAndStartTheMatchPayingEnergy()
+		{
+			string bob = Match(new[] { "live 3", "field logicScript.vsScreenTextOpponentName.text", "live 12",
+				"field Main.fuelCount", "field MultiplayerScript.roundStarted", "exceptions" }, s => {
+				int fuel = Main.fuelCount;
+				logicScript menu = GameObject.Find("logicScript").GetComponent<logicScript>();
+				// Bob's loadout (the R message) reaches the versus screen; then both are ready (I).
+				Assert.True(LiveUntil(s, () => Main.dataReceived, 30));
+				TwoPlayer.Program.Run(s, "live 1");
+				Assert.Equal("Bob", menu.vsScreenTextOpponentName.text);
+				Assert.Equal("3", menu.vsScreenTextOpponentWins.text);
+				Assert.Equal("7", menu.vsScreenTextOpponentPlays.text);
+				Assert.Equal("9", menu.vsScreenTextOpponentKills.text);
+				Assert.True(Main.multiplayerStatusID >= Main.OPPONENT_READY);
+
+				// The match scene loads online (not the bot's match), its first round starts, and
+				// the match's energy is paid.
+				Assert.True(InMatch(s));
+				Assert.False(Main.isSinglePlayer);
+				Assert.Equal(fuel - (int)Main.energyPerMatch, PlayerPrefs.GetInt("TotalFuel"));
+			});
+			Assert.Contains("vsScreenTextOpponentName.text = \"Alice\"", bob);
+			Assert.Contains("Main.fuelCount = 4", bob);
+			Assert.Contains("roundStarted = true", bob);
+			Assert.Contains("0 exception(s)", bob);
+		}
+
+		[Fact]
+		public void WhenTheOpponentQuitsTheMatchTheOtherIsToldAndWins()
+		{
+			// Bob, in the match, quits through the back button's popup: back to his menu.
+			string bob = Match(new[] { "live 15", "field MultiplayerScript.roundStarted", "call InGameMenu InGameMenu.handleBackButton",
+				"frames 2", "call InGameMenu InGameMenu.handleBackPopupYesButton", "live 4", "scene", "exceptions" }, s => {
+				Assert.True(InMatch(s));
+				Assert.True(LiveUntil(s, () => Main.opponentIsDisconnected, 30));
+				TwoPlayer.Program.Run(s, "live 1");
+				InGameMenu hud = GameObject.Find("InGameMenu").GetComponent<InGameMenu>();
+				Assert.True(hud.multiplayerDisconnectedObj.activeSelf);
+				Assert.Equal("Connection lost", hud.multiplayerDisconnectedText.text);
+				// The message stays 3 s, then the match is over: won, the result screen up.
+				Assert.True(LiveUntil(s, () => Main.GetIsResultScreenOn(), 10));
+				Assert.True(Game().matchOver);
+				Assert.True(Game().playerWonTheMatch);
+			});
+			Assert.Contains("roundStarted = true", bob);
+			Assert.Contains("scenes: Start", bob);
+			Assert.Contains("0 exception(s)", bob);
+		}
+
+		[Fact]
+		public void WhenTheOpponentPausesPastItsLimitItLeavesAndTheOtherWins()
+		{
+			// Bob's app is paused 7 s (the limit is 5): on resume he is told, and back to his menu.
+			string bob = Match(new[] { "live 15", "pause", "live 7", "resume", "live 2", "field InGameMenu.multiplayerDisconnectedText.text",
+				"live 6", "scene" }, s => {
+				Assert.True(InMatch(s));
+				Assert.True(LiveUntil(s, () => Main.GetIsResultScreenOn(), 40));
+				Assert.True(Game().playerWonTheMatch);
+			});
+			Assert.Contains("multiplayerDisconnectedText.text = \"Disconnected\"", bob);
+			Assert.Contains("scenes: Start", bob);
+		}
+	}
+}
