@@ -74,7 +74,7 @@ public partial class MultiplayerScript : MonoBehaviour
 				playerWonThisRound = false;
 				playerWon = true;
 				winRoundCount++;
-				winRoundIds [winRoundIdCounter++ % winRoundIds.Length] = 1;
+				winRoundIds [winRoundIdCounter++] = 1;
 				displayWinMessage = true;
 				displayWinMessageCounter = 0f;
 			} else if (Main.opponentKilledYou && !opponentWon) {

@@ -83,14 +83,8 @@ public partial class MultiplayerScript : MonoBehaviour
 			}
 		}
 
-		if (gunPlayerObject != null)
-		{
-			gunPlayerObject.transform.localPosition = Main.GetGunPosition(Main.GetCurrentGunId(), playerStanceId);
-		}
-		if (gunOpponentObject != null)
-		{
-			gunOpponentObject.transform.localPosition = Main.GetGunPosition(Main.opponentSelectedGunId, enemyStanceId);
-		}
+		gunPlayerObject.transform.localPosition = Main.GetGunPosition(Main.GetCurrentGunId(), playerStanceId);
+		gunOpponentObject.transform.localPosition = Main.GetGunPosition(Main.opponentSelectedGunId, enemyStanceId);
 	}
 
 	/// <summary>
@@ -99,10 +93,6 @@ public partial class MultiplayerScript : MonoBehaviour
 	/// </summary>
 	void setGunLightsStatus(bool _val)
 	{
-		if (rotationGun == null)
-		{
-			return;
-		}
 		foreach (Light gunLight in rotationGun.GetComponentsInChildren<Light>())
 		{
 			gunLight.enabled = _val;
@@ -115,7 +105,7 @@ public partial class MultiplayerScript : MonoBehaviour
 	/// </summary>
 	public void setGunlightPos()
 	{
-		if (!doOnceSetPoLightOverGun || rotationGun == null)
+		if (!doOnceSetPoLightOverGun)
 		{
 			return;
 		}
@@ -156,10 +146,6 @@ public partial class MultiplayerScript : MonoBehaviour
 			totalMatCount = 0;
 			foreach (Renderer r in renderers)
 			{
-				if (r.material == null)
-				{
-					continue;
-				}
 				levelMats[totalMatCount] = r.material;
 				storeColorInfoThermal[totalMatCount] = r.material.color;
 				totalMatCount++;
@@ -167,10 +153,9 @@ public partial class MultiplayerScript : MonoBehaviour
 			doonceMatStoreStatus = true;
 		}
 
-		Color thermalColor = (whiteMatForThermal != null) ? whiteMatForThermal.color : Color.white;
 		for (int i = 0; i < totalMatCount; i++)
 		{
-			levelMats[i].color = thermalColor;
+			levelMats[i].color = whiteMatForThermal.color;
 		}
 		restoreLevelMats = true;
 	}
@@ -187,10 +172,7 @@ public partial class MultiplayerScript : MonoBehaviour
 		{
 			for (int i = 0; i < totalMatCount; i++)
 			{
-				if (levelMats[i] != null)
-				{
-					levelMats[i].color = storeColorInfoThermal[i];
-				}
+				levelMats[i].color = storeColorInfoThermal[i];
 			}
 			restoreLevelMats = false;
 		}
@@ -203,10 +185,6 @@ public partial class MultiplayerScript : MonoBehaviour
 	void playRandomVO(AudioSource holder, params AudioSource[] clips)
 	{
 		AudioSource picked = clips[UnityEngine.Random.Range(0, clips.Length)];
-		if (holder == null || picked == null)
-		{
-			return;
-		}
 		holder.clip = picked.clip;
 		holder.Play();
 	}

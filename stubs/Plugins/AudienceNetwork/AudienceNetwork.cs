@@ -13,7 +13,6 @@ namespace AudienceNetwork
 
 	public class InterstitialAd
 	{
-		public string PlacementId { get; private set; }
 		bool loaded;
 
 		public FBInterstitialAdBridgeCallback InterstitialAdDidLoad;
@@ -22,7 +21,7 @@ namespace AudienceNetwork
 		public FBInterstitialAdBridgeCallback InterstitialAdDidClick;
 		public FBInterstitialAdBridgeCallback InterstitialAdDidClose;
 
-		public InterstitialAd(string placementId) { PlacementId = placementId; }
+		public InterstitialAd(string placementId) { }
 
 		public void Register(GameObject gameObject) { }
 
@@ -32,8 +31,6 @@ namespace AudienceNetwork
 			if (InterstitialAdDidLoad != null) InterstitialAdDidLoad();
 		}
 
-		public bool IsValid() { return loaded; }
-
 		public bool Show()
 		{
 			if (!loaded) return false;
@@ -42,13 +39,10 @@ namespace AudienceNetwork
 			if (InterstitialAdDidClose != null) InterstitialAdDidClose();
 			return true;
 		}
-
-		public void Dispose() { loaded = false; }
 	}
 
 	public class RewardedVideoAd
 	{
-		public string PlacementId { get; private set; }
 		bool loaded;
 
 		public FBRewardedVideoAdBridgeCallback RewardedVideoAdDidLoad;
@@ -58,7 +52,7 @@ namespace AudienceNetwork
 		public FBRewardedVideoAdBridgeCallback RewardedVideoAdComplete;
 		public FBRewardedVideoAdBridgeCallback RewardedVideoAdDidClose;
 
-		public RewardedVideoAd(string placementId) { PlacementId = placementId; }
+		public RewardedVideoAd(string placementId) { }
 
 		public void Register(GameObject gameObject) { }
 
@@ -67,8 +61,6 @@ namespace AudienceNetwork
 			loaded = true;
 			if (RewardedVideoAdDidLoad != null) RewardedVideoAdDidLoad();
 		}
-
-		public bool IsValid() { return loaded; }
 
 		public bool Show()
 		{
@@ -79,7 +71,5 @@ namespace AudienceNetwork
 			if (RewardedVideoAdDidClose != null) RewardedVideoAdDidClose();
 			return true;
 		}
-
-		public void Dispose() { loaded = false; }
 	}
 }

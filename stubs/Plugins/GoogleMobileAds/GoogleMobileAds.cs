@@ -1,65 +1,46 @@
 // Stand-in for Google Mobile Ads (AdMob, namespace GoogleMobileAds.Api): InterstitialAd, RewardBasedVideoAd,
 // AdRequest and the event argument types. An ad loads at once: LoadAd raises OnAdLoaded before it returns.
-// Show reports the ad watched to the end: OnAdOpening, (rewarded: OnAdStarted, OnAdRewarded,) OnAdClosed.
-// After Show the ad must be loaded again. Nothing is shown.
+// A rewarded video's Show reports it watched to the end: OnAdRewarded, then OnAdClosed; after Show it must
+// be loaded again. The game listens to no event of an interstitial's Show. Nothing is shown.
 using System;
-using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
 {
 	public class AdFailedToLoadEventArgs : EventArgs
 	{
-		public string Message { get; set; }
+		public string Message { get; }
 	}
 
 	public class Reward : EventArgs
 	{
-		public string Type { get; set; }
 		public double Amount { get; set; }
 	}
 
 	public class AdRequest
 	{
-		public List<string> TestDevices { get; private set; }
-
-		AdRequest(Builder b) { TestDevices = new List<string>(b.testDevices); }
+		AdRequest() { }
 
 		public class Builder
 		{
-			internal readonly List<string> testDevices = new List<string>();
-			public Builder AddTestDevice(string deviceId) { testDevices.Add(deviceId); return this; }
-			public AdRequest Build() { return new AdRequest(this); }
+			public AdRequest Build() { return new AdRequest(); }
 		}
 	}
 
 	public class InterstitialAd
 	{
-		public string AdUnitId { get; private set; }
-		bool loaded;
-
 		public event EventHandler<EventArgs> OnAdLoaded;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-		public event EventHandler<EventArgs> OnAdOpening;
-		public event EventHandler<EventArgs> OnAdClosed;
 
-		public InterstitialAd(string adUnitId) { AdUnitId = adUnitId; }
+		public InterstitialAd(string adUnitId) { }
 
 		public void LoadAd(AdRequest request)
 		{
-			loaded = true;
 			if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
 		}
 
-		public bool IsLoaded() { return loaded; }
-
 		public void Show()
 		{
-			if (!loaded) return;
-			loaded = false;
-			if (OnAdOpening != null) OnAdOpening(this, EventArgs.Empty);
-			if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
 		}
-
 	}
 
 	public class RewardBasedVideoAd
@@ -69,8 +50,6 @@ namespace GoogleMobileAds.Api
 
 		public event EventHandler<EventArgs> OnAdLoaded;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-		public event EventHandler<EventArgs> OnAdOpening;
-		public event EventHandler<EventArgs> OnAdStarted;
 		public event EventHandler<Reward> OnAdRewarded;
 		public event EventHandler<EventArgs> OnAdClosed;
 
@@ -82,15 +61,11 @@ namespace GoogleMobileAds.Api
 			if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
 		}
 
-		public bool IsLoaded() { return loaded; }
-
 		public void Show()
 		{
 			if (!loaded) return;
 			loaded = false;
-			if (OnAdOpening != null) OnAdOpening(this, EventArgs.Empty);
-			if (OnAdStarted != null) OnAdStarted(this, EventArgs.Empty);
-			if (OnAdRewarded != null) OnAdRewarded(this, new Reward { Type = "reward", Amount = 1 });
+			if (OnAdRewarded != null) OnAdRewarded(this, new Reward { Amount = 1 });
 			if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
 		}
 	}

@@ -10,14 +10,11 @@ using UnityEngine.UI;
 
 public enum LeanTweenType
 {
-	notUsed, linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCirc, easeOutBack
+	linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCirc, easeOutBack
 }
 
 public class LTDescr
 {
-	static int lastId;
-
-	public readonly int id = ++lastId;
 	internal GameObject target;			// null for delayedCall
 	internal float time, delay, passed;
 	internal bool started, done;

@@ -1,7 +1,8 @@
 // Stand-in for Prime31's JSON helpers (Json, JsonObject) and Utils.logObject.
 // System.Text.Json does the parsing and writing. decode gives Dictionary<string, object> for objects,
 // List<object> for arrays, string, long or double for numbers, bool, null; decode<T> copies that onto
-// T's public fields and properties by name, converting numbers and strings as needed, as Prime31 does.
+// T's public fields and properties by name, converting numbers and strings as needed, as Prime31 does
+// (T: what src decodes, a List<> or a class of plain fields and properties).
 // Bad JSON decodes to null (default(T)).
 using System;
 using System.Collections;
@@ -69,17 +70,9 @@ namespace Prime31
 			if (t == typeof(object)) return v;
 			try {
 				if (t == typeof(string)) return v is bool ? ((bool)v ? "true" : "false") : Convert.ToString(v, CultureInfo.InvariantCulture);
-				if (t.IsEnum) return v is string ? Enum.Parse(t, (string)v, true) : Enum.ToObject(t, Convert.ToInt64(v, CultureInfo.InvariantCulture));
-				if (t.IsPrimitive || t == typeof(decimal)) return Convert.ChangeType(v, t, CultureInfo.InvariantCulture);
+				if (t.IsPrimitive) return Convert.ChangeType(v, t, CultureInfo.InvariantCulture);
 			} catch (Exception) {
 				return Activator.CreateInstance(t);
-			}
-			if (t.IsArray) {
-				var src = v as List<object>;
-				if (src == null) return null;
-				Array a = Array.CreateInstance(t.GetElementType(), src.Count);
-				for (int i = 0; i < src.Count; i++) a.SetValue(To(src[i], t.GetElementType()), i);
-				return a;
 			}
 			if (typeof(IList).IsAssignableFrom(t) && t.IsGenericType) {
 				var src = v as List<object>;
@@ -91,12 +84,6 @@ namespace Prime31
 			}
 			var dict = v as Dictionary<string, object>;
 			if (dict == null) return null;
-			if (typeof(IDictionary).IsAssignableFrom(t) && t.IsGenericType) {
-				var map = (IDictionary)Activator.CreateInstance(t);
-				Type vt = t.GetGenericArguments()[1];
-				foreach (var kv in dict) map[kv.Key] = To(kv.Value, vt);
-				return map;
-			}
 			object o = Activator.CreateInstance(t);
 			const BindingFlags pub = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
 			foreach (var kv in dict) {

@@ -1,7 +1,7 @@
 // Stand-in for the SimpleJSON library (namespace SimpleJSON): JSON.Parse and the JSONNode tree
 // (JSONClass for objects, JSONArray, JSONData for values). System.Text.Json does the parsing.
 // As in SimpleJSON, reading a missing key gives a stand-in node (JSONLazyCreator) that compares equal to
-// null, has Value "" and reads as 0 / false; Value of a string is its text (ToString quotes it).
+// null, has Value "" and reads as 0; Value of a string is its text (ToString quotes it).
 // Text that is not JSON parses to such a missing node too.
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,23 +28,13 @@ namespace SimpleJSON
 	public class JSONNode
 	{
 		public virtual JSONNode this[string aKey] { get { return new JSONLazyCreator(); } set { } }
-		public virtual JSONNode this[int aIndex] { get { return new JSONLazyCreator(); } set { } }
-		public virtual string Value { get { return ""; } set { } }
+		public virtual string Value { get { return ""; } }
 		public virtual int Count { get { return 0; } }
-		public virtual IEnumerable<JSONNode> Childs { get { yield break; } }
-		public IEnumerable<JSONNode> Children { get { return Childs; } }
 
 		public int AsInt { get { int v; return int.TryParse(Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : 0; } }
 		public float AsFloat { get { float v; return float.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0f; } }
-		public double AsDouble { get { double v; return double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0.0; } }
-		public bool AsBool { get { bool v; return bool.TryParse(Value, out v) ? v : !string.IsNullOrEmpty(Value) && Value != "0"; } }
-		public JSONArray AsArray { get { return this as JSONArray; } }
-		public JSONClass AsObject { get { return this as JSONClass; } }
 
 		public override string ToString() { return ""; }
-
-		public static implicit operator string(JSONNode d) { return ReferenceEquals(d, null) ? null : d.Value; }
-		public static implicit operator JSONNode(string s) { return new JSONData(s, true); }
 
 		public static bool operator ==(JSONNode a, object b)
 		{
@@ -99,14 +89,7 @@ namespace SimpleJSON
 			get { JSONNode n; return aKey != null && dict.TryGetValue(aKey, out n) ? n : new JSONLazyCreator(); }
 			set { if (!dict.ContainsKey(aKey)) order.Add(aKey); dict[aKey] = value; }
 		}
-		public override JSONNode this[int aIndex]
-		{
-			get { return aIndex >= 0 && aIndex < order.Count ? dict[order[aIndex]] : new JSONLazyCreator(); }
-			set { if (aIndex >= 0 && aIndex < order.Count) dict[order[aIndex]] = value; }
-		}
 		public override int Count { get { return dict.Count; } }
-		public override IEnumerable<JSONNode> Childs { get { return order.Select(k => dict[k]).ToList(); } }
-		public IEnumerable<string> Keys { get { return order.ToList(); } }
 
 		public override string ToString()
 		{
@@ -118,13 +101,7 @@ namespace SimpleJSON
 	{
 		readonly List<JSONNode> list = new List<JSONNode>();
 
-		public override JSONNode this[int aIndex]
-		{
-			get { return aIndex >= 0 && aIndex < list.Count ? list[aIndex] : new JSONLazyCreator(); }
-			set { if (aIndex >= 0 && aIndex < list.Count) list[aIndex] = value; else list.Add(value); }
-		}
 		public override int Count { get { return list.Count; } }
-		public override IEnumerable<JSONNode> Childs { get { return list.ToList(); } }
 		public void Add(JSONNode aItem) { list.Add(aItem); }
 
 		public override string ToString() { return "[" + string.Join(", ", list.Select(n => n.ToString())) + "]"; }
@@ -132,13 +109,12 @@ namespace SimpleJSON
 
 	public class JSONData : JSONNode
 	{
-		string data;
+		readonly string data;
 		readonly bool isString;
 
-		public JSONData(string aData) : this(aData, true) { }
 		internal JSONData(string aData, bool isString) { data = aData ?? ""; this.isString = isString; }
 
-		public override string Value { get { return data; } set { data = value ?? ""; } }
+		public override string Value { get { return data; } }
 		public override string ToString() { return isString ? Quote(data) : data; }
 	}
 

@@ -303,38 +303,8 @@ namespace UnityEngine
 			Type ct = t == typeof(Texture) ? typeof(Texture2D) : Concrete(t);
 			if (ct == null)
 				return null;
-			Object o = null;
-			if (ct.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
-				o = (Object)Activator.CreateInstance(ct, true);
-			else
-			{
-				ConstructorInfo best = null;
-				foreach (ConstructorInfo ci in ct.GetConstructors())
-					if (best == null || ci.GetParameters().Length < best.GetParameters().Length)
-						best = ci;
-				if (best == null)
-					return null;
-				ParameterInfo[] ps = best.GetParameters();
-				object[] args = new object[ps.Length];
-				for (int i = 0; i < ps.Length; i++)
-				{
-					Type pt = ps[i].ParameterType;
-					if (pt == typeof(int))
-						args[i] = 1;
-					else if (pt == typeof(string))
-						args[i] = name;
-					else if (pt.IsValueType)
-						args[i] = Activator.CreateInstance(pt);
-				}
-				try
-				{
-					o = (Object)best.Invoke(args);
-				}
-				catch (Exception)
-				{
-					return null;
-				}
-			}
+			// Every asset type (of the engine and of src) has a parameterless constructor.
+			Object o = (Object)Activator.CreateInstance(ct, true);
 			o.m_Name = name;
 			return o;
 		}

@@ -1,8 +1,7 @@
 // Stand-in for UnityEngine's 3D physics queries: Physics.Raycast / RaycastAll test a ray against the
-// box colliders (the only kind src adds) of active GameObjects whose collider is enabled, keeping
-// only those whose GameObject layer bit is in the layer mask. Hits are ordered nearest first. As in
-// Unity, a collider that the ray starts inside is not hit. There is no simulation (no rigidbodies,
-// no contacts).
+// box colliders (the only kind src adds) of active GameObjects, keeping only those whose GameObject
+// layer bit is in the layer mask. Hits are ordered nearest first. As in Unity, a collider that the
+// ray starts inside is not hit. There is no simulation (no rigidbodies, no contacts).
 using System;
 using System.Collections.Generic;
 
@@ -45,7 +44,7 @@ namespace UnityEngine
 				foreach (Component comp in go.m_Components)
 				{
 					Collider c = comp as Collider;
-					if (c != null && c.enabled)
+					if (c != null)
 						Test(c, ray.origin, dir, maxDistance, hits);
 				}
 			}
@@ -69,8 +68,6 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled { get; set; } = true;
-
 		/// <summary>Distance t along the unit direction where the ray enters the collider. False if
 		/// missed or if the origin is inside.</summary>
 		internal virtual bool Intersect(Vector3 origin, Vector3 dir, out float t)
@@ -88,17 +85,6 @@ namespace UnityEngine
 			ld = Div(inv * dir, s);
 		}
 
-		internal Vector3 PointToWorld(Vector3 local)
-		{
-			return transform.position + transform.rotation * Vector3.Scale(transform.lossyScale, local);
-		}
-
-		internal Vector3 NormalToWorld(Vector3 localNormal)
-		{
-			Vector3 s = SafeScale(transform.lossyScale);
-			return (transform.rotation * Div(localNormal, s)).normalized;
-		}
-
 		internal static Vector3 SafeScale(Vector3 s)
 		{
 			return new Vector3(s.x == 0f ? 1e-6f : s.x, s.y == 0f ? 1e-6f : s.y, s.z == 0f ? 1e-6f : s.z);
@@ -108,22 +94,6 @@ namespace UnityEngine
 		{
 			return new Vector3(a.x / b.x, a.y / b.y, a.z / b.z);
 		}
-
-		// Ray against a sphere; the entry distance, or false if missed or starting inside.
-		internal static bool RaySphere(Vector3 o, Vector3 d, Vector3 c, float r, out float t)
-		{
-			t = 0f;
-			Vector3 oc = o - c;
-			float b = Vector3.Dot(oc, d);
-			float cc = Vector3.Dot(oc, oc) - r * r;
-			if (cc <= 0f)
-				return false;
-			float h = b * b - cc;
-			if (h < 0f)
-				return false;
-			t = -b - (float)Math.Sqrt(h);
-			return t >= 0f;
-		}
 	}
 
 	/// <summary>A box of size around center, in the transform's local space.</summary>
@@ -132,15 +102,12 @@ namespace UnityEngine
 		public Vector3 center = Vector3.zero;
 		public Vector3 size = Vector3.one;
 
-		internal override bool Intersect(Vector3 origin, Vector3 dir, out float t, out Vector3 normal)
+		internal override bool Intersect(Vector3 origin, Vector3 dir, out float t)
 		{
 			t = 0f;
-			normal = Vector3.zero;
 			Vector3 lo, ld;
 			ToLocal(origin, dir, out lo, out ld);
 			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-			int axis = -1;
-			float sign = 0f;
 			for (int i = 0; i < 3; i++)
 			{
 				float min = center[i] - Math.Abs(size[i]) * 0.5f;
@@ -153,30 +120,21 @@ namespace UnityEngine
 				}
 				float t1 = (min - lo[i]) / ld[i];
 				float t2 = (max - lo[i]) / ld[i];
-				float s = -1f;
 				if (t1 > t2)
 				{
 					float tmp = t1; t1 = t2; t2 = tmp;
-					s = 1f;
 				}
 				if (t1 > tmin)
-				{
 					tmin = t1;
-					axis = i;
-					sign = s;
-				}
 				if (t2 < tmax)
 					tmax = t2;
 				if (tmin > tmax)
 					return false;
 			}
-			// Starting inside (or a box with no extent on the ray's axes) is no hit.
-			if (axis < 0 || tmin < 0f)
+			// Starting inside is no hit.
+			if (tmin < 0f)
 				return false;
 			t = tmin;
-			Vector3 ln = Vector3.zero;
-			ln[axis] = sign;
-			normal = NormalToWorld(ln);
 			return true;
 		}
 	}

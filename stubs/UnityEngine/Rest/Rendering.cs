@@ -1,6 +1,6 @@
-// Stand-in for UnityEngine's rendering state: ParticleSystem, Renderer (MeshRenderer,
-// SkinnedMeshRenderer), Material, Shader, Light, RenderSettings (fog and ambient), FogMode,
-// QualitySettings and StaticBatchingUtility. Nothing is drawn; each keeps what the code sets.
+// Stand-in for UnityEngine's rendering state: ParticleSystem, Renderer (MeshRenderer), Material,
+// Shader, Light, RenderSettings (fog and ambient), FogMode, QualitySettings and
+// StaticBatchingUtility. Nothing is drawn; each keeps what the code sets (the quality level aside).
 namespace UnityEngine
 {
 	public class ParticleSystem : Component
@@ -46,62 +46,36 @@ namespace UnityEngine
 	{
 	}
 
-	/// <summary>A renderer holds its materials (one blank material unless the scene sets more). As in
-	/// Unity, reading materials or material first gives the renderer its own copies, named
-	/// "name (Instance)", so a change to them reaches this renderer only; materials hands out a new
-	/// array of those copies.</summary>
+	/// <summary>A renderer holds one blank material. As in Unity, reading material or materials first
+	/// gives the renderer its own copy, named "name (Instance)", so a change to it reaches this
+	/// renderer only; materials hands out a new array holding that copy.</summary>
 	public class Renderer : Component
 	{
-		Material[] mats = { new Material() };
-		// Instance id of the renderer whose own copies mats holds; a clone (Instantiate copies the
-		// fields) has another id, so it makes its own copies on first use too.
-		int matsOwner;
-
-		public bool enabled { get; set; } = true;
+		Material mat = new Material();
+		// Instance id of the renderer whose own copy mat is; a clone (Instantiate copies the
+		// fields) has another id, so it makes its own copy on first use too.
+		int matOwner;
 
 		public Material[] materials
 		{
-			get { return (Material[])Own().Clone(); }
-			set { mats = value != null ? (Material[])value.Clone() : new Material[0]; }
+			get { return new[] { material }; }
 		}
 
 		public Material material
 		{
 			get
 			{
-				Material[] m = Own();
-				if (m.Length == 0)
-					mats = m = new[] { new Material() };
-				return m[0];
+				if (matOwner != GetInstanceID())
+				{
+					mat = mat.Instance();
+					matOwner = GetInstanceID();
+				}
+				return mat;
 			}
-			set
-			{
-				Own();
-				if (mats.Length == 0)
-					mats = new Material[1];
-				mats[0] = value;
-			}
-		}
-
-		Material[] Own()
-		{
-			if (matsOwner != GetInstanceID())
-			{
-				Material[] copies = new Material[mats.Length];
-				for (int i = 0; i < mats.Length; i++)
-					copies[i] = mats[i] == null ? null : mats[i].Instance();
-				mats = copies;
-				matsOwner = GetInstanceID();
-			}
-			return mats;
 		}
 	}
 
 	public class MeshRenderer : Renderer
-	{
-	}
-
-	public class SkinnedMeshRenderer : Renderer
 	{
 	}
 
@@ -147,24 +121,11 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>The quality level (default 5, the highest of Unity's six), back to it on Engine.Reset.</summary>
+	/// <summary>Nothing reads the quality level back, so setting it changes nothing.</summary>
 	public static class QualitySettings
 	{
-		static int level = 5;
-
-		static QualitySettings()
-		{
-			Engine.Resetting += () => level = 5;
-		}
-
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges)
 		{
-			level = index;
-		}
-
-		public static int GetQualityLevel()
-		{
-			return level;
 		}
 	}
 

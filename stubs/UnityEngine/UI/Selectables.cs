@@ -12,8 +12,8 @@ namespace UnityEngine.UI
 
 		public bool interactable { get; set; } = true;
 
-		/// <summary>The target graphic as an Image: set, else the Image beside it (added if missing,
-		/// as a button made in the editor always has one).</summary>
+		/// <summary>The target graphic as an Image: the Image beside it (added if missing, as a
+		/// button made in the editor always has one).</summary>
 		public Image image
 		{
 			get
@@ -24,7 +24,6 @@ namespace UnityEngine.UI
 					m_Image = gameObject.AddComponent<Image>();
 				return m_Image;
 			}
-			set { m_Image = value; }
 		}
 	}
 
@@ -34,7 +33,7 @@ namespace UnityEngine.UI
 		{
 		}
 
-		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+		public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
 	}
 
 	public class Toggle : Selectable
@@ -45,26 +44,12 @@ namespace UnityEngine.UI
 	public class Slider : Selectable
 	{
 		float m_Value;
-		float m_MinValue;
-		float m_MaxValue = 1f;
 
-		public float minValue
-		{
-			get { return m_MinValue; }
-			set { m_MinValue = value; this.value = m_Value; }
-		}
-
-		public float maxValue
-		{
-			get { return m_MaxValue; }
-			set { m_MaxValue = value; this.value = m_Value; }
-		}
-
-		/// <summary>Clamped to minValue..maxValue (0..1 unless the scene sets them), as in Unity.</summary>
+		/// <summary>Clamped to 0..1 (Unity's default minValue..maxValue, which src leaves).</summary>
 		public float value
 		{
 			get { return m_Value; }
-			set { m_Value = Mathf.Clamp(value, m_MinValue, m_MaxValue); }
+			set { m_Value = Mathf.Clamp01(value); }
 		}
 	}
 
