@@ -616,7 +616,7 @@ public class NewAchievements : MonoBehaviour {
 
     /// <summary>
     /// The order matters. Saved flags and ids are loaded first, then the first-run setup, then the
-    /// counters, and then the 24-hour rollover may overwrite the ids.
+    /// counters, and then the 24-hour bookkeeping of the device-clock start and exit times.
     /// </summary>
     public void Initialize()
     {
@@ -668,11 +668,9 @@ public class NewAchievements : MonoBehaviour {
         twoGoldAchivementCounter = PlayerPrefs.GetInt("twoGoldAchivementCounter");
         threeGoldAchivementCounter = PlayerPrefs.GetInt("threeGoldAchivementCounter");
 
-        // The new set starts only when the current UTC time is more than 24 hours past the stored
-        // exit time, not when the exit time itself is reached. With an exit time of 10:00 on day
-        // 1, the set first changes on a launch after 10:00 on day 2. If the stored string does not
-        // parse, TryParse leaves DateTime.MinValue, so the difference is huge and the set
-        // advances.
+        // The start and exit times move on only when the current UTC time is more than 24 hours
+        // past the stored exit time. If the stored string does not parse, TryParse leaves
+        // DateTime.MinValue, so the difference is huge and they move on.
         if (difference.TotalHours > 24)
         {
             // The new start keeps today's date but reuses the hour, minute and second of the first
@@ -687,11 +685,10 @@ public class NewAchievements : MonoBehaviour {
             DateTime missionExitTime = serverDateTime.AddHours(24);
             PlayerPrefs.SetString("DailyMissionExitTime", missionExitTime.ToString());
 
-            // This advances from the saved set id by one, wrapping after the last row, and
-            // SetCurrentSetId writes the new id and the three tier ids to PlayerPrefs. The counters
-            // and achieved flags loaded above are kept as stored. ResetAchievementsData zeroes them.
-            SetCurrentSetId((GetCurrentSetId() + 1) % achievementIdsSet.GetLength(0));
-            Debug.Log("Initialize SetCurrentSetId " + currentAchievementSetId);
+            // The set itself is not changed here: the menu rolls it over on the server's timeline
+            // (MissionStartDateTime, logicScript.3 and logicScript.29) and clears its progress
+            // there. A step here, on the device clock, would show the next set mid-period with the
+            // previous set's counters and achieved flags.
         }
         else
         {

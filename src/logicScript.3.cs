@@ -763,8 +763,10 @@ public partial class logicScript : MonoBehaviour {
       {
 
           #region MENU_ACHIEVEMENTS_TIMER_SYNC_ADD
-          // On first use, the mission period starts at the estimated server time: the last server
-          // time plus the UTC time elapsed since ServerDateTimeLocal was stored.
+          // On first use, the mission period starts at the device's UTC time, as
+          // NewAchievements.Initialize starts its first set: a launch's first menu runs before the
+          // server has answered, so Main.serverDateTime is not known yet. The rollovers below put
+          // later periods on the server's timeline.
           if (!PlayerPrefs.HasKey("MissionStartDateTime")) //init add first time
           {
               PlayerPrefs.GetString("ServerDateTimeLocal");
@@ -774,7 +776,7 @@ public partial class logicScript : MonoBehaviour {
 
               myCurrentTime = System.DateTime.UtcNow;
               System.TimeSpan diff = myCurrentTime.Subtract(previousTime);
-              System.DateTime nextServerTime = Main.serverDateTime.AddSeconds(diff.TotalSeconds);
+              System.DateTime nextServerTime = myCurrentTime;
 
               PlayerPrefs.SetString("MissionStartDateTime", nextServerTime.ToString());
           }
@@ -817,8 +819,10 @@ public partial class logicScript : MonoBehaviour {
 
                   Main.menuAchievements.SetCurrentSetId(missionGroup);
                   // Progress is cleared for the new set, so the mission texts below show the new
-                  // set's goals and counters.
+                  // set's goals and counters. The countdown is recomputed from the new start, so
+                  // DisplayMenuAchievements does not roll the set again from the old one.
                   Main.menuAchievements.ResetAchievementsData();
+                  Main.menuAchievements.Update();
               }
           }
           #endregion

@@ -552,6 +552,7 @@ public partial class logicScript : MonoBehaviour {
 				//Rank
 				if (amt >= 0 && amt < rankTextures.Length) {
 					Main.achievements.levelNumber = (int)amt;
+					PlayerPrefs.SetInt ("levelNumber", Main.achievements.levelNumber);
 					topBarRankIconTexture.GetComponent<RawImage> ().texture	= rankTextures [Main.achievements.levelNumber];
 				}
 				break;

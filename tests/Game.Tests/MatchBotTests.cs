@@ -274,5 +274,26 @@ namespace Game.Tests
 				Assert.Empty(Engine.Exceptions);
 			}
 		}
+
+		[Fact]
+		public void TheTierFollowsTheWinsAndTheSpawnsComeFromItsAreaOfTheRotationsMap()
+		{
+			// 0 wins, past the 33 threshold, past the 66 one; the rotation's fourth map is industry,
+			// whose spawn strip (Main.7.cs) is the 33 tier's first area (id 2), the 66 area, the whole map.
+			int[] wins = { 0, Main.thirtythreeWinMatchesCount + 1, Main.sixtysixWinMatchesCount + 1 };
+			float[,] strip = { { 0, 70 }, { -50, 5 }, { -101, 56 } };
+			for (int t = 0; t < 3; t++)
+				using (Session s = Harness.Start("Start", Profile(() => { PlayerPrefs.SetInt("totalWins", wins[t]); PlayerPrefs.SetInt("levelSequentialId", 3); })))
+				{
+					MultiplayerScript ms = StartBotMatch(s);
+					Assert.Equal(new[] { "MultiPlayer", "industry" }, Engine.LoadedScenes);
+					Assert.Equal(new[] { t == 0, t == 1 }, new[] { Main.thirtythreeOn, Main.sixtySixOn });
+					GameObject[] points = GameObject.FindGameObjectsWithTag("Industry_Player_Stand");
+					foreach (Vector3 p in Main.playerPositionsArray)
+						Assert.Contains(points, g => g.transform.position == p && p.x > strip[t, 0] && p.x < strip[t, 1]);
+					Assert.Contains(ms.getPlayerTransform().position, Main.playerPositionsArray);
+					Assert.Empty(Engine.Exceptions);
+				}
+		}
 	}
 }

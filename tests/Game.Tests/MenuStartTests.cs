@@ -234,6 +234,35 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void MissionSetStartsAtTheFirstMenuAndStepsByOneAfterItsDay()
+		{
+			GameServer.Server server = StartServer();
+			try
+			{
+				// Missions switch on at a launch's first menu, before the server answers (its last
+				// answer was days ago); back at the menu (as after a match) the set is still the first.
+				string prefs = Returning(() => {
+					PlayerPrefs.SetInt("totalGamesPlayed", 3);
+					PlayerPrefs.SetString("ServerDateTimeLocal", DateTime.UtcNow.AddDays(-3).ToString());
+				});
+				string[] backToMenu = { "wait 2", "load Start", "wait 3", "field Main.menuAchievements.currentAchievementSetId" };
+				Assert.Equal("0", Answer(Play(prefs, server, backToMenu), "field Main.menuAchievements.currentAchievementSetId"));
+				OpenPrefs(prefs);
+				Assert.True(Math.Abs((DateTime.Parse(PlayerPrefs.GetString("MissionStartDateTime")) - DateTime.UtcNow).TotalMinutes) < 1);
+
+				// Two days later by both clocks (the device's as Initialize last saw it): one step.
+				PlayerPrefs.SetString("DailyMissionExitTime", DateTime.UtcNow.AddHours(-25).ToString());
+				PlayerPrefs.Save();
+				server.ClockOffset = TimeSpan.FromHours(49);
+				Assert.Equal("1", Answer(Play(prefs, server, backToMenu), "field Main.menuAchievements.currentAchievementSetId"));
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
+
+		[Fact]
 		public void XpRaisesTheRankAndTheBarRankNameAndStarsFollow()
 		{
 			using (var s = Harness.Start("Start"))

@@ -262,6 +262,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void RankRefundIsKeptAfterARestart()
+		{
+			using (var server = new ServerScope())
+			{
+				server.Server.AddRefund(Device16, "5", "4");	// rank 5
+				string prefs = Harness.NewPrefsDir();
+				using (var s = Launch(prefs))
+				{
+					s.Run("wait 1");
+					s.Run("load Start");
+					Until(s, () => Menu().rewardCanvas.gameObject.activeSelf);
+					s.Run("call logicScript logicScript.handleOkForReward");
+					Assert.Equal(5, Main.achievements.levelNumber);
+					s.Quit();
+				}
+				using (var s = Launch(prefs))
+					Assert.Equal(5, Main.achievements.levelNumber);
+			}
+		}
+
+		[Fact]
 		public void SavedProfileIsBackedUpAndANewInstallOffersItsRestore()
 		{
 			using (var server = new ServerScope())

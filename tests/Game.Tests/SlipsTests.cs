@@ -42,9 +42,10 @@ namespace Game.Tests
 				// The first achievement unlocked, as the match's check stores it.
 				PlayerPrefs.SetInt("achv0", 1);
 
-				// The last daily set, its time long past.
+				// The last daily set (missions on after three games), its time long past.
+				Main.playerStats.SetTotalGamesPlayed(3);
 				Main.menuAchievements.SetCurrentSetId(NewAchievements.achievementIdsSet.GetLength(0) - 1);
-				PlayerPrefs.SetString("DailyMissionExitTime", DateTime.UtcNow.AddDays(-3).ToString());
+				PlayerPrefs.SetString("MissionStartDateTime", DateTime.UtcNow.AddDays(-3).ToString());
 				s.Quit();
 			}
 			using (Session s = Harness.Start("Start", prefs))
