@@ -39,6 +39,18 @@ public partial class MultiplayerScript : MonoBehaviour
 			bulletTrailEnemy.SetActive (true);
 			shootBulletEnemyStatus = true;
 		}
+		// A hit that the opponent reports (the H message) names the zone: the player's silhouette shows it.
+		if (Main.updatePlayerHealth) {
+			Main.updatePlayerHealth = false;
+			inGameMenuRefScript.setHitBodyArea (0, Main.playerHitAreaName);
+		}
+		// The opponent's spawn points (its I message; EP, sent by its rematch) place its soldier as the match
+		// and a rematch start.
+		if (setEnemyPosition) {
+			setEnemyPosition = false;
+			soldierEnemyObj.transform.position = Main.enemyPositionArray [0];
+			soldierEnemyObj.transform.LookAt (Camera.main.transform.position);
+		}
 		// The round's clock (the bot's shot times, the kill times shown) runs once the banner is gone.
 		if (!roundStarted) {
 			Main.oneRoundTimeCounter += Time.deltaTime;

@@ -212,6 +212,7 @@ public partial class MultiplayerScript : MonoBehaviour
 			// fire, scope and zoom clicks are cleared. A click held over from the previous round
 			// therefore does not act at the start.
 			Camera.main.GetComponent<MultiPlayerCamera>().SetDoOnceSetCameraPosition();
+				roundCenterWaitTimer = 0;
 				// The banner reads the localized word for Round followed by the number, for
 				// example "Round 2".
 				missionPanelRoundText.text = ScriptLocalization.Round + " " + roundCount;

@@ -60,8 +60,8 @@ namespace Game.Tests
 		}
 
 		/// <summary>The server in the test; Bob (with 3 wins, 7 games, 9 kills) a child process running
-		/// ToFight and then bobAfter; Alice here, through ToFight, then alice(session). Bob's output.</summary>
-		static string Match(string[] bobAfter, Action<Session> alice)
+		/// ToFight and then bobAfter; Alice (with aliceMore's prefs) here, through ToFight, then alice(session). Bob's output.</summary>
+		static string Match(string[] bobAfter, Action<Session> alice, Action aliceMore = null)
 		{
 			GameServer.Server server = new GameServer.Server();
 			server.Start(0);
@@ -75,7 +75,7 @@ namespace Game.Tests
 					PlayerPrefs.SetInt("totalGamesPlayed", 7);
 					PlayerPrefs.SetInt("totalKills", 9);
 				});
-				string alicePrefs = Profile("Alice");
+				string alicePrefs = Profile("Alice", aliceMore);
 				bob = Second(bobPrefs, server.Url, "g2000067890", "Bob", ToFight.Concat(bobAfter).ToArray(), out Task<string> bobOut);
 				using (Session s = Harness.Start("Start", alicePrefs))
 				{
@@ -170,6 +170,104 @@ namespace Game.Tests
 			});
 			Assert.Contains("multiplayerDisconnectedText.text = \"Disconnected\"", bob);
 			Assert.Contains("scenes: Start", bob);
+		}
+
+		/// <summary>Scope in (once), pan the opponent's chest onto the scope's aim mark by drags, fire
+		/// (as MatchBotTests does; the game's time runs ahead here, the rounds' pauses are live).</summary>
+		static void AimAndFire(Session s, MultiplayerScript ms)
+		{
+			if (!ms.GetScopeStatus())
+			{
+				s.Run("call InGameMenu InGameMenu.handleScopeButton");
+				s.Run("wait 2");
+			}
+			for (int i = 0; i < 6; i++)
+			{
+				Vector3 e = Camera.main.WorldToScreenPoint(ms.getOpponentTransform().position + new Vector3(0, 1.2f, 0));
+				Vector3 a = new Vector3(Camera.main.WorldToScreenPoint(ms.windOffsetScopePos).x, Camera.main.WorldToScreenPoint(ms.distanceOffsetScopePos).y, 0);
+				s.Run("drag 640 360 " + (640 + (int)((e.x - a.x) * 0.3f)) + " " + (360 + (int)((e.y - a.y) * 0.3f)) + " 10");
+				s.Run("wait 1");
+			}
+			s.Run("call InGameMenu InGameMenu.handleFireButton");
+			s.Run("wait 2");
+		}
+
+		/// <summary>Alice shoots Bob in both rounds until her VICTORY; each wounding hit takes the zone's
+		/// share of her power against Bob's first armour tier (head 95, torso 76, limb 48 %, not 100/80/40).
+		/// The silhouette's zone text of her last wounding hit.</summary>
+		static string ShootToVictory(Session s, MultiplayerScript ms)
+		{
+			string zone = null;
+			for (int shot = 0; shot < 20 && ms.GetWinRoundCount() < 2; shot++)
+			{
+				LiveUntil(s, () => !ms.GetRoundStarted() && !ms.displayWinMessage, 20);
+				int before = Main.opponentHealth;
+				AimAndFire(s, ms);
+				if (Main.opponentHealth > 0 && Main.opponentHealth < before)
+				{
+					Assert.Contains(ms.healthDeductedByShot * 100 / Main.playerPower, new[] { Main.ArmorData[0, 3], Main.ArmorData[0, 4], Main.ArmorData[0, 5] });
+					Assert.Equal(Math.Max(10, before - ms.healthDeductedByShot), Main.opponentHealth);
+					zone = ms.inGameMenuRefScript.enemySilHitAreaText.text;
+				}
+			}
+			Assert.Equal(2, ms.GetWinRoundCount());
+			Assert.True(LiveUntil(s, () => ms.resultPanelHeadingText.text == "VICTORY", 10));
+			Assert.True(ms.playerWonTheMatch);
+			return zone;
+		}
+
+		[Fact]
+		public void ShotsHitAndKillTheOpponentWhoSeesBothThenVictoryAndDefeatAndNextToTheMenu()
+		{
+			string zone = null;
+			string bob = Match(new[] { "live 32", "field InGameMenu.playerSilHitAreaText.text", "field Main.playerHealth",
+				"field MultiplayerScript.opponentWinRoundCount", "field MultiplayerScript.resultPanelHeadingText.text",
+				"call MultiplayerScript MultiplayerScript.handleResultsPanelNext", "live 4", "scene", "exceptions" }, s => {
+				Assert.True(InMatch(s));
+				zone = ShootToVictory(s, Game());
+				Assert.Equal(2, Main.playerStats.GetTotalKills());
+				TwoPlayer.Program.Run(s, "live 5");
+			});
+			// Bob's side: the H message showed the zone on his silhouette, the K messages killed him twice.
+			Assert.Contains("playerSilHitAreaText.text = \"" + zone + "\"", bob);
+			Assert.Contains("Main.playerHealth = 0", bob);
+			Assert.Contains("opponentWinRoundCount = 2", bob);
+			Assert.Contains("resultPanelHeadingText.text = \"DEFEAT\"", bob);
+			Assert.Contains("scenes: Start", bob);
+			Assert.Contains("0 exception(s)", bob);
+		}
+
+		[Fact]
+		public void BothAskForARematchWhichChargesTheEnergyAndStartsANewMatch()
+		{
+			// Alice at rank 2, so that her win's XP brings no rank-up (which would hide the rematch).
+			string bobPosition = null;
+			string bob = Match(new[] { "live 30", "call MultiplayerScript MultiplayerScript.handleResultPanelRematch", "live 9",
+				"field Main.fuelCount", "field Main.reMatchIsOn", "field MultiplayerScript.soldierPlayerObj.transform.position", "exceptions" }, s => {
+				Assert.True(InMatch(s));
+				MultiplayerScript ms = Game();
+				ShootToVictory(s, ms);
+				Assert.True(ms.resultPanelRematchButtonObj.activeSelf);
+				int fuel = Main.fuelCount;
+				s.Run("call MultiplayerScript MultiplayerScript.handleResultPanelRematch");
+				// Waiting for Bob's Re message; then the countdown, the energy, a new match at round 1.
+				Assert.True(LiveUntil(s, () => Main.reMatchIsOn, 30));
+				Assert.Equal(fuel - (int)Main.energyPerMatch, Main.fuelCount);
+				Assert.Equal(Main.fuelCount, PlayerPrefs.GetInt("TotalFuel"));
+				Assert.False(Main.GetIsResultScreenOn());
+				Assert.Equal(1, ms.roundCount);
+				Assert.Equal(0, ms.GetWinRoundCount());
+				TwoPlayer.Program.Run(s, "live 1");
+				// Bob's soldier stands where Bob's rematch placed it (his EP message).
+				Assert.Equal(Main.enemyPositionArray[0], ms.getOpponentTransform().position);
+				Assert.True(LiveUntil(s, () => !ms.GetRoundStarted(), 10));
+				TwoPlayer.Program.Run(s, "live 4");
+				bobPosition = ms.getOpponentTransform().position.ToString();
+			}, () => PlayerPrefs.SetInt("levelNumber", 2));
+			Assert.Contains("Main.fuelCount = 3", bob);
+			Assert.Contains("Main.reMatchIsOn = true", bob);
+			Assert.Contains("soldierPlayerObj.transform.position = " + bobPosition, bob);
+			Assert.Contains("0 exception(s)", bob);
 		}
 	}
 }
