@@ -29,7 +29,7 @@ namespace Player
   drag X1 Y1 X2 Y2 [FRAMES]  swipe from one point to another
   wait SECONDS               run the game for that much game time (30 frames a second)
   frames N                   run N frames
-  texts                      the texts on screen: active Text/TextMesh/InputField, OnGUI labels and buttons
+  texts                      the texts on screen (not empty): active Text/TextMesh/InputField, OnGUI labels and buttons
   prefs                      the PlayerPrefs, plain and obscured
   field TYPE.FIELD[.MORE]    a static field, or the field of the first live component of that type
   field OBJECT TYPE.FIELD    a field of a component on the named object
@@ -274,6 +274,8 @@ namespace Player
 					if (b != null && !b.enabled)
 						continue;
 					object text = GetMember(c, "text");
+					if (string.IsNullOrEmpty(text as string))
+						continue;
 					Say(PathOf(go) + ": " + Format(text));
 					n++;
 				}

@@ -42,7 +42,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>Scope in (once), pan the bot's chest onto the scope's aim mark by drags, fire.</summary>
-		static void AimAndFire(Session s, MultiplayerScript ms)
+		internal static void AimAndFire(Session s, MultiplayerScript ms)
 		{
 			if (!ms.GetScopeStatus())
 			{
@@ -255,20 +255,14 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheBackButtonsQuitAndADisconnectLeaveTheMatchForTheMenu()
+		public void TheBackButtonQuitLeavesTheMatchForTheMenu()
 		{
+			// The disconnect message's way out is TwoPlayerTests' pause past the limit.
 			using (Session s = Harness.Start("Start", Profile()))
 			{
 				StartBotMatch(s);
 				s.Run("call InGameMenu InGameMenu.handleBackButton");
 				s.Run("call InGameMenu InGameMenu.handleBackPopupYesButton");
-				s.Run("wait 6");
-				Assert.Equal("Start", Engine.LoadedScenes[0]);
-				MultiplayerScript ms = StartBotMatch(s);
-				// What Main raises online when the room is left or the app was paused past its limit.
-				Main.displayPlayerDisconnectedMsg = true;
-				s.Run("wait 2");
-				Assert.True(ms.inGameMenuRefScript.multiplayerDisconnectedObj.activeSelf);
 				s.Run("wait 6");
 				Assert.Equal("Start", Engine.LoadedScenes[0]);
 				Assert.Empty(Engine.Exceptions);

@@ -172,26 +172,6 @@ namespace Game.Tests
 			Assert.Contains("scenes: Start", bob);
 		}
 
-		/// <summary>Scope in (once), pan the opponent's chest onto the scope's aim mark by drags, fire
-		/// (as MatchBotTests does; the game's time runs ahead here, the rounds' pauses are live).</summary>
-		static void AimAndFire(Session s, MultiplayerScript ms)
-		{
-			if (!ms.GetScopeStatus())
-			{
-				s.Run("call InGameMenu InGameMenu.handleScopeButton");
-				s.Run("wait 2");
-			}
-			for (int i = 0; i < 6; i++)
-			{
-				Vector3 e = Camera.main.WorldToScreenPoint(ms.getOpponentTransform().position + new Vector3(0, 1.2f, 0));
-				Vector3 a = new Vector3(Camera.main.WorldToScreenPoint(ms.windOffsetScopePos).x, Camera.main.WorldToScreenPoint(ms.distanceOffsetScopePos).y, 0);
-				s.Run("drag 640 360 " + (640 + (int)((e.x - a.x) * 0.3f)) + " " + (360 + (int)((e.y - a.y) * 0.3f)) + " 10");
-				s.Run("wait 1");
-			}
-			s.Run("call InGameMenu InGameMenu.handleFireButton");
-			s.Run("wait 2");
-		}
-
 		/// <summary>Alice shoots Bob in both rounds until her VICTORY; each wounding hit takes the zone's
 		/// share of her power against Bob's first armour tier (head 95, torso 76, limb 48 %, not 100/80/40).
 		/// The silhouette's zone text of her last wounding hit.</summary>
@@ -202,7 +182,7 @@ namespace Game.Tests
 			{
 				LiveUntil(s, () => !ms.GetRoundStarted() && !ms.displayWinMessage, 20);
 				int before = Main.opponentHealth;
-				AimAndFire(s, ms);
+				MatchBotTests.AimAndFire(s, ms);	// the game's time runs ahead; the rounds' pauses are live
 				if (Main.opponentHealth > 0 && Main.opponentHealth < before)
 				{
 					Assert.Contains(ms.healthDeductedByShot * 100 / Main.playerPower, new[] { Main.ArmorData[0, 3], Main.ArmorData[0, 4], Main.ArmorData[0, 5] });
