@@ -422,6 +422,12 @@ public partial class Main : MonoBehaviour
 					updatePlayerHealth = true;
 					showBloodForPlayer = true;
 					playerHitAreaName = X [2];
+					// Counted, flashed and shown on the silhouette as the bot's AI*Shot does for its hits.
+					MultiplayerScript hitPlayer = GameObject.FindGameObjectWithTag ("Player").GetComponent<MultiplayerScript> ();
+					hitPlayer.inGameMenuRefScript.setHitBodyArea (0, playerHitAreaName);
+					hitPlayer.inGameMenuRefScript.triggerHurtCanvas ();
+					hitPlayer.thisLevelHitsReceiveCount++;
+					playerStats.SetTotalHitsReceived (playerStats.GetTotalHitsReceived () + 1);
 				}
 				
 				if (opponentHealth > 0) {

@@ -39,11 +39,6 @@ public partial class MultiplayerScript : MonoBehaviour
 			bulletTrailEnemy.SetActive (true);
 			shootBulletEnemyStatus = true;
 		}
-		// A hit that the opponent reports (the H message) names the zone: the player's silhouette shows it.
-		if (Main.updatePlayerHealth) {
-			Main.updatePlayerHealth = false;
-			inGameMenuRefScript.setHitBodyArea (0, Main.playerHitAreaName);
-		}
 		// The opponent's spawn points (its I message; EP, sent by its rematch) place its soldier as the match
 		// and a rematch start.
 		if (setEnemyPosition) {

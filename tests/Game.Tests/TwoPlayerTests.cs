@@ -6,6 +6,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Player;
 using UnityEngine;
@@ -202,7 +203,7 @@ namespace Game.Tests
 			string zone = null;
 			string bob = Match(new[] { "live 32", "field InGameMenu.playerSilHitAreaText.text", "field Main.playerHealth",
 				"field MultiplayerScript.opponentWinRoundCount", "field MultiplayerScript.resultPanelHeadingText.text",
-				"call MultiplayerScript MultiplayerScript.handleResultsPanelNext", "live 4", "scene", "exceptions" }, s => {
+				"field MultiplayerScript.thisLevelHitsReceiveCount", "prefs", "call MultiplayerScript MultiplayerScript.handleResultsPanelNext", "live 4", "scene", "exceptions" }, s => {
 				Assert.True(InMatch(s));
 				zone = ShootToVictory(s, Game());
 				Assert.Equal(2, Main.playerStats.GetTotalKills());
@@ -213,6 +214,10 @@ namespace Game.Tests
 			Assert.Contains("Main.playerHealth = 0", bob);
 			Assert.Contains("opponentWinRoundCount = 2", bob);
 			Assert.Contains("resultPanelHeadingText.text = \"DEFEAT\"", bob);
+			// Each H hit counts for Bob as a bot's hit does: in the match and in his saved total.
+			string hits = Regex.Match(bob, @"thisLevelHitsReceiveCount = (\d+)").Groups[1].Value;
+			Assert.Matches("^[1-9]", hits);
+			Assert.Equal(hits, Regex.Match(bob, @"totalHitsReceived = (\d+)").Groups[1].Value);
 			Assert.Contains("scenes: Start", bob);
 			Assert.Contains("0 exception(s)", bob);
 		}
