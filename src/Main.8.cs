@@ -468,15 +468,25 @@ public partial class Main : MonoBehaviour {
 					// Random.Range with int arguments excludes the upper bound, so an index stays
 					// within 0 to count-1. Each retry loop only stops the next round from
 					// repeating the previous one. Rounds 0 and 2 may share a point. For example,
-					// picks can go 3, 1, 3. Each list's points are chosen by that list's own count.
+					// picks can go 3, 1, 3.
 					if(totalPlayerPoints >= 5)
 					{
 						int xPlayerPos = -1;
+						int xEnemyPos = -1;
 						int randPlayerPos = UnityEngine.Random.Range(0,totalPlayerPoints);
 						
 						GameObject playerSpawn = (GameObject)spawnObjPlayer[randPlayerPos];
 						playerPositionsArray[0] = playerSpawn.transform.position;
 						xPlayerPos = randPlayerPos;
+						
+						// The enemy index comes from its own count. The branch is chosen by
+						// totalPlayerPoints only, so the enemy list is assumed to hold at least
+						// that many entries.
+						int randEnemyPos = UnityEngine.Random.Range(0,totalEnemyPoints);
+						
+						GameObject enemySpawn = (GameObject)spawnObjEnemy[randEnemyPos];
+						enemyPositionArray[0] = enemySpawn.transform.position;
+						xEnemyPos = randEnemyPos;
 						
 						for(int i = 1;i < 3;i++)
 						{	
@@ -491,48 +501,8 @@ public partial class Main : MonoBehaviour {
 							GameObject playerSpawnNew = (GameObject)spawnObjPlayer[randPlayerPos];
 							playerPositionsArray[i] = playerSpawnNew.transform.position;
 							xPlayerPos = randPlayerPos;
-						}
-						
-					}
-					else if(totalPlayerPoints == 4)
-					{
-						// With four points, index 1 is skipped and the rounds use points 0, 2 and
-						// 3.
-						playerPositionsArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
-						playerPositionsArray[1] = ((GameObject)spawnObjPlayer[2]).transform.position;
-						playerPositionsArray[2] = ((GameObject)spawnObjPlayer[3]).transform.position;
-					}
-					else if(totalPlayerPoints == 3)
-					{
-						playerPositionsArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
-						playerPositionsArray[1] = ((GameObject)spawnObjPlayer[1]).transform.position;
-						playerPositionsArray[2] = ((GameObject)spawnObjPlayer[2]).transform.position;
-					}
-					else if(totalPlayerPoints == 2)
-					{
-						// With two points, round three reuses the first point.
-						playerPositionsArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
-						playerPositionsArray[1] = ((GameObject)spawnObjPlayer[1]).transform.position;
-						playerPositionsArray[2] = ((GameObject)spawnObjPlayer[0]).transform.position;
-					}
-					else if(totalPlayerPoints == 1)
-					{
-						playerPositionsArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
-						playerPositionsArray[1] = ((GameObject)spawnObjPlayer[0]).transform.position;
-						playerPositionsArray[2] = ((GameObject)spawnObjPlayer[0]).transform.position;
-					}
-					
-					if(totalEnemyPoints >= 5)
-					{
-						int xEnemyPos = -1;
-						int randEnemyPos = UnityEngine.Random.Range(0,totalEnemyPoints);
-						
-						GameObject enemySpawn = (GameObject)spawnObjEnemy[randEnemyPos];
-						enemyPositionArray[0] = enemySpawn.transform.position;
-						xEnemyPos = randEnemyPos;
-						
-						for(int i = 1;i < 3;i++)
-						{	
+							
+							
 							while(randEnemyPos == xEnemyPos)
 							{
 								randEnemyPos = UnityEngine.Random.Range(0,totalEnemyPoints);
@@ -545,26 +515,49 @@ public partial class Main : MonoBehaviour {
 						}
 						
 					}
-					else if(totalEnemyPoints == 4)
+					else if(totalPlayerPoints == 4)
 					{
+						// With four points, index 1 is skipped and the rounds use points 0, 2 and
+						// 3.
+						playerPositionsArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
+						playerPositionsArray[1] = ((GameObject)spawnObjPlayer[2]).transform.position;
+						playerPositionsArray[2] = ((GameObject)spawnObjPlayer[3]).transform.position;
+						
+						
 						enemyPositionArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
 						enemyPositionArray[1] = ((GameObject)spawnObjEnemy[2]).transform.position;
 						enemyPositionArray[2] = ((GameObject)spawnObjEnemy[3]).transform.position;
 					}
-					else if(totalEnemyPoints == 3)
+					else if(totalPlayerPoints == 3)
 					{
+						playerPositionsArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
+						playerPositionsArray[1] = ((GameObject)spawnObjPlayer[1]).transform.position;
+						playerPositionsArray[2] = ((GameObject)spawnObjPlayer[2]).transform.position;
+						
+						
 						enemyPositionArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
 						enemyPositionArray[1] = ((GameObject)spawnObjEnemy[1]).transform.position;
 						enemyPositionArray[2] = ((GameObject)spawnObjEnemy[2]).transform.position;
 					}
-					else if(totalEnemyPoints == 2)
+					else if(totalPlayerPoints == 2)
 					{
+						// With two points, round three reuses the first point.
+						playerPositionsArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
+						playerPositionsArray[1] = ((GameObject)spawnObjPlayer[1]).transform.position;
+						playerPositionsArray[2] = ((GameObject)spawnObjPlayer[0]).transform.position;
+						
+						
 						enemyPositionArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
 						enemyPositionArray[1] = ((GameObject)spawnObjEnemy[1]).transform.position;
 						enemyPositionArray[2] = ((GameObject)spawnObjEnemy[0]).transform.position;
 					}
-					else if(totalEnemyPoints == 1)
+					else if(totalPlayerPoints == 1)
 					{
+						playerPositionsArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
+						playerPositionsArray[1] = ((GameObject)spawnObjPlayer[0]).transform.position;
+						playerPositionsArray[2] = ((GameObject)spawnObjPlayer[0]).transform.position;
+						
+						
 						enemyPositionArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
 						enemyPositionArray[1] = ((GameObject)spawnObjEnemy[0]).transform.position;
 						enemyPositionArray[2] = ((GameObject)spawnObjEnemy[0]).transform.position;
@@ -574,11 +567,11 @@ public partial class Main : MonoBehaviour {
 			else
 			{
 				// Mirror of the server branch. The local player draws from the enemy-tagged list
-				// and the enemy from the player-tagged list, with the same no-repeat rule; each
-				// list's points are chosen by that list's own count.
-				if(totalEnemyPoints >= 5)
+				// and the enemy from the player-tagged list, with the same no-repeat rule.
+				if(totalPlayerPoints >= 5)
 				{
 					int xPlayerPos = -1;
+					int xEnemyPos = -1;
 					// The random range uses totalEnemyPoints because the index goes into
 					// spawnObjEnemy.
 					int randEnemyPos = UnityEngine.Random.Range(0,totalEnemyPoints);
@@ -586,6 +579,12 @@ public partial class Main : MonoBehaviour {
 					GameObject playerSpawn = (GameObject)spawnObjEnemy[randEnemyPos];
 					playerPositionsArray[0] = playerSpawn.transform.position;
 					xPlayerPos = randEnemyPos;
+					
+					int randPlayerPos = UnityEngine.Random.Range(0,totalPlayerPoints);
+					
+					GameObject enemySpawn = (GameObject)spawnObjPlayer[randPlayerPos];
+					enemyPositionArray[0] = enemySpawn.transform.position;
+					xEnemyPos = randPlayerPos;
 					
 					for(int i = 1;i < 3;i++)
 					{	
@@ -598,46 +597,8 @@ public partial class Main : MonoBehaviour {
 						GameObject playerSpawnNew = (GameObject)spawnObjEnemy[randEnemyPos];
 						playerPositionsArray[i] = playerSpawnNew.transform.position;
 						xPlayerPos = randEnemyPos;
-					}
-				}
-				else if(totalEnemyPoints == 4)
-				{
-					// The four-point case uses indices 0, 2 and 3, the same as the server side, so
-					// the two clients get mirrored spots.
-					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
-					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[2]).transform.position;
-					playerPositionsArray[2] = ((GameObject)spawnObjEnemy[3]).transform.position;
-				}
-				else if(totalEnemyPoints == 3)
-				{
-					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
-					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[1]).transform.position;
-					playerPositionsArray[2] = ((GameObject)spawnObjEnemy[2]).transform.position;
-				}
-				else if(totalEnemyPoints == 2)
-				{
-					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
-					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[1]).transform.position;
-					playerPositionsArray[2] = ((GameObject)spawnObjEnemy[0]).transform.position;
-				}
-				else if(totalEnemyPoints == 1)
-				{
-					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
-					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[0]).transform.position;
-					playerPositionsArray[2] = ((GameObject)spawnObjEnemy[0]).transform.position;
-				}
-				
-				if(totalPlayerPoints >= 5)
-				{
-					int xEnemyPos = -1;
-					int randPlayerPos = UnityEngine.Random.Range(0,totalPlayerPoints);
-					
-					GameObject enemySpawn = (GameObject)spawnObjPlayer[randPlayerPos];
-					enemyPositionArray[0] = enemySpawn.transform.position;
-					xEnemyPos = randPlayerPos;
-					
-					for(int i = 1;i < 3;i++)
-					{	
+						
+						
 						while(randPlayerPos == xEnemyPos)
 						{
 							randPlayerPos = UnityEngine.Random.Range(0,totalPlayerPoints);
@@ -651,28 +612,51 @@ public partial class Main : MonoBehaviour {
 				}
 				else if(totalPlayerPoints == 4)
 				{
+					// The four-point case uses indices 0, 2 and 3, the same as the server side, so
+					// the two clients get mirrored spots.
 					enemyPositionArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
 					enemyPositionArray[1] = ((GameObject)spawnObjPlayer[2]).transform.position;
 					enemyPositionArray[2] = ((GameObject)spawnObjPlayer[3]).transform.position;
+					
+					
+					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
+					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[2]).transform.position;
+					playerPositionsArray[2] = ((GameObject)spawnObjEnemy[3]).transform.position;
 				}
 				else if(totalPlayerPoints == 3)
 				{
 					enemyPositionArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
 					enemyPositionArray[1] = ((GameObject)spawnObjPlayer[1]).transform.position;
 					enemyPositionArray[2] = ((GameObject)spawnObjPlayer[2]).transform.position;
+					
+					
+					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
+					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[1]).transform.position;
+					playerPositionsArray[2] = ((GameObject)spawnObjEnemy[2]).transform.position;
 				}
 				else if(totalPlayerPoints == 2)
 				{
 					enemyPositionArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
 					enemyPositionArray[1] = ((GameObject)spawnObjPlayer[1]).transform.position;
 					enemyPositionArray[2] = ((GameObject)spawnObjPlayer[0]).transform.position;
+					
+					
+					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
+					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[1]).transform.position;
+					playerPositionsArray[2] = ((GameObject)spawnObjEnemy[0]).transform.position;
 				}
 				else if(totalPlayerPoints == 1)
 				{
 					enemyPositionArray[0] = ((GameObject)spawnObjPlayer[0]).transform.position;
 					enemyPositionArray[1] = ((GameObject)spawnObjPlayer[0]).transform.position;
 					enemyPositionArray[2] = ((GameObject)spawnObjPlayer[0]).transform.position;
+					
+					
+					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
+					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[0]).transform.position;
+					playerPositionsArray[2] = ((GameObject)spawnObjEnemy[0]).transform.position;
 				}
+				
 			}
 		}
 		else
@@ -739,10 +723,11 @@ public partial class Main : MonoBehaviour {
 			{
 				// The non-server client spawns on enemy-tagged points, so both clients start at
 				// opposite ends of the map.
-				if(totalEnemyPoints >= 5)
+				if(totalPlayerPoints >= 5)
 				{
 					int xPlayerPos = -1;
-					// The upper bound is totalEnemyPoints to match spawnObjEnemy, as does the branch.
+					// The upper bound is totalEnemyPoints to match spawnObjEnemy, while the branch
+					// still tests totalPlayerPoints.
 					int randPlayerPos = UnityEngine.Random.Range(0,totalEnemyPoints);
 					
 					GameObject playerSpawn = (GameObject)spawnObjEnemy[randPlayerPos];
@@ -766,25 +751,25 @@ public partial class Main : MonoBehaviour {
 					
 				}
 				
-				else if(totalEnemyPoints == 4)
+				else if(totalPlayerPoints == 4)
 				{
 					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
 					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[1]).transform.position;
 					playerPositionsArray[2] = ((GameObject)spawnObjEnemy[3]).transform.position;
 				}
-				else if(totalEnemyPoints == 3)
+				else if(totalPlayerPoints == 3)
 				{
 					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
 					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[1]).transform.position;
 					playerPositionsArray[2] = ((GameObject)spawnObjEnemy[2]).transform.position;
 				}
-				else if(totalEnemyPoints == 2)
+				else if(totalPlayerPoints == 2)
 				{
 					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
 					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[1]).transform.position;
 					playerPositionsArray[2] = ((GameObject)spawnObjEnemy[0]).transform.position;
 				}
-				else if(totalEnemyPoints == 1)
+				else if(totalPlayerPoints == 1)
 				{
 					playerPositionsArray[0] = ((GameObject)spawnObjEnemy[0]).transform.position;
 					playerPositionsArray[1] = ((GameObject)spawnObjEnemy[0]).transform.position;

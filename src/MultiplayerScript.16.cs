@@ -179,8 +179,8 @@ public partial class MultiplayerScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Plays one of the given voice clips, picked at random, through the holder source, as
-	/// playHeadShotVO does. The holder keeps its own mute setting (handleMultiplayerVOSound).
+	/// Plays one of the given voice clips, picked at random: its clip is copied into the holder
+	/// source, which plays it, so the holder keeps its own mute setting (handleMultiplayerVOSound).
 	/// </summary>
 	void playRandomVO(AudioSource holder, params AudioSource[] clips)
 	{

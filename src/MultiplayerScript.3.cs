@@ -20,12 +20,12 @@ public partial class MultiplayerScript : MonoBehaviour
         // while that flag stays true later frames only refresh texts and handle button clicks.
         if (!doonceresultsscreen)
         {
-            // The XP bar is filled against the requirement for the current level index; the array
-            // must have an entry for levelNumber or this throws.
-            resultPanelXpSliderText.text = (Main.GetTotalXP()).ToString() + " / " + Main.xpRequired[Main.achievements.levelNumber];
+            // The XP bar is filled against the current level's span (the XP held is within the
+            // level), as the menu's; the array must have an entry for levelNumber or this throws.
+            resultPanelXpSliderText.text = (Main.GetTotalXP()).ToString() + " / " + (Main.xpRequired[Main.achievements.levelNumber] - (Main.achievements.levelNumber > 0 ? Main.xpRequired[Main.achievements.levelNumber - 1] : 0));
             // Both operands are cast to float so the ratio is fractional, e.g. 150 / 300 gives 0.5
             // instead of integer 0.
-            resultPanelXpSlider.value = (float)Main.GetTotalXP() / (float)Main.xpRequired[Main.achievements.levelNumber];
+            resultPanelXpSlider.value = (float)Main.GetTotalXP() / (float)(Main.xpRequired[Main.achievements.levelNumber] - (Main.achievements.levelNumber > 0 ? Main.xpRequired[Main.achievements.levelNumber - 1] : 0));
             resultShowTimer = 0;
             doonceresultsscreen = true;
             inGameMenuRefScript.hideHealthCanvas();

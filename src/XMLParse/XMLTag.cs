@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 
 namespace XMLParse {
 	/// <summary>
@@ -158,48 +157,6 @@ namespace XMLParse {
 
 		public int CompareTo(XMLTag other) {
 			return String.CompareOrdinal (name, other.name);
-		}
-
-		/// <summary>
-		/// Writes the tag back as XML that TinyXmlReader reads again: &lt;a x="1"&gt;text&lt;b /&gt;&lt;/a&gt;.
-		/// A value read with its quotes is written as it is, another value is put in quotes, and
-		/// an attribute without value is written as its name. A tag without content or children
-		/// is written short, with the space before "/" that the reader needs. A tag without a
-		/// name writes only its content and children.
-		/// </summary>
-		public override String ToString() {
-			StringBuilder b = new StringBuilder ();
-			write (b);
-			return b.ToString ();
-		}
-
-		void write(StringBuilder b) {
-			bool named = !String.IsNullOrEmpty (name);
-			if (named) {
-				b.Append ('<').Append (name);
-				foreach (XMLAttribute a in attributes) {
-					b.Append (' ').Append (a.name);
-					if (a.value != null)
-						b.Append ('=').Append (quoted (a.value));
-				}
-				if (String.IsNullOrEmpty (content) && inside.Count == 0) {
-					b.Append (" />");
-					return;
-				}
-				b.Append ('>');
-			}
-			b.Append (content);
-			foreach (XMLTag t in inside) {
-				t.write (b);
-			}
-			if (named)
-				b.Append ("</").Append (name).Append ('>');
-		}
-
-		static String quoted(String v) {
-			if (v.Length >= 2 && (v [0] == '"' || v [0] == '\'') && v [v.Length - 1] == v [0])
-				return v;
-			return "\"" + v + "\"";
 		}
 	}
 }

@@ -13,9 +13,9 @@
 //        -> JSON array of the events queued for p1 since its last poll (oldest first), removing them.
 //        Waits up to MS milliseconds (default 10000, at most 30000) for one if none is queued; [] when the
 //        wait runs out. 404 once p1 has left or is unknown. Besides the above, events are:
-//          {"type":"message","from":"<sender pid>","data":"<base64 bytes>","reliable":true|false}
+//          {"type":"message","from":"<sender pid>","data":"<base64 bytes>"}
 //          {"type":"peer_left","pid":"<other pid>"}   the other client left
-//   POST /gpg/send   pid=p1, data=<base64 bytes>, reliable=1|0
+//   POST /gpg/send   pid=p1, data=<base64 bytes>
 //        -> {"delivered":1} when p1 has a connected peer (the peer gets a "message" event), else {"delivered":0}.
 //   POST /gpg/leave  pid=p1
 //        -> {"left":true}; the peer gets "peer_left". p1 is forgotten: its pending poll ends with [],
@@ -65,8 +65,7 @@ namespace GameServer
 					if (p == null) return null;
 					byte[] data = Convert.FromBase64String(f.TryGetValue("data", out v) ? v : "");	// bad base64: 400
 					if (p.Peer == null) return new Dictionary<string, int> { { "delivered", 0 } };
-					Push(p.Peer, new Dictionary<string, object> { { "type", "message" }, { "from", p.Id }, { "data", Convert.ToBase64String(data) },
-						{ "reliable", !f.TryGetValue("reliable", out v) || v != "0" } });
+					Push(p.Peer, new Dictionary<string, object> { { "type", "message" }, { "from", p.Id }, { "data", Convert.ToBase64String(data) } });
 					return new Dictionary<string, int> { { "delivered", 1 } };
 				case "leave":
 					if (p == null) return null;

@@ -24,7 +24,7 @@
 //   POST /saveProfile  uid, udi, uso (the profile JSON): stores uso under uid. {"success":"Profile saved"}.
 //   GET  /saveProfile?uid=    the stored profile JSON as sent, or {"error":"Profile not found"}.
 //   GET  /postOffensive?upt=&uid=&upi=&upn=   stores the report (reporter uid, reported id upi, name upn). "1".
-//   GET  /sniper?udi=&uri=&unm=   stores the notification id uri under udi (with the name unm). "1".
+//   GET  /sniper?udi=&uri=&unm=   stores the notification id uri under udi (unm, the name, is not kept). "1".
 //   GET  /images/tip.png      a blank 1x1 PNG.
 //   /gpg/...                  the real-time room relay, see Relay.cs.
 // Admin, for tests and for a person trying it (also methods of this class):

@@ -1,6 +1,6 @@
 // The classes that need no Main: XML and JSON parsing, the loading scene, the UI effects,
-// the gun lock overlay, the feedback pops and the player's stats.
-using System.Collections.Generic;
+// the gun lock overlay and the feedback pops.
+using ExperimentalXML;
 using JSONParse;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,44 +12,21 @@ namespace Game.Tests
 	public class FirstClassesTests
 	{
 		[Fact]
-		public void XmlDocumentParsesIntoTagsAndAttributesAndBack()
+		public void WordListWithTemplatesReadsIntoTagsAndJson()
 		{
-			string doc = "<list lang=\"en\"><word full=\"true\">alpha</word><word>beta</word></list>";
-			XMLTag root = XML.parseXmlString(doc);
+			// The profanity list's form. The reader keeps quotes in attribute values, so the
+			// templates' names and counts are written unquoted.
+			XMLTag root = ("<languages><template name=common><word full=\"true\">idiot</word></template>"
+				+ "<language code=\"en\"><common /><template-repeat repeat=2 repeat-value=N><word full=wN /></template-repeat></language></languages>").parseWithEvaluation();
 
-			Assert.Equal("list", root.name);
-			Assert.Equal("\"en\"", root.attributeValue("lang"));
-			List<XMLTag> words = root.allInside("word");
-			Assert.Equal(2, words.Count);
-			Assert.Equal("alpha", words[0].content);
-			Assert.Equal("\"true\"", words[0].attributeValue("full"));
-			Assert.Equal("beta", words[1].content);
-			Assert.Same(root, words[1].parent);
+			XMLTag en = root.allInside("language")[0];
+			Assert.Equal("\"en\"", en.attributeValue("code"));
+			Assert.Equal(new[] { "\"true\"", "w1", "w0" }, en.allInside("word").ConvertAll(t => t.attributeValue("full")));
+			Assert.Equal("idiot", XML.parseXmlString("<word full=true>idiot</word>").content);
 
-			XMLTag again = XML.parseXmlString(root.ToString());
-			Assert.Equal(root.ToString(), again.ToString());
-			Assert.Equal(2, again.allInside("word").Count);
-		}
-
-		[Fact]
-		public void JsonObjectTurnsIntoXml()
-		{
-			JSONObject player = new JSONObject("player");
-			player.inside.Add(new JSONObject("@id", "7"));
-			player.inside.Add(new JSONObject("name", "Hawk"));
-			JOA scores = new JOA("score");
-			scores.inside.Add(new JSONObject("v", "10"));
-			scores.inside.Add(new JSONObject("v", "20"));
-			player.inside.Add(scores);
-
-			XMLTag x = player.toXMLTag();
-
-			Assert.Equal("player", x.name);
-			Assert.Equal("7", x.attributeValue("id"));
-			Assert.Equal("Hawk", x.allInside("name")[0].content);
-			List<XMLTag> s = x.allInside("score");
-			Assert.Equal(2, s.Count);
-			Assert.Equal("20", s[1].allInside("v")[0].content);
+			JSONObject json = JSONObject.fromXMLTag(en);
+			Assert.Equal("\"language\":{\"@code\":\"\"en\"\",\"word\":[{\"#text\":\"idiot\",\"@full\":\"\"true\"\"},{\"@full\":\"w1\"},{\"@full\":\"w0\"}]}", json.ToString());
+			Assert.Equal(3, json.toXMLTag().allInside("word").Count);
 		}
 
 		[Fact]
@@ -141,27 +118,6 @@ namespace Game.Tests
 		static RectTransform Panel(string name)
 		{
 			return new GameObject(name, typeof(RectTransform)).GetComponent<RectTransform>();
-		}
-
-		[Fact]
-		public void PlayerStatsCountersSurviveARestartOfThePrefs()
-		{
-			string prefs = Harness.NewPrefsDir();
-			using (var s = Harness.Start("Empty", prefs))
-			{
-				PlayerStats stats = new PlayerStats();
-				stats.Initialize();
-				stats.SetTotalWins(3);
-				stats.setBestScore(1200);
-				s.Quit();
-			}
-			using (var s = Harness.Start("Empty", prefs))
-			{
-				PlayerStats stats = new PlayerStats();
-				stats.Initialize();
-				Assert.Equal(3, stats.GetTotalWins());
-				Assert.Equal(1200, stats.getBestScore());
-			}
 		}
 	}
 }

@@ -68,6 +68,34 @@ namespace Game.Tests
 			return v;
 		}
 
+		/// <summary>A prefs folder holding a returning player past the tutorials, plus what set() adds.</summary>
+		public static string Profile(Action set = null)
+		{
+			string dir = NewPrefsDir();
+			Environment.SetEnvironmentVariable("UNITY_PREFS_DIR", dir);
+			Engine.Reset();
+			PlayerPrefs.SetString("PlayerName", "Tester");
+			PlayerPrefs.SetInt("tutorialOn", 1);
+			PlayerPrefs.SetInt("EnergyTutorial", 1);
+			PlayerPrefs.SetInt("buyRifleTutorialDone", 1);
+			PlayerPrefs.SetInt("buyUpgradeTutorialDone", 1);
+			PlayerPrefs.SetInt("windDistancetutorialOn", 1);
+			if (set != null)
+				set();
+			PlayerPrefs.Save();
+			return dir;
+		}
+
+		/// <summary>Starts "Start" on the prefs and comes back to the menu as after a match: its main page.</summary>
+		public static Session Menu(string prefs)
+		{
+			Session s = Start("Start", prefs);
+			s.Run("wait 2");
+			s.Run("load Start");
+			s.Run("wait 3");
+			return s;
+		}
+
 		public static string NewPrefsDir()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));

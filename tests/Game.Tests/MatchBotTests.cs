@@ -1,5 +1,5 @@
-// The match against the bot (single player), issue 6 item 4: a returning player's Fight falls back
-// to the bot after the versus screen's wait; the bot shoots back; the player scopes, pans onto the
+// The match against the bot (single player), issue 6 item 4: a returning player's play menu Play
+// loads the match against the bot (Fight looks for a second player only); the bot shoots back; the player scopes, pans onto the
 // bot and fires until the match ends; the result pays coins and XP, the rank-up screen its reward,
 // and Next returns to the menu.
 using System;
@@ -12,25 +12,7 @@ namespace Game.Tests
 {
 	public class MatchBotTests
 	{
-		/// <summary>A prefs folder holding a returning player past the tutorials.</summary>
-		static string Profile(Action set = null)
-		{
-			string dir = Harness.NewPrefsDir();
-			Environment.SetEnvironmentVariable("UNITY_PREFS_DIR", dir);
-			Engine.Reset();
-			PlayerPrefs.SetString("PlayerName", "Tester");
-			PlayerPrefs.SetInt("tutorialOn", 1);
-			PlayerPrefs.SetInt("EnergyTutorial", 1);
-			PlayerPrefs.SetInt("buyRifleTutorialDone", 1);
-			PlayerPrefs.SetInt("buyUpgradeTutorialDone", 1);
-			PlayerPrefs.SetInt("windDistancetutorialOn", 1);
-			if (set != null)
-				set();
-			PlayerPrefs.Save();
-			return dir;
-		}
-
-		/// <summary>Fight, then the versus screen's wait ends in a match against the bot.</summary>
+		/// <summary>The play menu's Play loads a match against the bot.</summary>
 		static MultiplayerScript StartBotMatch(Session s)
 		{
 			s.Run("wait 3");
@@ -63,7 +45,7 @@ namespace Game.Tests
 		[Fact]
 		public void BotMatchShootsBackAndEndsInTheResultWithItsPayout()
 		{
-			using (Session s = Harness.Start("Start", Profile()))
+			using (Session s = Harness.Start("Start", Harness.Profile()))
 			{
 				UnityEngine.Random.InitState(1);
 				MultiplayerScript ms = StartBotMatch(s);
@@ -92,8 +74,10 @@ namespace Game.Tests
 				Assert.Equal(1, Main.playerStats.GetTotalWins());
 				Assert.Equal(1, Main.playerStats.GetTotalMatchesVsBots());
 				Assert.Equal(1, PlayerPrefs.GetInt("WinSpree"));
-				// The win's 50 XP reach rank 1: Next opens the rank-up screen and its reward.
+				// The win's 50 XP reach rank 1: the XP bar counts within rank 1's span, as the menu's;
+				// Next opens the rank-up screen and its reward.
 				Assert.Equal(1, PlayerPrefs.GetInt("levelNumber"));
+				Assert.Equal(Main.GetTotalXP() + " / " + (Main.xpRequired[1] - Main.xpRequired[0]), ms.resultPanelXpSliderText.text);
 				int coins = Main.GetTotalCoins();
 				s.Run("call MultiplayerScript MultiplayerScript.handleResultsPanelNext");
 				s.Run("wait 15");
@@ -110,7 +94,7 @@ namespace Game.Tests
 		[Fact]
 		public void ModeSelectionSinglePlayerButtonReachesTheBotMatchThroughTheLoadingScene()
 		{
-			using (Session s = Harness.Start("Start", Profile()))
+			using (Session s = Harness.Start("Start", Harness.Profile()))
 			{
 				s.Run("wait 3");
 				s.Run("load ModeSelection");
@@ -129,7 +113,7 @@ namespace Game.Tests
 		public void HudScopeWindReadoutPillThermalMagazineAndSilhouettes()
 		{
 			// Five wins bring the wind and distance readout; two pills and the three thermals.
-			string dir = Profile(() => { PlayerPrefs.SetInt("totalWins", 6); ObscuredPrefs.SetInt("totalPills", 2); });
+			string dir = Harness.Profile(() => { PlayerPrefs.SetInt("totalWins", 6); ObscuredPrefs.SetInt("totalPills", 2); });
 			using (Session s = Harness.Start("Start", dir))
 			{
 				UnityEngine.Random.InitState(1);
@@ -200,7 +184,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheBotsHitsCountInTheHitsReceivedStat()
 		{
-			using (Session s = Harness.Start("Start", Profile()))
+			using (Session s = Harness.Start("Start", Harness.Profile()))
 			{
 				UnityEngine.Random.InitState(1);
 				MultiplayerScript ms = StartBotMatch(s);
@@ -215,7 +199,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheBotsShotPlaysItsFireClipAndFliesItsTracerToThePlayer()
 		{
-			using (Session s = Harness.Start("Start", Profile()))
+			using (Session s = Harness.Start("Start", Harness.Profile()))
 			{
 				UnityEngine.Random.InitState(1);
 				MultiplayerScript ms = StartBotMatch(s);
@@ -235,7 +219,7 @@ namespace Game.Tests
 		public void TheMatchsEndUnlocksPlayGamesAchievementsAndPaysTheDailyMission()
 		{
 			// Ten games played: achvScript's ten-games achievement, and the daily missions are on (from 3).
-			using (Session s = Harness.Start("Start", Profile(() => PlayerPrefs.SetInt("totalGamesPlayed", 10))))
+			using (Session s = Harness.Start("Start", Harness.Profile(() => PlayerPrefs.SetInt("totalGamesPlayed", 10))))
 			{
 				System.Collections.Generic.List<string> unlocked = new System.Collections.Generic.List<string>();
 				Prime31.GPGManager.unlockAchievementFailedEvent += (id, error) => unlocked.Add(id);
@@ -258,7 +242,7 @@ namespace Game.Tests
 		public void TheBackButtonQuitLeavesTheMatchForTheMenu()
 		{
 			// The disconnect message's way out is TwoPlayerTests' pause past the limit.
-			using (Session s = Harness.Start("Start", Profile()))
+			using (Session s = Harness.Start("Start", Harness.Profile()))
 			{
 				StartBotMatch(s);
 				s.Run("call InGameMenu InGameMenu.handleBackButton");
@@ -277,7 +261,7 @@ namespace Game.Tests
 			int[] wins = { 0, Main.thirtythreeWinMatchesCount + 1, Main.sixtysixWinMatchesCount + 1 };
 			float[,] strip = { { 0, 70 }, { -50, 5 }, { -101, 56 } };
 			for (int t = 0; t < 3; t++)
-				using (Session s = Harness.Start("Start", Profile(() => { PlayerPrefs.SetInt("totalWins", wins[t]); PlayerPrefs.SetInt("levelSequentialId", 3); })))
+				using (Session s = Harness.Start("Start", Harness.Profile(() => { PlayerPrefs.SetInt("totalWins", wins[t]); PlayerPrefs.SetInt("levelSequentialId", 3); })))
 				{
 					MultiplayerScript ms = StartBotMatch(s);
 					Assert.Equal(new[] { "MultiPlayer", "industry" }, Engine.LoadedScenes);

@@ -13,31 +13,6 @@ namespace Game.Tests
 {
 	public class MenuEconomyTests
 	{
-		/// <summary>A prefs folder holding a returning player (name, tutorials done) plus what set() adds.</summary>
-		static string Profile(Action set)
-		{
-			string dir = Harness.NewPrefsDir();
-			Environment.SetEnvironmentVariable("UNITY_PREFS_DIR", dir);
-			Engine.Reset();
-			PlayerPrefs.SetString("PlayerName", "Tester");
-			PlayerPrefs.SetInt("tutorialOn", 1);
-			PlayerPrefs.SetInt("EnergyTutorial", 1);
-			set();
-			PlayerPrefs.Save();
-			return dir;
-		}
-
-		/// <summary>Starts "Start" on the profile and opens the menu's main page (as after a match).</summary>
-		static Session Menu(string dir)
-		{
-			Session s = Harness.Start("Start", dir);
-			s.Run("frames 2");
-			s.Run("load Start");
-			s.Run("wait 2");
-			Assert.Equal("true", Field(s, "logicScript.mainPageOn"));
-			return s;
-		}
-
 		static string Field(Session s, string name)
 		{
 			string line = s.Run("field " + name);
@@ -55,8 +30,8 @@ namespace Game.Tests
 		public void EnergyRegeneratesWithTimeUpToItsCap(int minutesAgo, int expected)
 		{
 			DateTime last = DateTime.Parse(Ago(minutesAgo));
-			string dir = Profile(() => { PlayerPrefs.SetInt("TotalFuel", 1); PlayerPrefs.SetString("LastFuelTime", last.ToString()); });
-			using (Session s = Menu(dir))
+			string dir = Harness.Profile(() => { PlayerPrefs.SetInt("TotalFuel", 1); PlayerPrefs.SetString("LastFuelTime", last.ToString()); });
+			using (Session s = Harness.Menu(dir))
 			{
 				Assert.Equal(expected, Main.fuelCount);
 				Assert.Equal(expected, PlayerPrefs.GetInt("TotalFuel"));
@@ -70,8 +45,8 @@ namespace Game.Tests
 		[Fact]
 		public void BuyingEnergyWithCashAddsAPack()
 		{
-			string dir = Profile(() => { PlayerPrefs.SetInt("TotalFuel", 0); PlayerPrefs.SetString("LastFuelTime", Ago(1)); ObscuredPrefs.SetInt("totalCash", 30); });
-			using (Session s = Menu(dir))
+			string dir = Harness.Profile(() => { PlayerPrefs.SetInt("TotalFuel", 0); PlayerPrefs.SetString("LastFuelTime", Ago(1)); ObscuredPrefs.SetInt("totalCash", 30); });
+			using (Session s = Harness.Menu(dir))
 			{
 				s.Run("call logicScript logicScript.BuyEnergyButton");
 				Assert.Equal("true", Field(s, "logicScript.buyEnergyPopUpOn"));
@@ -87,8 +62,8 @@ namespace Game.Tests
 		[Fact]
 		public void AWatchedRewardedAdRefillsEnergy()
 		{
-			string dir = Profile(() => { PlayerPrefs.SetInt("TotalFuel", 1); PlayerPrefs.SetString("LastFuelTime", Ago(1)); });
-			using (Session s = Menu(dir))
+			string dir = Harness.Profile(() => { PlayerPrefs.SetInt("TotalFuel", 1); PlayerPrefs.SetString("LastFuelTime", Ago(1)); });
+			using (Session s = Harness.Menu(dir))
 			{
 				s.Run("call logicScript logicScript.BuyEnergyButton");
 				s.Run("call logicScript logicScript.handleEnergyPopUpWatchAd");
@@ -103,8 +78,8 @@ namespace Game.Tests
 		[Fact]
 		public void TheFirstTimeFreeRefillPlaysOnce()
 		{
-			string dir = Profile(() => { PlayerPrefs.SetInt("TotalFuel", 0); PlayerPrefs.SetString("LastFuelTime", Ago(1)); PlayerPrefs.SetInt("EnergyTutorial", 0); });
-			using (Session s = Menu(dir))
+			string dir = Harness.Profile(() => { PlayerPrefs.SetInt("TotalFuel", 0); PlayerPrefs.SetString("LastFuelTime", Ago(1)); PlayerPrefs.SetInt("EnergyTutorial", 0); });
+			using (Session s = Harness.Menu(dir))
 			{
 				Assert.Equal("true", Field(s, "logicScript.energyTutorialOn"));
 				s.Run("wait 10");
@@ -126,8 +101,8 @@ namespace Game.Tests
 		[Fact]
 		public void AShopPackUnpaidCreditsNothingAndClosesTheWaitPanel()
 		{
-			string dir = Profile(() => { ObscuredPrefs.SetInt("totalCoins", 1000); ObscuredPrefs.SetInt("totalCash", 30); });
-			using (Session s = Menu(dir))
+			string dir = Harness.Profile(() => { ObscuredPrefs.SetInt("totalCoins", 1000); ObscuredPrefs.SetInt("totalCash", 30); });
+			using (Session s = Harness.Menu(dir))
 			{
 				s.Run("call logicScript logicScript.BuyCoinsButton");
 				s.Run("call logicScript logicScript.inappCoins6Buy");
@@ -143,8 +118,8 @@ namespace Game.Tests
 		[Fact]
 		public void AShopPackPaidCreditsItsAmountOnce()
 		{
-			string dir = Profile(() => { ObscuredPrefs.SetInt("totalCoins", 1000); ObscuredPrefs.SetInt("totalCash", 30); });
-			using (Session s = Menu(dir))
+			string dir = Harness.Profile(() => { ObscuredPrefs.SetInt("totalCoins", 1000); ObscuredPrefs.SetInt("totalCash", 30); });
+			using (Session s = Harness.Menu(dir))
 			{
 				IAP.testPaid = true;
 				s.Run("call logicScript logicScript.BuyPremiumCurrencyButton");
@@ -161,8 +136,8 @@ namespace Game.Tests
 		[Fact]
 		public void PillsAndThermalsAreBoughtWithPremiumCash()
 		{
-			string dir = Profile(() => { ObscuredPrefs.SetInt("totalCash", 30); ObscuredPrefs.SetInt("totalPills", 2); });
-			using (Session s = Menu(dir))
+			string dir = Harness.Profile(() => { ObscuredPrefs.SetInt("totalCash", 30); ObscuredPrefs.SetInt("totalPills", 2); });
+			using (Session s = Harness.Menu(dir))
 			{
 				int thermals = Main.GetTotalThermalOwned();
 				s.Run("call logicScript logicScript.BuyPillsButton");
@@ -181,8 +156,8 @@ namespace Game.Tests
 		[Fact]
 		public void TheVideoOfferGrantsItsItemWhenWatched()
 		{
-			string dir = Profile(() => { ObscuredPrefs.SetInt("totalPills", 2); });
-			using (Session s = Menu(dir))
+			string dir = Harness.Profile(() => { ObscuredPrefs.SetInt("totalPills", 2); });
+			using (Session s = Harness.Menu(dir))
 			{
 				int thermals = Main.GetTotalThermalOwned();
 				bool beta = int.Parse(Field(s, "logicScript.thermalOrBeta")) < 3;

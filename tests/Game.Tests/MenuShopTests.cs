@@ -30,16 +30,6 @@ namespace Game.Tests
 			return prefs;
 		}
 
-		/// <summary>Starts on the profile and comes back to the menu as after a match: its main page.</summary>
-		static Session Menu(string prefs)
-		{
-			Session s = Harness.Start("Start", prefs);
-			s.Run("wait 2");
-			s.Run("load Start");
-			s.Run("wait 3");
-			return s;
-		}
-
 		static void Press(Session s, string handler, string after = "frames 2")
 		{
 			s.Run("call logicScript logicScript." + handler);
@@ -62,7 +52,7 @@ namespace Game.Tests
 		public void ArmoryBuysAnUnlockedAffordableRifleRefusesTheOthersAndEquips()
 		{
 			string prefs = Profile(12000, 100, 5);
-			using (Session s = Menu(prefs))
+			using (Session s = Harness.Menu(prefs))
 			{
 				Press(s, "handleMainArmoryButton", "wait 1");
 				logicScript m = Logic();
@@ -72,7 +62,7 @@ namespace Game.Tests
 				Press(s, "handleGunWMButton");
 				Assert.Equal("LOCKED", m.rifleBarStateCostText.text);
 				Assert.False(m.rifleBarCostButton.GetComponent<UnityEngine.UI.Button>().interactable);
-				Assert.Contains("to unlock this gun", m.gunLockCanvas.contentText.GetComponent<UnityEngine.UI.Text>().text);
+				Assert.Matches("^Rank up to [^ ].*[^ ] to unlock this gun$", m.gunLockCanvas.contentText.GetComponent<UnityEngine.UI.Text>().text);
 
 				// The Marksman (rank 5) costs more cash than the player has: the cash store opens.
 				Press(s, "handleGunMMButton");
@@ -104,7 +94,7 @@ namespace Game.Tests
 		public void PartUpgradeChargesStartsItsTimerRefusesASecondAndFinishesForCash()
 		{
 			string prefs = Profile(1000, 10, 0);
-			using (Session s = Menu(prefs))
+			using (Session s = Harness.Menu(prefs))
 			{
 				Press(s, "handleMainUpgradesButton", "wait 1");
 				Press(s, "handleUpgradeOnSoldierBarrel");
@@ -142,7 +132,7 @@ namespace Game.Tests
 		public void PartUpgradeEndsWhileAwayAndItsMarkerShowsAtTheNextStart()
 		{
 			string prefs = Profile(1000, 10, 0);
-			using (Session s = Menu(prefs))
+			using (Session s = Harness.Menu(prefs))
 			{
 				Press(s, "handleMainUpgradesButton", "wait 1");
 				Press(s, "handleUpgradeOnSoldierScope");
@@ -151,13 +141,13 @@ namespace Game.Tests
 				s.Quit();
 			}
 			StartedAgo("UTO_TimeDateInfo" + Scope1, TimeSpan.FromSeconds(UpgradeTimers.TimeDateData[Scope1] + 60));
-			using (Session s = Menu(prefs))
+			using (Session s = Harness.Menu(prefs))
 			{
 				Assert.Equal(1, UpgradeTimers.IsUpgradeActivationComplete(Scope1));
 				Assert.Equal(1, PlayerPrefs.GetInt("GUN1_SCOPE1"));
 				s.Quit();
 			}
-			using (Session s = Menu(prefs))
+			using (Session s = Harness.Menu(prefs))
 			{
 				logicScript m = Logic();
 				Assert.True(m.scopeNotification.activeSelf);
@@ -179,7 +169,7 @@ namespace Game.Tests
 		public void GearArmourAndAccessoriesAreBoughtTierAfterTier()
 		{
 			string prefs = Profile(20000, 500, 4);
-			using (Session s = Menu(prefs))
+			using (Session s = Harness.Menu(prefs))
 			{
 				Press(s, "handleMainGearButton", "wait 1");
 				Press(s, "handleUpgradeOnSoldierHelmet");
@@ -227,7 +217,7 @@ namespace Game.Tests
 		{
 			string prefs = Profile(1000, 100, 0);
 			int skinCost = (int)Main.GetUpgradesCostData(Main.GUN_AP, Main.SKIN, 0);
-			using (Session s = Menu(prefs))
+			using (Session s = Harness.Menu(prefs))
 			{
 				Press(s, "handleMainGearButton", "wait 1");
 				Press(s, "handleUpgradeOnSoldierStance");
@@ -248,7 +238,7 @@ namespace Game.Tests
 			}
 			StartedAgo("Crouch_TimeDateInfo", TimeSpan.FromSeconds(Main.StanceTimer[Main.STANCE_CROUCH] + 60));
 			StartedAgo("Skin1_GunAP_TimeDateInfo", TimeSpan.FromSeconds(Main.GunSkinTimer[0, 0] + 60));
-			using (Session s = Menu(prefs))
+			using (Session s = Harness.Menu(prefs))
 			{
 				Assert.Equal(0, PlayerPrefs.GetInt("crouchStanceOn"));
 				Assert.False(Main.crouchStanceOn);

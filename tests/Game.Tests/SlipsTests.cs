@@ -10,15 +10,6 @@ namespace Game.Tests
 {
 	public class SlipsTests
 	{
-		static Session Menu(string prefs)
-		{
-			Session s = Harness.Start("Start", prefs);
-			s.Run("wait 2");
-			s.Run("load Start");
-			s.Run("wait 3");
-			return s;
-		}
-
 		static logicScript Logic()
 		{
 			return GameObject.Find("logicScript").GetComponent<logicScript>();
@@ -77,7 +68,7 @@ namespace Game.Tests
 					PlayerPrefs.SetInt("Gun4ClipUpgrade" + k, 1);
 				s.Quit();
 			}
-			using (Session s = Menu(prefs))
+			using (Session s = Harness.Menu(prefs))
 			{
 				try
 				{
@@ -112,7 +103,7 @@ namespace Game.Tests
 				PlayerPrefs.SetString("PlayerName", "Tester");
 				s.Quit();
 			}
-			using (Session s = Menu(prefs))
+			using (Session s = Harness.Menu(prefs))
 			{
 				Main main = GameObject.FindGameObjectWithTag("MainScript").GetComponent<Main>();
 				Main.fuelCount = 2;

@@ -1,7 +1,6 @@
 // Stand-in for Facebook Audience Network ads (namespace AudienceNetwork): InterstitialAd, RewardedVideoAd.
 // An ad loads at once: LoadAd calls the DidLoad delegate before it returns. Show reports the ad seen to the
-// end: an interstitial logs its impression and closes; a rewarded video logs its impression, completes and
-// closes. After Show the ad must be loaded again. Nothing is shown.
+// end: an interstitial logs its impression; a rewarded video logs its impression and completes. After Show the ad must be loaded again. Nothing is shown.
 using UnityEngine;
 
 namespace AudienceNetwork
@@ -19,7 +18,6 @@ namespace AudienceNetwork
 		public FBInterstitialAdBridgeErrorCallback InterstitialAdDidFailWithError;
 		public FBInterstitialAdBridgeCallback InterstitialAdWillLogImpression;
 		public FBInterstitialAdBridgeCallback InterstitialAdDidClick;
-		public FBInterstitialAdBridgeCallback InterstitialAdDidClose;
 
 		public InterstitialAd(string placementId) { }
 
@@ -36,7 +34,6 @@ namespace AudienceNetwork
 			if (!loaded) return false;
 			loaded = false;
 			if (InterstitialAdWillLogImpression != null) InterstitialAdWillLogImpression();
-			if (InterstitialAdDidClose != null) InterstitialAdDidClose();
 			return true;
 		}
 	}
@@ -50,7 +47,6 @@ namespace AudienceNetwork
 		public FBRewardedVideoAdBridgeCallback RewardedVideoAdWillLogImpression;
 		public FBRewardedVideoAdBridgeCallback RewardedVideoAdDidClick;
 		public FBRewardedVideoAdBridgeCallback RewardedVideoAdComplete;
-		public FBRewardedVideoAdBridgeCallback RewardedVideoAdDidClose;
 
 		public RewardedVideoAd(string placementId) { }
 
@@ -68,7 +64,6 @@ namespace AudienceNetwork
 			loaded = false;
 			if (RewardedVideoAdWillLogImpression != null) RewardedVideoAdWillLogImpression();
 			if (RewardedVideoAdComplete != null) RewardedVideoAdComplete();
-			if (RewardedVideoAdDidClose != null) RewardedVideoAdDidClose();
 			return true;
 		}
 	}

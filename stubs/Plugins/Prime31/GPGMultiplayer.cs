@@ -1,12 +1,10 @@
 // Stand-in for Prime31's Google Play Game Services real-time multiplayer: GPGMultiplayer,
 // GPGMultiplayerManager (its events), GPGRoom, GPGRoomUpdateStatus, GPGMultiplayerParticipant.
-// Rooms go through GPGMultiplayer.roomService (IGPGRoomService), which the program may set; when it is
-// unset and the environment variable GAME_SERVER_URL is set, the stand-in server's relay (GPGRelay) is
-// used. With neither, createRoomProgrammatically reports on the next frame that the room could not be
+// Rooms go through the stand-in server's relay (GPGRelay) when the environment variable GAME_SERVER_URL is
+// set. Without it, createRoomProgrammatically reports on the next frame that the room could not be
 // created, and messages go nowhere.
-// Events are plain static delegates, so a room service (or a test) can raise them; a service that runs
-// on another thread hands its reports to GPGMultiplayerManager.post, which raises them on the next frame.
-// Engine.Reset drops the handlers (roomService stays).
+// Events are plain static delegates; the relay, which runs on another thread, hands its reports to
+// GPGMultiplayerManager.post, which raises them on the next frame. Engine.Reset drops the handlers.
 using System;
 using UnityEngine;
 
@@ -30,25 +28,14 @@ namespace Prime31
 	{
 	}
 
-	/// <summary>What carries rooms and messages to other players. Reports come back through GPGMultiplayerManager.</summary>
-	public interface IGPGRoomService
-	{
-		void createRoom(int minAutoMatchPlayers, int maxAutoMatchPlayers, long exclusiveBitMask, int variant);
-		void sendToAll(byte[] message, bool reliable);
-		void leaveRoom();
-		string participantId { get; }
-	}
-
 	public static class GPGMultiplayer
 	{
-		/// <summary>The room relay; null (the default): the relay at GAME_SERVER_URL if set, else no rooms.</summary>
-		public static IGPGRoomService roomService;
-
-		static IGPGRoomService service { get { return roomService ?? GPGRelay.FromEnvironment(); } }
+		/// <summary>The relay at GAME_SERVER_URL if set, else null: no rooms.</summary>
+		static GPGRelay service { get { return GPGRelay.FromEnvironment(); } }
 
 		public static void createRoomProgrammatically(int minAutoMatchPlayers, int maxAutoMatchPlayers, long exclusiveBitMask, int variant)
 		{
-			IGPGRoomService s = service;
+			GPGRelay s = service;
 			if (s != null) {
 				s.createRoom(minAutoMatchPlayers, maxAutoMatchPlayers, exclusiveBitMask, variant);
 				return;
@@ -66,25 +53,19 @@ namespace Prime31
 
 		public static void sendReliableRealtimeMessageToAll(byte[] message)
 		{
-			IGPGRoomService s = service;
-			if (s != null) s.sendToAll(message, true);
-		}
-
-		public static void sendUnreliableRealtimeMessageToAll(byte[] message)
-		{
-			IGPGRoomService s = service;
-			if (s != null) s.sendToAll(message, false);
+			GPGRelay s = service;
+			if (s != null) s.sendToAll(message);
 		}
 
 		public static void leaveRoom()
 		{
-			IGPGRoomService s = service;
+			GPGRelay s = service;
 			if (s != null) s.leaveRoom();
 		}
 
 		public static string getCurrentPlayerParticipantId()
 		{
-			IGPGRoomService s = service;
+			GPGRelay s = service;
 			return s != null ? s.participantId : "";
 		}
 	}

@@ -1,7 +1,7 @@
 // Stand-in for the network side of Google Play Games real-time rooms: the client of the stand-in server's
-// room relay (stubs/GameServer/Relay.cs gives the protocol), over System.Net.Http. It is GPGMultiplayer's
-// room service by default when the environment variable GAME_SERVER_URL (the stand-in server, as for WWW)
-// is set; unset, there is none and rooms fail to connect.
+// room relay (stubs/GameServer/Relay.cs gives the protocol), over System.Net.Http. GPGMultiplayer uses it
+// when the environment variable GAME_SERVER_URL (the stand-in server, as for WWW) is set; unset, there is
+// none and rooms fail to connect.
 // createRoom joins (/gpg/join: the variant, the signed-in player's id and name) and then long-polls
 // /gpg/poll on a background task. Joins, sends and leaves go out one after another, in call order.
 // The relay's events become GPGMultiplayerManager reports, raised on the next frame:
@@ -24,7 +24,7 @@ using System.Threading.Tasks;
 
 namespace Prime31
 {
-	public class GPGRelay : IGPGRoomService
+	public class GPGRelay
 	{
 		class Session
 		{
@@ -90,14 +90,14 @@ namespace Prime31
 			});
 		}
 
-		public void sendToAll(byte[] message, bool reliable)
+		public void sendToAll(byte[] message)
 		{
 			Session s = Current();
 			if (s == null) return;
 			string data = Convert.ToBase64String(message ?? new byte[0]);
 			Queue(async () => {
 				if (s.pid == null || s.ended) return;
-				try { await Call(HttpMethod.Post, "send", CancellationToken.None, "pid", s.pid, "data", data, "reliable", reliable ? "1" : "0"); } catch (Exception) { }
+				try { await Call(HttpMethod.Post, "send", CancellationToken.None, "pid", s.pid, "data", data); } catch (Exception) { }
 			});
 		}
 

@@ -1,7 +1,7 @@
 // Stand-in for Prime31's cross-platform billing (IAP, IAPProduct) and Google billing manager (GoogleIABManager).
-// Billing is reported supported on the next frame after init; the product list is IAP.testProducts
-// (empty by default). A purchase fails with "unpaid" on the next frame unless a test has set IAP.testPaid.
-// Engine.Reset clears the test switches and the handler.
+// Billing is reported supported on the next frame after init; the store lists no products. A purchase
+// fails with "unpaid" on the next frame unless a test has set IAP.testPaid.
+// Engine.Reset clears the test switch and the handler.
 using System;
 using System.Collections.Generic;
 
@@ -21,10 +21,7 @@ namespace Prime31
 		/// <summary>Test-only: purchases succeed when true.</summary>
 		public static bool testPaid;
 
-		/// <summary>Test-only: what requestProductData answers.</summary>
-		public static List<IAPProduct> testProducts = new List<IAPProduct>();
-
-		static IAP() { PluginLoop.OnReset(() => { testPaid = false; testProducts = new List<IAPProduct>(); }); }
+		static IAP() { PluginLoop.OnReset(() => testPaid = false); }
 
 		public static void init(string androidPublicKey)
 		{
@@ -33,8 +30,7 @@ namespace Prime31
 
 		public static void requestProductData(string[] iosProductIdentifiers, string[] androidSkus, Action<List<IAPProduct>> completionHandler)
 		{
-			var list = new List<IAPProduct>(testProducts);
-			PluginLoop.Later(() => completionHandler(list));
+			PluginLoop.Later(() => completionHandler(new List<IAPProduct>()));
 		}
 
 		public static void purchaseConsumableProduct(string productId, Action<bool, string> completionHandler)

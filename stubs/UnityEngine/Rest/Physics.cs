@@ -96,10 +96,9 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A box of size around center, in the transform's local space.</summary>
+	/// <summary>A box of size around the transform's origin, in its local space.</summary>
 	public class BoxCollider : Collider
 	{
-		public Vector3 center = Vector3.zero;
 		public Vector3 size = Vector3.one;
 
 		internal override bool Intersect(Vector3 origin, Vector3 dir, out float t)
@@ -110,8 +109,8 @@ namespace UnityEngine
 			float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
 			for (int i = 0; i < 3; i++)
 			{
-				float min = center[i] - Math.Abs(size[i]) * 0.5f;
-				float max = center[i] + Math.Abs(size[i]) * 0.5f;
+				float min = -Math.Abs(size[i]) * 0.5f;
+				float max = Math.Abs(size[i]) * 0.5f;
 				if (ld[i] == 0f)
 				{
 					if (lo[i] < min || lo[i] > max)
