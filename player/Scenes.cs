@@ -111,13 +111,14 @@ namespace Player
 				// energy button opens one.
 				foreach (string f in new[] { "topBarEnergyPopUpObj", "withoutAdtopBarEnergyPopUpObj", "topBarwithoutAdNTimerEnergyPopUpObj" })
 					Field(logic, f).SetActive(false);
-				// The five gun models of the armory, found by tag, with the parts that
-				// InitializeGunsBarrelsScopeMagazine finds by name: 4, 6, 8, 10 and 13 of each.
+				// The five gun models of the armory, found by tag, with their Body (skinned) and the
+				// parts that InitializeGunsBarrelsScopeMagazine finds by name: 4, 6, 8, 10 and 13 of each.
 				int[] slots = { 4, 6, 8, 10, 13 };
 				for (int i = 1; i <= 5; i++)
 				{
 					GameObject gun = new GameObject("guninterface_" + i);
 					gun.tag = "guninterface_" + i;
+					Body(Child(gun, "Body"), i - 1);
 					for (int k = 0; k < slots[i - 1]; k++)
 						foreach (string part in new[] { "Scope_", "Barrel_", "Magazine_" })
 							Child(gun, part + k.ToString("00"));
@@ -348,11 +349,34 @@ namespace Player
 				}
 				GameObject gun = AssetChild(model, "Gun");
 				gun.tag = gunTags[g];
-				AssetChild(gun, "Body").AddComponent<MeshRenderer>();
+				Body(AssetChild(gun, "Body"), g);
 				for (int k = 0; k < parts[g]; k++)
 					foreach (string part in new[] { "Scope_", "Barrel_" })
 						AssetChild(gun, part + k.ToString("00"));
 			}
+			// The rifles in the soldiers' hands (Resources "Guns/*"), each with its Body.
+			string[] held = { "AcePoint", "ScottSx", "Marksman", "Wiedmann", "T7" };
+			for (int g = 0; g < 5; g++)
+			{
+				GameObject model = (GameObject)Resources.Load("Guns/" + held[g]);
+				if (model.transform.childCount == 0)
+					Body(AssetChild(model, "Body"), g);
+			}
+		}
+
+		/// <summary>A rifle's "Body" renderer with the materials the model is made with: the Scott SX
+		/// (gun 1) has its laser sight's, "Scott_lazer", before its body's, which takes the skin
+		/// (materials[1]); the other rifles have one, the body's.</summary>
+		static void Body(GameObject body, int gun)
+		{
+			string[] names = gun == 1 ? new[] { "Scott_lazer", "Scott_Body" } : new[] { "Body" };
+			Material[] materials = new Material[names.Length];
+			for (int i = 0; i < names.Length; i++)
+			{
+				materials[i] = new Material();
+				materials[i].name = names[i];
+			}
+			body.AddComponent<MeshRenderer>().sharedMaterials = materials;
 		}
 
 		// Each map's spawn points, which Main.SetupLevelMultiplayer clones and then finds by tag (map,

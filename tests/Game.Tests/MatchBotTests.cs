@@ -108,6 +108,33 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ScottSxEquippedPlaysARoundOfTheBotMatch()
+		{
+			// The match skins the Scott SX's body through the second material of its renderers.
+			// (Main keeps the stored guns when their upgrade table is there.)
+			string dir = Profile(() =>
+			{
+				PlayerPrefs.SetInt("Gun1BarrelUpgrade0", 0);
+				PlayerPrefs.SetInt("GunsOwned1", 1);
+				PlayerPrefs.SetInt("currentGunId", 1);
+				PlayerPrefs.SetInt("currentEquippedGunId", 1);
+			});
+			using (Session s = Harness.Start("Start", dir))
+			{
+				UnityEngine.Random.InitState(1);
+				MultiplayerScript ms = StartBotMatch(s);
+				Assert.Equal(Main.GUN_SSX, Main.GetCurrentGunId());
+				while (ms.GetRoundStarted())
+					s.Run("wait 1");
+				AimAndFire(s, ms);
+				for (int i = 0; i < 60 && ms.roundCount == 1; i++)
+					s.Run("wait 1");
+				Assert.Equal(2, ms.roundCount);
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+
+		[Fact]
 		public void ModeSelectionSinglePlayerButtonReachesTheBotMatchThroughTheLoadingScene()
 		{
 			using (Session s = Harness.Start("Start", Profile()))

@@ -46,32 +46,42 @@ namespace UnityEngine
 	{
 	}
 
-	/// <summary>A renderer holds one blank material. As in Unity, reading material or materials first
-	/// gives the renderer its own copy, named "name (Instance)", so a change to it reaches this
-	/// renderer only; materials hands out a new array holding that copy.</summary>
+	/// <summary>A renderer holds the materials its object is made with (sharedMaterials; one blank
+	/// material unless set). As in Unity, reading material or materials first gives the renderer its
+	/// own copies, named "name (Instance)", so a change to one reaches this renderer only; materials
+	/// hands out a new array of those copies, material is the first.</summary>
 	public class Renderer : Component
 	{
-		Material mat = new Material();
-		// Instance id of the renderer whose own copy mat is; a clone (Instantiate copies the
-		// fields) has another id, so it makes its own copy on first use too.
+		Material[] mats = { new Material() };
+		// Instance id of the renderer whose own copies mats are; a clone (Instantiate copies the
+		// fields) has another id, so it makes its own copies on first use too.
 		int matOwner;
 
-		public Material[] materials
+		public Material[] sharedMaterials
 		{
-			get { return new[] { material }; }
+			set
+			{
+				mats = value;
+				matOwner = 0;
+			}
 		}
 
-		public Material material
+		public Material[] materials
 		{
 			get
 			{
 				if (matOwner != GetInstanceID())
 				{
-					mat = mat.Instance();
+					mats = System.Array.ConvertAll(mats, m => m.Instance());
 					matOwner = GetInstanceID();
 				}
-				return mat;
+				return (Material[])mats.Clone();
 			}
+		}
+
+		public Material material
+		{
+			get { return materials[0]; }
 		}
 	}
 
