@@ -111,6 +111,8 @@ namespace Player
 				// energy button opens one.
 				foreach (string f in new[] { "topBarEnergyPopUpObj", "withoutAdtopBarEnergyPopUpObj", "topBarwithoutAdNTimerEnergyPopUpObj" })
 					Field(logic, f).SetActive(false);
+				// The ad offer pops in (scaleIn.trigger, beside BuyEnergyButton on the energy button).
+				logic.topBarEnergyPopUpObj.AddComponent<scaleIn>();
 				// The five gun models of the armory, found by tag, with their Body (skinned) and the
 				// parts that InitializeGunsBarrelsScopeMagazine finds by name: 4, 6, 8, 10 and 13 of each.
 				int[] slots = { 4, 6, 8, 10, 13 };
@@ -119,6 +121,8 @@ namespace Player
 					GameObject gun = new GameObject("guninterface_" + i);
 					gun.tag = "guninterface_" + i;
 					Body(Child(gun, "Body"), i - 1);
+					// The armory's showcase: the rifle shown tilts under a drag and springs back.
+					gun.AddComponent<GunRotation>();
 					for (int k = 0; k < slots[i - 1]; k++)
 						foreach (string part in new[] { "Scope_", "Barrel_", "Magazine_" })
 							Child(gun, part + k.ToString("00"));
@@ -166,6 +170,8 @@ namespace Player
 			Engine.RegisterScene("LoadingScene", () =>
 			{
 				new GameObject("LoadManager").AddComponent<LoadManager>();
+				// The bullet that turns back against the spinner while the scene loads.
+				new GameObject("BackBullet").AddComponent<rotatebackbullet>();
 			});
 
 			// The match (MultiplayerScript, InGameMenu, BotAI, MultiPlayerCamera); Main comes

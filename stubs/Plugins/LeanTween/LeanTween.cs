@@ -148,7 +148,18 @@ public static class LeanTween
 	public static LTDescr rotateLocal(GameObject gameObject, Vector3 to, float time)
 	{
 		Transform t = gameObject.transform;
-		return Add(gameObject, time, () => { Vector3 from = t.localEulerAngles; return r => t.localEulerAngles = L(from, to, r); });
+		// Each angle turns the short way round, as LeanTween's rotate does (350 to 0 goes up to 360).
+		return Add(gameObject, time, () => {
+			Vector3 from = t.localEulerAngles;
+			Vector3 near = new Vector3(Near(from.x, to.x), Near(from.y, to.y), Near(from.z, to.z));
+			return r => t.localEulerAngles = L(from, near, r);
+		});
+	}
+
+	static float Near(float from, float to)
+	{
+		float d = (to - from) % 360f;
+		return from + (d > 180f ? d - 360f : d < -180f ? d + 360f : d);
 	}
 
 	public static LTDescr rotateY(GameObject gameObject, float to, float time)
