@@ -54,8 +54,22 @@ namespace Player
 				Field(logic, "rankIcon", typeof(RawImage));
 				foreach (string f in new[] { "scrollViewObj", "friendScrollViewParent", "globalScrollViewParent" })
 					Field(logic, f, typeof(ScrollRect));
-				foreach (string f in new[] { "inappPills", "inappGold", "inappBullion" })
-					Field(logic, f, typeof(RectTransform));
+				// The in-app store: its canvas (off until a top bar button opens it) and its three pages
+				// (coins, premium currency, pills), each with its six packs' name, price and discount.
+				GameObject store = Field(logic, "inappCanvas", typeof(Canvas));
+				foreach (string[] page in new[] { new[] { "inappGold", "coins" }, new[] { "inappBullion", "gold" }, new[] { "inappPills", "pills" } })
+				{
+					GameObject p = Field(logic, page[0], typeof(RectTransform));
+					p.transform.SetParent(store.transform);
+					Text[] discounts = new Text[6];
+					for (int i = 0; i < 6; i++)
+					{
+						foreach (string t in new[] { "Text", "PriceText" })
+							Field(logic, page[1] + t + (i + 1), typeof(Text)).transform.SetParent(p.transform);
+						discounts[i] = Child(p, page[1] + "DiscountText[" + i + "]").AddComponent<Text>();
+					}
+					typeof(logicScript).GetField(page[1] + "DiscountText").SetValue(logic, discounts);
+				}
 				foreach (string f in new[] { "cv", "facebookPopupObj", "fbLeaderboardcv", "profileDataCanvas", "settingsCanvas" })
 					Field(logic, f, typeof(Canvas), typeof(CanvasGroup));
 				Field(logic, "playCanvas", typeof(Canvas), typeof(AudioSource));
@@ -67,9 +81,12 @@ namespace Player
 				// Objects the menu reaches through their parent: the upgrade clocks (animated) ...
 				foreach (string f in new[] { "clockBarrel", "clockScope", "clockClip", "clockBullet", "gearClockObj" })
 					Field(logic, f, typeof(Animator)).transform.SetParent(new GameObject(f + "Panel").transform);
-				// ... and the top bar's counters, which pulse through their grandparent.
+				// ... and the top bar's counters, which pulse through their grandparent, on the top bar
+				// panel that the menu switches.
 				foreach (string f in new[] { "topBarCoinsText", "topBarPillsText", "topBarCurrencyText" })
-					Field(logic, f, typeof(Text)).transform.SetParent(Child(new GameObject(f + "Panel"), f + "Frame").transform);
+					Field(logic, f, typeof(Text)).transform.SetParent(Child(Child(logic.topBarCanvasPanelObj, f + "Panel"), f + "Frame").transform);
+				foreach (string f in new[] { "topBarEnergyRemainingText", "topBarEnergyTimerText", "topBarEnergyResetInText", "topBarRankNameText" })
+					Field(logic, f, typeof(Text)).transform.SetParent(logic.topBarCanvasPanelObj.transform);
 				// Objects it reaches through their children: the nine league icons.
 				foreach (string f in new[] { "LeaderboardLHSImage", "LeaderboardRHSImage", "promotionIcons" })
 				{
@@ -149,9 +166,6 @@ namespace Player
 						Child(day, "Day_" + i + "_" + k).SetActive(k < 2 || k == 4);
 				}
 				// Lengths from the loops and indices that read them.
-				Engine.SetArrayLength(logic, "goldDiscountText", 6);		// InitIAppDiscountValues: 0..5
-				Engine.SetArrayLength(logic, "coinsDiscountText", 6);
-				Engine.SetArrayLength(logic, "pillsDiscountText", 6);
 				Engine.SetArrayLength(logic, "languageButtons", 8);		// the eight languages
 				Engine.SetArrayLength(logic, "scottSkinSprite", 3);		// three skins a gun
 				Engine.SetArrayLength(logic, "acepointSkinSprite", 3);

@@ -29,7 +29,8 @@ namespace Player
   drag X1 Y1 X2 Y2 [FRAMES]  swipe from one point to another
   wait SECONDS               run the game for that much game time (30 frames a second)
   frames N                   run N frames
-  texts                      the texts on screen (not empty): active Text/TextMesh/InputField, OnGUI labels and buttons
+  texts                      the texts on screen (not empty): active Text/TextMesh/InputField not under a
+                             disabled Canvas, OnGUI labels and buttons
   prefs                      the PlayerPrefs, plain and obscured
   field TYPE.FIELD[.MORE]    a static field, or the field of the first live component of that type
   field OBJECT TYPE.FIELD    a field of a component on the named object
@@ -264,7 +265,7 @@ namespace Player
 			int n = 0;
 			foreach (GameObject go in Engine.SceneObjects())
 			{
-				if (!go.activeInHierarchy)
+				if (!go.activeInHierarchy || UnderDisabledCanvas(go))
 					continue;
 				foreach (Component c in go.GetComponents<Component>())
 				{
@@ -288,6 +289,18 @@ namespace Player
 				}
 			if (n == 0)
 				Say("(no texts)");
+		}
+
+		/// <summary>A disabled Canvas (on the object or a parent) draws nothing under it.</summary>
+		static bool UnderDisabledCanvas(GameObject go)
+		{
+			for (Transform t = go.transform; t != null; t = t.parent)
+			{
+				Canvas c = t.GetComponent<Canvas>();
+				if (c != null && !c.enabled)
+					return true;
+			}
+			return false;
 		}
 
 		static bool IsTextType(Type t)
