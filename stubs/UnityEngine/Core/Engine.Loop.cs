@@ -279,6 +279,7 @@ namespace UnityEngine
 
 		public static void Step()
 		{
+			WWW.WaitPending();
 			Time.BeginFrame();
 			Input.BeginFrame();
 

@@ -23,7 +23,8 @@
 //                                   DontDestroyOnLoad; Additive adds. Engine.LoadedScenes lists them.
 //
 // Frame loop (one frame = Engine.FrameTime = 1/30 s; Time.deltaTime = that * Time.timeScale)
-//   Engine.Step() / RunFrames(n) / RunSeconds(s): per frame: Start for new behaviours, Update,
+//   Engine.Step() / RunFrames(n) / RunSeconds(s): per frame: the answers of the WWW requests sent
+//   so far (it waits for them), Start for new behaviours, Update,
 //   coroutines, Engine.FrameTick (the hook list, e.g. LeanTween's tweens: `Engine.FrameTick +=
 //   Tick;`), LateUpdate, OnGUI, then destroys and scene loads. Awake/OnEnable are sent at
 //   creation (AddComponent, Instantiate, SetActive(true)) on active objects, as in Unity.

@@ -1,12 +1,14 @@
 // Stand-in for UnityEngine.WWW, WWWForm, Caching and AssetBundle. WWW does real HTTP with
 // System.Net.Http in the background; isDone turns true when the response is in, and a coroutine that
-// yields a WWW waits for that. Outside network: none. The hosts that the game names
+// yields a WWW waits for that. The frame loop waits for the pending answers before each frame, so an
+// answer arrives within the frame after its request, whatever the machine's speed. Outside network: none. The hosts that the game names
 // (scores.example, game-server.example, www.google.com) go to the address in the environment
 // variable GAME_SERVER_URL (e.g. the stand-in server), keeping path and query; when it is unset, or
 // for any other host, the request fails at once as with no connection ("Could not resolve host").
 // file:// (and jar:file://) URLs read a local file. An HTTP status of 400 or more sets error to
 // "<code> <reason>" and keeps the body in text, as Unity does.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text;
@@ -18,6 +20,7 @@ namespace UnityEngine
 	{
 		static readonly string[] gameHosts = { "scores.example", "game-server.example", "www.google.com" };
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
+		static readonly List<Task> pending = new List<Task>();
 
 		volatile bool done;
 		string err;
@@ -110,7 +113,14 @@ namespace UnityEngine
 				Finish("Could not resolve host: " + uri.Host, null);
 				return;
 			}
-			Task.Run(() => Send(target, postData));
+			pending.Add(Task.Run(() => Send(target, postData)));
+		}
+
+		/// <summary>Called by the frame loop before each frame: waits for the requests sent so far.</summary>
+		internal static void WaitPending()
+		{
+			Task.WaitAll(pending.ToArray());
+			pending.Clear();
 		}
 
 		void ReadFile(string u)
