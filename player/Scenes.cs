@@ -54,8 +54,22 @@ namespace Player
 				Field(logic, "rankIcon", typeof(RawImage));
 				foreach (string f in new[] { "scrollViewObj", "friendScrollViewParent", "globalScrollViewParent" })
 					Field(logic, f, typeof(ScrollRect));
-				foreach (string f in new[] { "inappPills", "inappGold", "inappBullion" })
-					Field(logic, f, typeof(RectTransform));
+				// The in-app store: its canvas (off until a top bar button opens it) and its three pages
+				// (coins, premium currency, pills), each with its six packs' name, price and discount.
+				GameObject store = Field(logic, "inappCanvas", typeof(Canvas));
+				foreach (string[] page in new[] { new[] { "inappGold", "coins" }, new[] { "inappBullion", "gold" }, new[] { "inappPills", "pills" } })
+				{
+					GameObject p = Field(logic, page[0], typeof(RectTransform));
+					p.transform.SetParent(store.transform);
+					Text[] discounts = new Text[6];
+					for (int i = 0; i < 6; i++)
+					{
+						foreach (string t in new[] { "Text", "PriceText" })
+							Field(logic, page[1] + t + (i + 1), typeof(Text)).transform.SetParent(p.transform);
+						discounts[i] = Child(p, page[1] + "DiscountText[" + i + "]").AddComponent<Text>();
+					}
+					typeof(logicScript).GetField(page[1] + "DiscountText").SetValue(logic, discounts);
+				}
 				foreach (string f in new[] { "cv", "facebookPopupObj", "fbLeaderboardcv", "profileDataCanvas", "settingsCanvas" })
 					Field(logic, f, typeof(Canvas), typeof(CanvasGroup));
 				Field(logic, "playCanvas", typeof(Canvas), typeof(AudioSource));
@@ -67,9 +81,12 @@ namespace Player
 				// Objects the menu reaches through their parent: the upgrade clocks (animated) ...
 				foreach (string f in new[] { "clockBarrel", "clockScope", "clockClip", "clockBullet", "gearClockObj" })
 					Field(logic, f, typeof(Animator)).transform.SetParent(new GameObject(f + "Panel").transform);
-				// ... and the top bar's counters, which pulse through their grandparent.
+				// ... and the top bar's counters, which pulse through their grandparent, on the top bar
+				// panel that the menu switches.
 				foreach (string f in new[] { "topBarCoinsText", "topBarPillsText", "topBarCurrencyText" })
-					Field(logic, f, typeof(Text)).transform.SetParent(Child(new GameObject(f + "Panel"), f + "Frame").transform);
+					Field(logic, f, typeof(Text)).transform.SetParent(Child(Child(logic.topBarCanvasPanelObj, f + "Panel"), f + "Frame").transform);
+				foreach (string f in new[] { "topBarEnergyRemainingText", "topBarEnergyTimerText", "topBarEnergyResetInText", "topBarRankNameText" })
+					Field(logic, f, typeof(Text)).transform.SetParent(logic.topBarCanvasPanelObj.transform);
 				// Objects it reaches through their children: the nine league icons.
 				foreach (string f in new[] { "LeaderboardLHSImage", "LeaderboardRHSImage", "promotionIcons" })
 				{
@@ -111,13 +128,18 @@ namespace Player
 				// energy button opens one.
 				foreach (string f in new[] { "topBarEnergyPopUpObj", "withoutAdtopBarEnergyPopUpObj", "topBarwithoutAdNTimerEnergyPopUpObj" })
 					Field(logic, f).SetActive(false);
-				// The five gun models of the armory, found by tag, with the parts that
-				// InitializeGunsBarrelsScopeMagazine finds by name: 4, 6, 8, 10 and 13 of each.
+				// The ad offer pops in (scaleIn.trigger, beside BuyEnergyButton on the energy button).
+				logic.topBarEnergyPopUpObj.AddComponent<scaleIn>();
+				// The five gun models of the armory, found by tag, with their Body (skinned) and the
+				// parts that InitializeGunsBarrelsScopeMagazine finds by name: 4, 6, 8, 10 and 13 of each.
 				int[] slots = { 4, 6, 8, 10, 13 };
 				for (int i = 1; i <= 5; i++)
 				{
 					GameObject gun = new GameObject("guninterface_" + i);
 					gun.tag = "guninterface_" + i;
+					Body(Child(gun, "Body"), i - 1);
+					// The armory's showcase: the rifle shown tilts under a drag and springs back.
+					gun.AddComponent<GunRotation>();
 					for (int k = 0; k < slots[i - 1]; k++)
 						foreach (string part in new[] { "Scope_", "Barrel_", "Magazine_" })
 							Child(gun, part + k.ToString("00"));
@@ -144,9 +166,6 @@ namespace Player
 						Child(day, "Day_" + i + "_" + k).SetActive(k < 2 || k == 4);
 				}
 				// Lengths from the loops and indices that read them.
-				Engine.SetArrayLength(logic, "goldDiscountText", 6);		// InitIAppDiscountValues: 0..5
-				Engine.SetArrayLength(logic, "coinsDiscountText", 6);
-				Engine.SetArrayLength(logic, "pillsDiscountText", 6);
 				Engine.SetArrayLength(logic, "languageButtons", 8);		// the eight languages
 				Engine.SetArrayLength(logic, "scottSkinSprite", 3);		// three skins a gun
 				Engine.SetArrayLength(logic, "acepointSkinSprite", 3);
@@ -165,6 +184,8 @@ namespace Player
 			Engine.RegisterScene("LoadingScene", () =>
 			{
 				new GameObject("LoadManager").AddComponent<LoadManager>();
+				// The bullet that turns back against the spinner while the scene loads.
+				new GameObject("BackBullet").AddComponent<rotatebackbullet>();
 			});
 
 			// The match (MultiplayerScript, InGameMenu, BotAI, MultiPlayerCamera); Main comes
@@ -348,11 +369,34 @@ namespace Player
 				}
 				GameObject gun = AssetChild(model, "Gun");
 				gun.tag = gunTags[g];
-				AssetChild(gun, "Body").AddComponent<MeshRenderer>();
+				Body(AssetChild(gun, "Body"), g);
 				for (int k = 0; k < parts[g]; k++)
 					foreach (string part in new[] { "Scope_", "Barrel_" })
 						AssetChild(gun, part + k.ToString("00"));
 			}
+			// The rifles in the soldiers' hands (Resources "Guns/*"), each with its Body.
+			string[] held = { "AcePoint", "ScottSx", "Marksman", "Wiedmann", "T7" };
+			for (int g = 0; g < 5; g++)
+			{
+				GameObject model = (GameObject)Resources.Load("Guns/" + held[g]);
+				if (model.transform.childCount == 0)
+					Body(AssetChild(model, "Body"), g);
+			}
+		}
+
+		/// <summary>A rifle's "Body" renderer with the materials the model is made with: the Scott SX
+		/// (gun 1) has its laser sight's, "Scott_lazer", before its body's, which takes the skin
+		/// (materials[1]); the other rifles have one, the body's.</summary>
+		static void Body(GameObject body, int gun)
+		{
+			string[] names = gun == 1 ? new[] { "Scott_lazer", "Scott_Body" } : new[] { "Body" };
+			Material[] materials = new Material[names.Length];
+			for (int i = 0; i < names.Length; i++)
+			{
+				materials[i] = new Material();
+				materials[i].name = names[i];
+			}
+			body.AddComponent<MeshRenderer>().sharedMaterials = materials;
 		}
 
 		// Each map's spawn points, which Main.SetupLevelMultiplayer clones and then finds by tag (map,
