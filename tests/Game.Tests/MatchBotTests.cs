@@ -96,7 +96,7 @@ namespace Game.Tests
 		{
 			// The match skins the Scott SX's body through the second material of its renderers.
 			// (Main keeps the stored guns when their upgrade table is there.)
-			string dir = Profile(() =>
+			string dir = Harness.Profile(() =>
 			{
 				PlayerPrefs.SetInt("Gun1BarrelUpgrade0", 0);
 				PlayerPrefs.SetInt("GunsOwned1", 1);
