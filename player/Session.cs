@@ -28,6 +28,8 @@ namespace Player
                              down one frame, up the next (two frames run)
   drag X1 Y1 X2 Y2 [FRAMES]  swipe from one point to another
   wait SECONDS               run the game for that much game time (30 frames a second)
+  live SECONDS               run the game at the pace of the wall clock (a frame each 1/30 s), so
+                             that the server's answers come while the game waits, as on a phone
   frames N                   run N frames
   texts                      the texts on screen (not empty): active Text/TextMesh/InputField, OnGUI labels and buttons
   prefs                      the PlayerPrefs, plain and obscured
@@ -112,6 +114,7 @@ namespace Player
 					case "tap": Tap(args); break;
 					case "drag": Drag(args); break;
 					case "wait": Wait(args); break;
+					case "live": Live(args); break;
 					case "frames": Engine.RunFrames(Int(args, 0)); Say(Now()); break;
 					case "texts": Texts(); break;
 					case "prefs": Prefs(); break;
@@ -249,6 +252,21 @@ namespace Player
 		{
 			Need(args, 1);
 			Engine.RunSeconds(Float(args, 0));
+			Say(Now());
+		}
+
+		void Live(List<string> args)
+		{
+			Need(args, 1);
+			int frames = (int)Math.Round(Float(args, 0) * 30);
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			for (int i = 1; i <= frames; i++)
+			{
+				Engine.Step();
+				int ahead = (int)(i * 1000L / 30 - clock.ElapsedMilliseconds);
+				if (ahead > 0)
+					System.Threading.Thread.Sleep(ahead);
+			}
 			Say(Now());
 		}
 
