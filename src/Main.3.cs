@@ -731,10 +731,7 @@ public partial class Main : MonoBehaviour
 		showNoGameCenter = true;
 		
 		if (error.Contains ("SERVICE_VERSION_UPDATE_REQUIRED")) {
-			// Play Games cannot be used on this device: as in the editor (logicScript's logo), there
-			// is no profile to restore, and the menu goes on without it, its buttons hidden.
-			showNoGameCenter = false;
-			restoreCancel = true;
+			
 		} else {
 			if (!PlayGameServices.isSignedIn ()) {
 				PlayGameServices.authenticate ();

@@ -1,5 +1,5 @@
 // The menu's settings (sound toggles, language, reset profile, feedback mail), the Facebook and
-// Google Play buttons while never signed in, and the play menu's Fight (issue 4, jobs 13-15).
+// Google Play buttons, and the play menu's Fight (issue 4, jobs 13-15).
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -124,7 +124,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void FacebookAndPlayGamesButtonsTakeTheSignedOutPath()
+		public void FacebookAndPlayGamesButtonsAskForALoginAndSignIn()
 		{
 			using (var s = Harness.Start("Start"))
 			{
@@ -142,12 +142,20 @@ namespace Game.Tests
 				Assert.True(Menu().fbLogoutPopup.activeSelf);
 				s.Run("call logicScript logicScript.handleBackAtFBPopup");
 				s.Run("call logicScript logicScript.changeLeaderBoard");
-				// Google Play: sign-in is asked for and fails; no board or achievements list is shown.
-				Assert.Contains("Authentication Failed Event", s.Run("call logicScript logicScript.authenticateGameCenter") + s.Run("wait 1"));
-				string shown = s.Run("call logicScript logicScript.handlePlayMenuLeaderboardButton")
-					+ s.Run("call logicScript logicScript.handlePlayMenuGamecenterButton") + s.Run("wait 1");
+				// Google Play where it cannot be had: the board's button asks for a sign-in, which fails;
+				// the sign-in prompt shows again and nothing else.
+				Prime31.PlayGameServices.testFailure = "SERVICE_VERSION_UPDATE_REQUIRED";
+				string shown = s.Run("call logicScript logicScript.handlePlayMenuLeaderboardButton") + s.Run("wait 1");
+				Assert.Contains("Authentication Failed Event", shown);
 				Assert.DoesNotContain("PlayGameServices.show", shown);
-				Assert.False(Prime31.PlayGameServices.isSignedIn());
+				Assert.True(Main.showNoGameCenter);
+				// Where it can: the first press signs in, the next shows the board; the achievements' button its list.
+				Prime31.PlayGameServices.testFailure = null;
+				s.Run("call logicScript logicScript.handlePlayMenuLeaderboardButton");
+				s.Run("wait 1");
+				Assert.True(Prime31.PlayGameServices.isSignedIn());
+				Assert.Contains("PlayGameServices.showLeaderboard", s.Run("call logicScript logicScript.handlePlayMenuLeaderboardButton"));
+				Assert.Contains("PlayGameServices.showAchievements", s.Run("call logicScript logicScript.handlePlayMenuGamecenterButton"));
 				Assert.Empty(Engine.Exceptions);
 			}
 		}

@@ -14,8 +14,8 @@ namespace Game.Tests
 {
 	public class MenuStartTests
 	{
-		// From the logo's "no Game Services" dialog, through its button, to the name prompt or the
-		// daily bonus or the play menu (restoreNotAvailable retries every 5 s until the logo has run 5.5 s).
+		// From the logo's "no Game Services" dialog, through its button (signed in to Play Games), to the
+		// name prompt or the daily bonus or the play menu (restoreNotAvailable retries every 5 s until the logo has run 5.5 s).
 		static readonly string[] ToMenu = { "wait 9", "call logicScript logicScript.authenticateGameCenter", "wait 12" };
 
 		/// <summary>Runs the player (Player.dll beside the tests) on the prefs folder with the commands;
@@ -91,7 +91,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void NewPlayerGoesFromSplashAndLogoToNameBonusAndTutorialMatch()
+		public void NewPlayerGoesFromSplashAndLogoThroughSignInToNameBonusAndTutorialMatch()
 		{
 			GameServer.Server server = StartServer();
 			try
@@ -102,7 +102,7 @@ namespace Game.Tests
 					"wait 6", "field logicScript.menuState", "field showNoGameCenterObj Canvas.gameObject.activeSelf" },
 					ToMenu, new[] {
 					"field nameEntryCanvas Canvas.gameObject.activeSelf",
-					"call nameEntryText Text.set_text Hawk", "call logicScript logicScript.handleNameEntry",
+					"call logicScript logicScript.handleNameEntry",		// left empty: the Play Games name
 					"field showDailyBonus Transform.gameObject.activeSelf",
 					"call logicScript logicScript.handleDailyBonus",
 					"field LoadManager.sceneToLoad", "scene" });
@@ -114,7 +114,8 @@ namespace Game.Tests
 				Assert.Equal("\"MultiPlayer\"", Answer(output, "field LoadManager.sceneToLoad"));
 				Assert.Contains("scenes: LoadingScene", output);
 				OpenPrefs(prefs);
-				Assert.Equal("Hawk", PlayerPrefs.GetString("PlayerName"));
+				Assert.True(PlayerPrefs.HasKey("PlayerID"));
+				Assert.Matches("^Player[0-9]{4}$", PlayerPrefs.GetString("PlayerName"));
 			}
 			finally
 			{

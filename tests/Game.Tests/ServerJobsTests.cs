@@ -1,6 +1,6 @@
 // The jobs that talk to the game's own servers (issue 5), each against the stand-in server started
 // in-process on a free port, with GAME_SERVER_URL pointing at it for the test's duration. Sign-in
-// goes through the Play Games stand-in's test account; a returning player is stated through prefs.
+// is the sign-in prompt's button (this device's Play Games account); a returning player is stated through prefs.
 using System;
 using System.Net.Http;
 using System.Threading;
@@ -67,12 +67,12 @@ namespace Game.Tests
 			return Harness.Start("Start", prefs);
 		}
 
-		/// <summary>Signs in with the Play Games test account by the sign-in prompt's button.</summary>
-		static void SignIn(Session s, string id, string name)
+		/// <summary>Signs in to Play Games by the sign-in prompt's button, until the sign-in's restore
+		/// check has its answer: a backup offered, or none (then StoredProfile2 is kept).</summary>
+		static void SignIn(Session s)
 		{
-			PlayGameServices.testAccount = new GPGPlayerInfo { playerId = id, name = name };
 			s.Run("call logicScript logicScript.authenticateGameCenter");
-			Until(s, () => PlayGameServices.isSignedIn() && !Main.showNoGameCenter);
+			Until(s, () => PlayerPrefs.HasKey("TmpPlayerName") && (PlayerPrefs.HasKey("StoredProfile2") || Main.showRestoreProfile));
 		}
 
 		/// <summary>Runs frames until the condition holds (the server answers in real time).</summary>
@@ -110,7 +110,6 @@ namespace Game.Tests
 						int probes = 0;
 						server.Server.Log = line => { if (line.StartsWith("GET / ")) Interlocked.Increment(ref probes); };
 						// The retry signs in again from scratch and checks the connection.
-						PlayGameServices.testAccount = new GPGPlayerInfo { playerId = "g-hawk", name = "Hawk" };
 						s.Run("call logicScript logicScript.noInternetRetry");
 						Until(s, () => probes > 0);
 						Assert.False(Menu().showNoInternetObj.gameObject.activeSelf);
@@ -137,8 +136,7 @@ namespace Game.Tests
 				string prefs = Harness.NewPrefsDir();
 				using (var s = Launch(prefs))
 				{
-					s.Run("wait 1");
-					PlayerPrefs.SetString("PlayerID", MainScript().Encrypt("g-hawk"));
+					SignIn(s);
 					PlayerPrefs.SetString("PlayerName", "Hawk");
 					PlayerPrefs.SetInt("StoredProfile2", 1);
 					Main.playerStats.SetTotalGamesPlayed(5);
@@ -152,7 +150,7 @@ namespace Game.Tests
 				server.Server.ClockOffset = TimeSpan.FromDays(2);
 				using (var s = Launch(prefs))
 				{
-					SignIn(s, "g-hawk", "Hawk");
+					SignIn(s);
 					Until(s, () => Main.serverDateTime.Year > 1);
 					Assert.True(Math.Abs((Main.serverDateTime - server.Server.Now).TotalMinutes) < 1);
 
@@ -178,26 +176,27 @@ namespace Game.Tests
 			using (var server = new ServerScope())
 			{
 				string prefs = Harness.NewPrefsDir();
+				string me;
 				using (var s = Launch(prefs))
 				{
-					s.Run("wait 1");
+					SignIn(s);
 					Main main = MainScript();
+					me = PlayerPrefs.GetString("PlayerID");
 					// Another player, a Facebook friend, has posted this week.
 					server.Get("/scorePost?uid=g-ace&una=Ace&usw=12&usk=30&ura=4&ups=2500&ufi=" + Uri.EscapeDataString(main.Encrypt("fb-ace")));
 					// A returning player (signed in and restored his cloud profile before), logged in to Facebook.
-					PlayerPrefs.SetString("PlayerID", main.Encrypt("g-hawk"));
 					PlayerPrefs.SetString("PlayerName", "Hawk");
 					PlayerPrefs.SetString("FB_ID", main.Encrypt("fb-hawk"));
 					PlayerPrefs.SetInt("StoredProfile2", 2);
 					// The match end (MultiplayerScript.9): the score is kept, then posted.
 					Main.playerStats.setBestScore(1500);
 					main.postScoreFB(1);
-					Until(s, () => server.Server.Score(main.Encrypt("g-hawk")) != null);
+					Until(s, () => server.Server.Score(me) != null);
 					s.Quit();
 				}
 				using (var s = Launch(prefs))
 				{
-					SignIn(s, "g-hawk", "Hawk");		// it fetches the global board
+					SignIn(s);		// it fetches the global board
 					Until(s, () => MainScript().lstGlobal != null);
 					MainScript().getFBLeaderBoard(1);	// as the match end's rank-up does
 					Until(s, () => MainScript().lstFriendsWeekly != null);
@@ -289,21 +288,36 @@ namespace Game.Tests
 			{
 				using (var s = Launch(Harness.NewPrefsDir()))
 				{
-					s.Run("wait 1");
-					Main.SetTotalCoins(4321);
+					// A new player signs in at the logo: no backup to restore yet.
+					SignIn(s);
+					Main.SetTotalCoins(4571);
 					// The name entry saves the profile, and with it the cloud backup.
 					s.Run("call nameEntryText Text.set_text Hawk");
 					s.Run("call logicScript logicScript.handleNameEntry");
 					Until(s, () => server.Server.Profile(SystemInfo.deviceUniqueIdentifier) != null);
-					string backup = server.Server.Profile(SystemInfo.deviceUniqueIdentifier);
-					Assert.Contains("\"PlayerName\":\"Hawk\"", backup);
-					Assert.Contains("\"coins\":4321", backup);
+					Assert.Contains("\"PlayerName\":\"Hawk\"", server.Server.Profile(SystemInfo.deviceUniqueIdentifier));
+					// Back at the menu, later purchases are backed up too: the first barrel upgrade (250
+					// coins), then its finish at once for cash.
+					PlayerPrefs.SetInt("tutorialOn", 1);
+					Main.SetTotalCash(10);
+					s.Run("load Start");
+					s.Run("wait 3");
+					s.Run("call logicScript logicScript.handleMainUpgradesButton");
+					s.Run("wait 1");
+					s.Run("call logicScript logicScript.handleUpgradeOnSoldierBarrel");
+					s.Run("frames 2");
+					s.Run("call logicScript logicScript.handleRightPanelBuyItemClick");
+					s.Run("wait 1.2");
+					s.Run("call logicScript logicScript.handleUpgradeOnSoldierBarrel");
+					s.Run("call logicScript logicScript.handleRightPanelBuyItemClick");
+					Until(s, () => server.Server.Profile(SystemInfo.deviceUniqueIdentifier).Contains("\"Gun0BarrelUpgrade0\":1"));
+					Assert.Contains("\"coins\":4321", server.Server.Profile(SystemInfo.deviceUniqueIdentifier));
 				}
 				// A new install on the same device: signing in finds the backup and offers it.
 				using (var s = Launch(Harness.NewPrefsDir()))
 				{
 					Assert.NotEqual(4321, Main.GetTotalCoins());
-					SignIn(s, "g-hawk", "Hawk");
+					SignIn(s);
 					Until(s, () => Menu().restoreProfileCanvas.gameObject.activeSelf);
 					Assert.Equal("Hawk", Menu().storedProfileName.text);
 					s.Run("call logicScript logicScript.handleRestoreProfileStored");
@@ -323,7 +337,7 @@ namespace Game.Tests
 				using (var s = Launch(Harness.NewPrefsDir()))
 				{
 					server.Get("/scorePost?uid=g-rude&una=Rude&ura=2&ups=900");
-					SignIn(s, "g-hawk", "Hawk");
+					SignIn(s);
 					Until(s, () => MainScript().lstGlobal != null);
 					s.Run("load Start");
 					s.Run("wait 1");
@@ -333,7 +347,7 @@ namespace Game.Tests
 					s.Run("call offensiveButton Button.onClick.Invoke");
 					s.Run("call reportAbuseButton Button.onClick.Invoke");
 					Until(s, () => server.Server.OffensiveReports.Count > 0);
-					Assert.Equal(new[] { MainScript().Encrypt("g-hawk"), "g-rude", "Rude" }, server.Server.OffensiveReports[0]);
+					Assert.Equal(new[] { PlayerPrefs.GetString("PlayerID"), "g-rude", "Rude" }, server.Server.OffensiveReports[0]);
 				}
 			}
 		}

@@ -1,7 +1,7 @@
 // Two players from matchmaking into the match (issue 6, item 4): the stand-in server runs in the test,
-// the second player is a child process (tests/TwoPlayer), the first runs here. Both are returning
-// players signed in with test accounts; they press Fight and wait at the pace of the wall clock
-// ("live") while the room relay matches them and carries the game's messages.
+// the second player is the player program as a child process (a device of its own), the first runs
+// here. Both are returning players who sign in to Play Games by the menu's button; they press Fight and
+// wait at the pace of the wall clock ("live") while the room relay matches them and carries the game's messages.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -37,14 +37,15 @@ namespace Game.Tests
 			"wait 2", "load Start", "wait 3", "call logicScript logicScript.authenticateGameCenter", "live 1",
 			"call logicScript logicScript.handleFightButtonClicked" };
 
-		/// <summary>The second player: TwoPlayer.dll on its own prefs, the same server; its output, as a task.</summary>
-		static Process Second(string prefs, string url, string id, string name, string[] commands, out Task<string> output)
+		/// <summary>The second player: Player.dll on its own device and prefs, the same server; its output, as a task.</summary>
+		static Process Second(string prefs, string url, string[] commands, out Task<string> output)
 		{
 			string file = Path.Combine(prefs, "commands.txt");
 			File.WriteAllLines(file, commands);
 			ProcessStartInfo psi = new ProcessStartInfo("dotnet") { UseShellExecute = false, RedirectStandardOutput = true };
-			foreach (string a in new[] { Path.Combine(AppContext.BaseDirectory, "TwoPlayer.dll"), id, name, file })
+			foreach (string a in new[] { Path.Combine(AppContext.BaseDirectory, "Player.dll"), "--commands", file, "--quiet" })
 				psi.ArgumentList.Add(a);
+			psi.Environment["UNITY_DEVICE_ID"] = "bob";
 			psi.Environment["UNITY_PREFS_DIR"] = prefs;
 			psi.Environment["GAME_SERVER_URL"] = url;
 			Process p = Process.Start(psi);
@@ -56,7 +57,7 @@ namespace Game.Tests
 		static bool LiveUntil(Session s, Func<bool> done, double seconds)
 		{
 			for (double t = 0; t < seconds && !done(); t += 0.5)
-				TwoPlayer.Program.Run(s, "live 0.5");
+				s.Run("live 0.5");
 			return done();
 		}
 
@@ -77,12 +78,11 @@ namespace Game.Tests
 					PlayerPrefs.SetInt("totalKills", 9);
 				});
 				string alicePrefs = Profile("Alice", aliceMore);
-				bob = Second(bobPrefs, server.Url, "g2000067890", "Bob", ToFight.Concat(bobAfter).ToArray(), out Task<string> bobOut);
+				bob = Second(bobPrefs, server.Url, ToFight.Concat(bobAfter).ToArray(), out Task<string> bobOut);
 				using (Session s = Harness.Start("Start", alicePrefs))
 				{
-					TwoPlayer.Program.SignIn("g1000012345", "Alice");
 					foreach (string c in ToFight)
-						TwoPlayer.Program.Run(s, c);
+						s.Run(c);
 					alice(s);
 					Assert.Empty(Engine.Exceptions);
 				}
@@ -118,7 +118,7 @@ namespace Game.Tests
 				logicScript menu = GameObject.Find("logicScript").GetComponent<logicScript>();
 				// Bob's loadout (the R message) reaches the versus screen; then both are ready (I).
 				Assert.True(LiveUntil(s, () => Main.dataReceived, 30));
-				TwoPlayer.Program.Run(s, "live 1");
+				s.Run("live 1");
 				Assert.Equal("Bob", menu.vsScreenTextOpponentName.text);
 				Assert.Equal("3", menu.vsScreenTextOpponentWins.text);
 				Assert.Equal("7", menu.vsScreenTextOpponentPlays.text);
@@ -145,7 +145,7 @@ namespace Game.Tests
 				"frames 2", "call InGameMenu InGameMenu.handleBackPopupYesButton", "live 4", "scene", "exceptions" }, s => {
 				Assert.True(InMatch(s));
 				Assert.True(LiveUntil(s, () => Main.opponentIsDisconnected, 30));
-				TwoPlayer.Program.Run(s, "live 1");
+				s.Run("live 1");
 				InGameMenu hud = GameObject.Find("InGameMenu").GetComponent<InGameMenu>();
 				Assert.True(hud.multiplayerDisconnectedObj.activeSelf);
 				Assert.Equal("Connection lost", hud.multiplayerDisconnectedText.text);
@@ -207,7 +207,7 @@ namespace Game.Tests
 				Assert.True(InMatch(s));
 				zone = ShootToVictory(s, Game());
 				Assert.Equal(2, Main.playerStats.GetTotalKills());
-				TwoPlayer.Program.Run(s, "live 5");
+				s.Run("live 5");
 			});
 			// Bob's side: the H message showed the zone on his silhouette, the K messages killed him twice.
 			Assert.Contains("playerSilHitAreaText.text = \"" + zone + "\"", bob);
@@ -242,11 +242,11 @@ namespace Game.Tests
 				Assert.False(Main.GetIsResultScreenOn());
 				Assert.Equal(1, ms.roundCount);
 				Assert.Equal(0, ms.GetWinRoundCount());
-				TwoPlayer.Program.Run(s, "live 1");
+				s.Run("live 1");
 				// Bob's soldier stands where Bob's rematch placed it (his EP message).
 				Assert.Equal(Main.enemyPositionArray[0], ms.getOpponentTransform().position);
 				Assert.True(LiveUntil(s, () => !ms.GetRoundStarted(), 10));
-				TwoPlayer.Program.Run(s, "live 4");
+				s.Run("live 4");
 				bobPosition = ms.getOpponentTransform().position.ToString();
 			}, () => PlayerPrefs.SetInt("levelNumber", 2));
 			Assert.Contains("Main.fuelCount = 3", bob);

@@ -1,13 +1,15 @@
 // Stand-in for Prime31's Google Play Game Services plugin: PlayGameServices (sign-in, achievements,
 // leaderboards), GPGManager (its events) and GPGPlayerInfo.
-// Never signed in: authenticate() reports failure through GPGManager.authenticationFailedEvent on the
-// next frame, unless a test has set PlayGameServices.testAccount first. The failure text names
-// SERVICE_VERSION_UPDATE_REQUIRED (no usable Play Games on this device), the one failure after which
-// Main does not call authenticate() again at once (any other text would retry every frame).
+// authenticate() signs in this device's account (from SystemInfo.deviceUniqueIdentifier, so
+// UNITY_DEVICE_ID gives each player its own): a player id "g" and 20 digits, a name "Player" and the
+// id's last four digits; the success event comes on the next frame. A test may set
+// PlayGameServices.testFailure first: authenticate() then reports that error instead.
+// Leaderboards, achievements, score submissions and unlocks log what they were given.
 // Events are plain static delegates, so a test can raise them too. Engine.Reset signs out, clears the
 // test switch and drops the handlers.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace Prime31
@@ -21,23 +23,25 @@ namespace Prime31
 
 	public static class PlayGameServices
 	{
-		/// <summary>Test-only: the account that authenticate() signs in. Null (the default): sign-in fails.</summary>
-		public static GPGPlayerInfo testAccount;
+		/// <summary>Test-only: the error that authenticate() reports. Null (the default): it signs in.</summary>
+		public static string testFailure;
 
 		static GPGPlayerInfo signedIn;
 
-		static PlayGameServices() { PluginLoop.OnReset(() => { signedIn = null; testAccount = null; }); }
+		static PlayGameServices() { PluginLoop.OnReset(() => { signedIn = null; testFailure = null; }); }
 
 		public static bool isSignedIn() { return signedIn != null; }
 
 		public static void authenticate()
 		{
-			GPGPlayerInfo account = testAccount;
-			if (account != null) {
+			string error = testFailure;
+			if (error == null) {
+				string digits = ulong.Parse(SystemInfo.deviceUniqueIdentifier.Substring(0, 16), NumberStyles.HexNumber).ToString("D20");
+				GPGPlayerInfo account = new GPGPlayerInfo { playerId = "g" + digits, name = "Player" + digits.Substring(16) };
 				signedIn = account;
 				PluginLoop.Later(() => { if (GPGManager.authenticationSucceededEvent != null) GPGManager.authenticationSucceededEvent(account.playerId); });
 			} else {
-				PluginLoop.Later(() => { if (GPGManager.authenticationFailedEvent != null) GPGManager.authenticationFailedEvent("SERVICE_VERSION_UPDATE_REQUIRED: Google Play Games is not available (stand-in)"); });
+				PluginLoop.Later(() => { if (GPGManager.authenticationFailedEvent != null) GPGManager.authenticationFailedEvent(error); });
 			}
 		}
 
@@ -50,6 +54,7 @@ namespace Prime31
 
 		public static void submitScore(string leaderboardId, long score)
 		{
+			Debug.Log("PlayGameServices.submitScore " + leaderboardId + " " + score);
 			if (signedIn != null)
 				PluginLoop.Later(() => { if (GPGManager.submitScoreSucceededEvent != null) GPGManager.submitScoreSucceededEvent(leaderboardId, new Dictionary<string, object> { { "leaderboardId", leaderboardId }, { "score", score } }); });
 			else
@@ -58,6 +63,7 @@ namespace Prime31
 
 		public static void unlockAchievement(string achievementId, bool showsCompletionNotification)
 		{
+			Debug.Log("PlayGameServices.unlockAchievement " + achievementId);
 			if (signedIn != null)
 				PluginLoop.Later(() => { if (GPGManager.unlockAchievementSucceededEvent != null) GPGManager.unlockAchievementSucceededEvent(achievementId, true); });
 			else
