@@ -5,16 +5,32 @@ using Prime31;
 /// On the object tagged "fbObj"; Main keeps it in Main.fbObj after OnAgeVerificationCriteriaMet
 /// and hands it the shares and invites of the result and rank-up screens. Without an open
 /// Facebook session each of them asks for a login instead; with one, it logs the story.
+/// It keeps the logged-in user's id in FB_ID, which the friends' board reads.
 /// </summary>
 public class FacebookBehaviourScript : MonoBehaviour
 {
 	private string[] readPermissions = new[] { "user_friends", "email" };
 
 	/// <summary>
-	/// Nothing to set up: the logins start from loginIfNeeded.
+	/// Main calls it once, at boot: each login from then on is kept by fbLoginSucceeded.
 	/// </summary>
 	public void init()
 	{
+		FacebookManager.sessionOpenedEvent += fbLoginSucceeded;
+	}
+
+	/// <summary>
+	/// Keeps the user's id in FB_ID, encrypted as the boards decrypt it. The next score post sends
+	/// it, and that post's answer loads the friends' board once (FirstTime, Main.postedScoreFB).
+	/// </summary>
+	void fbLoginSucceeded()
+	{
+		Facebook.instance.getMe((error, result) => {
+			if (error != null || result == null)
+				return;
+			PlayerPrefs.SetString("FB_ID", Main.instance.Encrypt(result.id));
+			PlayerPrefs.SetString("FirstTime", "firsttime");
+		});
 	}
 
 	public void postFB(string _desc, string _caption)

@@ -124,19 +124,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void FacebookAndPlayGamesButtonsAskForALoginAndSignIn()
+		public void FacebookAndPlayGamesButtonsSignInThenShowTheirPages()
 		{
 			using (var s = Harness.Start("Start"))
 			{
 				s.Run("wait 2");
-				PlayerPrefs.SetString("FB_ID", "stale");
 				s.Run("call logicScript logicScript.handleSettingsButton");
 				Assert.False(Menu().fbLogoutButton.activeSelf);
-				// Facebook (the play menu's button): the first press shows the popup, the second asks for a login.
+				// Facebook (the play menu's button): the first press shows the popup, the second logs in,
+				// and the user's id is kept; its logout forgets it.
 				s.Run("call logicScript logicScript.handlePlayMenuFacebookButton");
 				Assert.True(Menu().facebookPopupObj.gameObject.activeSelf);
 				s.Run("wait 1");
 				Assert.Contains("loginWithReadPermissions", s.Run("call logicScript logicScript.connectToFacebookAlt"));
+				s.Run("frames 2");
+				Assert.Matches("^[0-9]{15}$", Main.instance.Decrypt(PlayerPrefs.GetString("FB_ID")));
 				s.Run("call logicScript logicScript.logoutFacebook");
 				Assert.False(PlayerPrefs.HasKey("FB_ID"));
 				Assert.True(Menu().fbLogoutPopup.activeSelf);

@@ -184,14 +184,21 @@ namespace Game.Tests
 					me = PlayerPrefs.GetString("PlayerID");
 					// Another player, a Facebook friend, has posted this week.
 					server.Get("/scorePost?uid=g-ace&una=Ace&usw=12&usk=30&ura=4&ups=2500&ufi=" + Uri.EscapeDataString(main.Encrypt("fb-ace")));
-					// A returning player (signed in and restored his cloud profile before), logged in to Facebook.
+					// A returning player (signed in and restored his cloud profile before), who logs in to
+					// Facebook by the play menu's button (its popup, then the login): the user's id is kept.
 					PlayerPrefs.SetString("PlayerName", "Hawk");
-					PlayerPrefs.SetString("FB_ID", main.Encrypt("fb-hawk"));
 					PlayerPrefs.SetInt("StoredProfile2", 2);
-					// The match end (MultiplayerScript.9): the score is kept, then posted.
+					s.Run("call logicScript logicScript.handlePlayMenuFacebookButton");
+					s.Run("wait 1");
+					s.Run("call logicScript logicScript.connectToFacebookAlt");
+					Until(s, () => PlayerPrefs.HasKey("FB_ID"));
+					// The match end (MultiplayerScript.9): the score is kept, then posted with the id; the
+					// first post after the login loads the friends' board: the friend and the player.
 					Main.playerStats.setBestScore(1500);
 					main.postScoreFB(1);
-					Until(s, () => server.Server.Score(me) != null);
+					Until(s, () => main.lstFriendsWeekly != null);
+					Assert.Equal(2, main.lstFriendsWeekly.Count);
+					Assert.NotNull(server.Server.Score(me));
 					s.Quit();
 				}
 				using (var s = Launch(prefs))

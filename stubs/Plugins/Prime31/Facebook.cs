@@ -1,8 +1,12 @@
-// Stand-in for Prime31's Facebook plugin: Facebook (graph calls), FacebookCombo (session), P31Error.
-// Never signed in, unless a test sets FacebookCombo.testSessionValid: login does nothing, graph calls
-// answer on the next frame with an error / no picture. Engine.Reset clears the test switch.
+// Stand-in for Prime31's Facebook plugin: Facebook (graph calls), FacebookCombo (session),
+// FacebookManager (its events), FacebookMeResult, P31Error. The user is this device's own (from
+// SystemInfo.deviceUniqueIdentifier, so UNITY_DEVICE_ID gives each player its own): an id of 15
+// digits, a name "Player" and the id's last four digits. loginWithReadPermissions opens the session
+// and raises sessionOpenedEvent on the next frame; logout closes it. Graph calls answer on the next
+// frame: getMe the user (an error when no session is open), no picture. Engine.Reset closes the session.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace Prime31
@@ -24,28 +28,50 @@ namespace Prime31
 			PluginLoop.Later(() => completionHandler(null));
 		}
 
-		/// <summary>Calls back on the next frame with an error and no result.</summary>
-		public void getMe(Action<string, object> completionHandler)
+		/// <summary>Calls back on the next frame with the user, or with an error when no session is open.</summary>
+		public void getMe(Action<string, FacebookMeResult> completionHandler)
 		{
-			PluginLoop.Later(() => completionHandler("not signed in to Facebook", null));
+			bool open = FacebookCombo.isSessionValid();
+			PluginLoop.Later(() => {
+				if (!open) {
+					completionHandler("not logged in to Facebook", null);
+					return;
+				}
+				string id = ulong.Parse(SystemInfo.deviceUniqueIdentifier.Substring(16, 12), NumberStyles.HexNumber).ToString("D15");
+				completionHandler(null, new FacebookMeResult { id = id, name = "Player" + id.Substring(11) });
+			});
 		}
+	}
+
+	public class FacebookMeResult
+	{
+		public string id;
+		public string name;
+	}
+
+	public static class FacebookManager
+	{
+		static FacebookManager() { PluginLoop.OnReset(() => sessionOpenedEvent = null); }
+
+		public static Action sessionOpenedEvent;
 	}
 
 	public static class FacebookCombo
 	{
-		/// <summary>Test-only: the session counts as open while true; logout clears it.</summary>
-		public static bool testSessionValid;
+		static bool sessionValid;
 
-		static FacebookCombo() { PluginLoop.OnReset(() => testSessionValid = false); }
+		static FacebookCombo() { PluginLoop.OnReset(() => sessionValid = false); }
 
-		public static bool isSessionValid() { return testSessionValid; }
+		public static bool isSessionValid() { return sessionValid; }
 
 		public static void loginWithReadPermissions(string[] permissions)
 		{
-			Debug.Log("FacebookCombo.loginWithReadPermissions: no Facebook here");
+			Debug.Log("FacebookCombo.loginWithReadPermissions " + string.Join(",", permissions));
+			sessionValid = true;
+			PluginLoop.Later(() => { if (FacebookManager.sessionOpenedEvent != null) FacebookManager.sessionOpenedEvent(); });
 		}
 
-		public static void logout() { testSessionValid = false; }
+		public static void logout() { sessionValid = false; }
 	}
 }
 
@@ -67,7 +93,7 @@ namespace Facebook
 			Prime31.Facebook.instance.fetchProfileImageForUserId(userId, completionHandler);
 		}
 
-		public static void getMe(Action<string, object> completionHandler)
+		public static void getMe(Action<string, Prime31.FacebookMeResult> completionHandler)
 		{
 			Prime31.Facebook.instance.getMe(completionHandler);
 		}
