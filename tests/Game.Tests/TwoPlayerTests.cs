@@ -16,22 +16,6 @@ namespace Game.Tests
 {
 	public class TwoPlayerTests
 	{
-		/// <summary>A returning player's prefs folder: name, tutorials done, full energy, and what more() sets.</summary>
-		static string Profile(string name, Action more = null)
-		{
-			string dir = Harness.NewPrefsDir();
-			Environment.SetEnvironmentVariable("UNITY_PREFS_DIR", dir);
-			Engine.Reset();
-			PlayerPrefs.SetString("PlayerName", name);
-			PlayerPrefs.SetInt("tutorialOn", 1);
-			PlayerPrefs.SetInt("EnergyTutorial", 1);
-			PlayerPrefs.SetInt("windDistancetutorialOn", 1);
-			if (more != null)
-				more();
-			PlayerPrefs.Save();
-			return dir;
-		}
-
 		/// <summary>The menu as after a match, signed in, Fight pressed.</summary>
 		static readonly string[] ToFight = {
 			"wait 2", "load Start", "wait 3", "call logicScript logicScript.authenticateGameCenter", "live 1",
@@ -72,12 +56,17 @@ namespace Game.Tests
 			Process bob = null;
 			try
 			{
-				string bobPrefs = Profile("Bob", () => {
+				string bobPrefs = Harness.Profile(() => {
+					PlayerPrefs.SetString("PlayerName", "Bob");
 					PlayerPrefs.SetInt("totalWins", 3);
 					PlayerPrefs.SetInt("totalGamesPlayed", 7);
 					PlayerPrefs.SetInt("totalKills", 9);
 				});
-				string alicePrefs = Profile("Alice", aliceMore);
+				string alicePrefs = Harness.Profile(() => {
+					PlayerPrefs.SetString("PlayerName", "Alice");
+					if (aliceMore != null)
+						aliceMore();
+				});
 				bob = Second(bobPrefs, server.Url, ToFight.Concat(bobAfter).ToArray(), out Task<string> bobOut);
 				using (Session s = Harness.Start("Start", alicePrefs))
 				{
