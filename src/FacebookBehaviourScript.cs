@@ -12,11 +12,14 @@ public class FacebookBehaviourScript : MonoBehaviour
 	private string[] readPermissions = new[] { "user_friends", "email" };
 
 	/// <summary>
-	/// Main calls it once, at boot: each login from then on is kept by fbLoginSucceeded.
+	/// Main calls it once, at boot: each login from then on is kept by fbLoginSucceeded, and a
+	/// user who logged in on an earlier launch gets the friends' board again.
 	/// </summary>
 	public void init()
 	{
 		FacebookManager.sessionOpenedEvent += fbLoginSucceeded;
+		if (PlayerPrefs.GetString("FB_ID").Length > 1)
+			Main.instance.getFBLeaderBoard(1);
 	}
 
 	/// <summary>

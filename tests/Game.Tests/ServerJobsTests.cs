@@ -203,10 +203,9 @@ namespace Game.Tests
 				}
 				using (var s = Launch(prefs))
 				{
-					SignIn(s);		// it fetches the global board
-					Until(s, () => MainScript().lstGlobal != null);
-					MainScript().getFBLeaderBoard(1);	// as the match end's rank-up does
-					Until(s, () => MainScript().lstFriendsWeekly != null);
+					// A relaunch: the boot loads the friends' board for the kept FB_ID; the sign-in the global one.
+					SignIn(s);
+					Until(s, () => MainScript().lstGlobal != null && MainScript().lstFriendsWeekly != null);
 					s.Run("load Start");				// the menu, as after a match
 					s.Run("wait 1");
 					logicScript menu = Menu();
