@@ -687,11 +687,14 @@ public class Achievements
         else
             return;
 
-        // Records the unlock in the fixed 7-slot log.
-        achievementType[numAchievementsUnLocked] = _type;
-        achievementsUnlocked[numAchievementsUnLocked] = _achvId;
+        // Records the unlock in the fixed 7-slot log while it has room.
+        if (numAchievementsUnLocked < achievementsUnlocked.Length)
+        {
+            achievementType[numAchievementsUnLocked] = _type;
+            achievementsUnlocked[numAchievementsUnLocked] = _achvId;
+            numAchievementsUnLocked++;
+        }
         achievementUnlocked = true;
-        numAchievementsUnLocked++;
 
         // Only an empty queue shows the new mission straight away. Later entries wait their turn.
         if (achievmentsList.Count == 0)
