@@ -235,11 +235,11 @@ public partial class InGameMenu : MonoBehaviour
 				}
 			}	
 			
-			// The end-of-reload sound starts on any frame where a clip's time is between 2.6 and
-			// 2.7 seconds.
+			// The end-of-reload sound starts on a frame where a clip's time is between 2.6 and
+			// 2.7 seconds and the sound is not already playing.
 			foreach (AnimationState state in multiplayerScriptRef.animGun)
 			{		
-				if(state.time >= 2.6f && state.time <= 2.7f)
+				if(state.time >= 2.6f && state.time <= 2.7f && multiplayerScriptRef.sound_reload_end.isPlaying == false)
 				{
 					multiplayerScriptRef.sound_reload_end.Play();
 				}

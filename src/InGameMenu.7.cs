@@ -804,9 +804,8 @@ public partial class InGameMenu : MonoBehaviour
 
 
                                 // The end-of-reload sound is tied to a 0.1 second window of clip
-                                // time. Because it is checked every frame, it can play on more
-                                // than one frame inside that window.
-                                if ((state.time >= 2.6f) && (state.time <= 2.7f))
+                                // time. It is not restarted while it is still playing.
+                                if ((state.time >= 2.6f) && (state.time <= 2.7f) && multiplayerScriptRef.sound_reload_end.isPlaying == false)
                                 {
                                     multiplayerScriptRef.sound_reload_end.Play();
                                 }
@@ -830,7 +829,7 @@ public partial class InGameMenu : MonoBehaviour
                     {
                         if (state.clip.name == "AS_50_Mag_Reload")
                         {
-                            if ((state.time >= 2.6f) && (state.time <= 2.7f))
+                            if ((state.time >= 2.6f) && (state.time <= 2.7f) && multiplayerScriptRef.sound_reload_end.isPlaying == false)
                             {
                                 multiplayerScriptRef.sound_reload_end.Play();
                             }
