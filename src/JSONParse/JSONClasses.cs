@@ -138,7 +138,7 @@ namespace JSONParse {
 				if (!String.IsNullOrEmpty(content)) {
 					builder.Append("\"#text\":");
 					builder.Append('"');
-					builder.Append(content);
+					builder.Append(EscapeJSON(content));
 					builder.Append('"');
 					builder.Append(',');
 				}
@@ -153,11 +153,31 @@ namespace JSONParse {
 					builder.Append("null");
 				}else{
 					builder.Append('"');
-					builder.Append(content);
+					builder.Append(EscapeJSON(content));
 					builder.Append('"');
 				}
 			}
 			return builder.ToString();
+		}
+
+		private static String EscapeJSON(String s) {
+			StringBuilder b = new StringBuilder(s.Length);
+			foreach (char c in s) {
+				switch (c) {
+					case '"': b.Append("\\\""); break;
+					case '\\': b.Append("\\\\"); break;
+					case '\n': b.Append("\\n"); break;
+					case '\r': b.Append("\\r"); break;
+					case '\t': b.Append("\\t"); break;
+					default:
+						if (c < ' ')
+							b.Append("\\u").Append(((int)c).ToString("x4"));
+						else
+							b.Append(c);
+						break;
+				}
+			}
+			return b.ToString();
 		}
 
 		/// <summary>

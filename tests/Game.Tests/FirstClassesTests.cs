@@ -25,7 +25,7 @@ namespace Game.Tests
 			Assert.Equal("idiot", XML.parseXmlString("<word full=true>idiot</word>").content);
 
 			JSONObject json = JSONObject.fromXMLTag(en);
-			Assert.Equal("\"language\":{\"@code\":\"\"en\"\",\"word\":[{\"#text\":\"idiot\",\"@full\":\"\"true\"\"},{\"@full\":\"w1\"},{\"@full\":\"w0\"}]}", json.ToString());
+			Assert.Equal("\"language\":{\"@code\":\"\\\"en\\\"\",\"word\":[{\"#text\":\"idiot\",\"@full\":\"\\\"true\\\"\"},{\"@full\":\"w1\"},{\"@full\":\"w0\"}]}", json.ToString());
 			Assert.Equal(3, json.toXMLTag().allInside("word").Count);
 		}
 
