@@ -30,12 +30,12 @@ public partial class Main : MonoBehaviour
         for (int i = 0; i < totalLevels; i++)
         {
             // Returns the first level whose XP threshold is at or above _xp. XP above all 24
-            // thresholds falls through and returns 1, not the top level.
+            // thresholds falls through and returns the top level.
             if (_xp <= LevelUpdateXP[i])
                 return i;
         }
 
-        return 1;
+        return totalLevels - 1;
     }
 
     public bool GetIsSinglePlayerOn()
@@ -626,11 +626,11 @@ public partial class Main : MonoBehaviour
 
     public float GetOpponentCapacity()
     {
-        float currCap = GunDefaultValues[GetCurrentEquippedGunId(), CAPACITY];
+        float currCap = GunDefaultValues[opponentSelectedGunId, CAPACITY];
         int index = 0;
-        // The slot count here comes from GetCurrentGunId(), while the base value comes from
-        // GetCurrentEquippedGunId() and the per-slot values from opponentSelectedGunId. If these
-        // ids differ, the loop length and the values come from different guns.
+        // The slot count here comes from GetCurrentGunId(), while the base value and the per-slot
+        // values come from opponentSelectedGunId. If these ids differ, the loop length and the
+        // values come from different guns.
         if (GetCurrentGunId() == 0)
             index = 3;
         else if (GetCurrentGunId() == 1)
