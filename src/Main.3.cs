@@ -7,6 +7,7 @@ using System;
 using ArabicSupport;
 using System.Text.RegularExpressions;
 using I2.Loc;
+using System.Globalization;
 
 public partial class Main : MonoBehaviour
 {
@@ -322,26 +323,26 @@ public partial class Main : MonoBehaviour
 				SetMultiPlayerStatus ("Opponent Ready. Let's Rock", OPPONENT_READY);
 				
 				if (!playerServerStatus) {
-					float.TryParse (X [1], out matchStartTime);
+					float.TryParse (X [1], NumberStyles.Float, CultureInfo.InvariantCulture, out matchStartTime);
 				}
 				
 				float posX;
 				float posY;
 				float posZ;
 				
-				float.TryParse (X [2], out posX);
-				float.TryParse (X [3], out posY);
-				float.TryParse (X [4], out posZ);
+				float.TryParse (X [2], NumberStyles.Float, CultureInfo.InvariantCulture, out posX);
+				float.TryParse (X [3], NumberStyles.Float, CultureInfo.InvariantCulture, out posY);
+				float.TryParse (X [4], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ);
 				enemyPositionArray [0] = new Vector3 (posX, posY, posZ);
 				
-				float.TryParse (X [5], out posX);
-				float.TryParse (X [6], out posY);
-				float.TryParse (X [7], out posZ);
+				float.TryParse (X [5], NumberStyles.Float, CultureInfo.InvariantCulture, out posX);
+				float.TryParse (X [6], NumberStyles.Float, CultureInfo.InvariantCulture, out posY);
+				float.TryParse (X [7], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ);
 				enemyPositionArray [1] = new Vector3 (posX, posY, posZ);
 				
-				float.TryParse (X [8], out posX);
-				float.TryParse (X [9], out posY);
-				float.TryParse (X [10], out posZ);
+				float.TryParse (X [8], NumberStyles.Float, CultureInfo.InvariantCulture, out posX);
+				float.TryParse (X [9], NumberStyles.Float, CultureInfo.InvariantCulture, out posY);
+				float.TryParse (X [10], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ);
 				enemyPositionArray [2] = new Vector3 (posX, posY, posZ);
 				
 				receivedOpponentIndex = true;
@@ -382,21 +383,21 @@ public partial class Main : MonoBehaviour
 				float posY1;
 				float posZ1;
 				
-				float.TryParse (X [1], out posX1);
-				float.TryParse (X [2], out posY1);
-				float.TryParse (X [3], out posZ1);
+				float.TryParse (X [1], NumberStyles.Float, CultureInfo.InvariantCulture, out posX1);
+				float.TryParse (X [2], NumberStyles.Float, CultureInfo.InvariantCulture, out posY1);
+				float.TryParse (X [3], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ1);
 				
 				enemyPositionArray [0] = new Vector3 (posX1, posY1, posZ1);
 				
-				float.TryParse (X [4], out posX1);
-				float.TryParse (X [5], out posY1);
-				float.TryParse (X [6], out posZ1);
+				float.TryParse (X [4], NumberStyles.Float, CultureInfo.InvariantCulture, out posX1);
+				float.TryParse (X [5], NumberStyles.Float, CultureInfo.InvariantCulture, out posY1);
+				float.TryParse (X [6], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ1);
 				
 				enemyPositionArray [1] = new Vector3 (posX1, posY1, posZ1);
 				
-				float.TryParse (X [7], out posX1);
-				float.TryParse (X [8], out posY1);
-				float.TryParse (X [9], out posZ1);
+				float.TryParse (X [7], NumberStyles.Float, CultureInfo.InvariantCulture, out posX1);
+				float.TryParse (X [8], NumberStyles.Float, CultureInfo.InvariantCulture, out posY1);
+				float.TryParse (X [9], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ1);
 				
 				enemyPositionArray [2] = new Vector3 (posX1, posY1, posZ1);
 				
@@ -474,7 +475,7 @@ public partial class Main : MonoBehaviour
 			doOnceSetupLevelMultiplayer = false;
 		}
 		
-		sendReliableMessage ("I~" + matchStartTime + "~" + playerPositionsArray [0].x.ToString () + "~" + playerPositionsArray [0].y.ToString () + "~" + playerPositionsArray [0].z.ToString () + "~" + playerPositionsArray [1].x.ToString () + "~" + playerPositionsArray [1].y.ToString () + "~" + playerPositionsArray [1].z.ToString () + "~" + playerPositionsArray [2].x.ToString () + "~" + playerPositionsArray [2].y.ToString () + "~" + playerPositionsArray [2].z.ToString ());
+		sendReliableMessage ("I~" + matchStartTime.ToString (CultureInfo.InvariantCulture) + "~" + playerPositionsArray [0].x.ToString (CultureInfo.InvariantCulture) + "~" + playerPositionsArray [0].y.ToString (CultureInfo.InvariantCulture) + "~" + playerPositionsArray [0].z.ToString (CultureInfo.InvariantCulture) + "~" + playerPositionsArray [1].x.ToString (CultureInfo.InvariantCulture) + "~" + playerPositionsArray [1].y.ToString (CultureInfo.InvariantCulture) + "~" + playerPositionsArray [1].z.ToString (CultureInfo.InvariantCulture) + "~" + playerPositionsArray [2].x.ToString (CultureInfo.InvariantCulture) + "~" + playerPositionsArray [2].y.ToString (CultureInfo.InvariantCulture) + "~" + playerPositionsArray [2].z.ToString (CultureInfo.InvariantCulture));
 	}
 	
 	private void profileImageLoadedAtPathEvent (string pathofimage)
@@ -607,6 +608,8 @@ public partial class Main : MonoBehaviour
 		sendReliableMessage("R~" + playerID + "~" + playerName + "~" + player_pic_url + "~" + playerStats.GetTotalWins () + "~" + playerStats.GetTotalGamesPlayed () + "~" + playerStats.GetTotalKills () + "~" + playerStats.GetTotalShotsFired () + "~" + playerStats.GetTotalHeadShots () + "~" + playerHealth + "~" + playerPower + "~" + gunIDs + "~" + armorProps + "~" + stanceProps + "~" + accessoryProps + "~" + achievements.levelNumber + "~" + currentEquippedGunId + "~" + playerSelectedEnvironmentId + "~" + userHelpMatchCount + "~" + lockPlaneID + "~" + playerDeviceStr);
 	}
 	
+	private static bool authFailedRetried;
+
 	public static void attemptLogin ()
 	{
 		
@@ -614,6 +617,7 @@ public partial class Main : MonoBehaviour
 		
 		instance.checkForInternetConnection ();
 		authenticateDialog = 1;
+		authFailedRetried = false;
 		Prime31.PlayGameServices.authenticate ();
 	}
 	
@@ -717,6 +721,7 @@ public partial class Main : MonoBehaviour
 		}
 
 		loginCount = 0;
+		authFailedRetried = false;
 		multiplayerStatus = ScriptLocalization.Matchmaking_in_progress;
 		getLeaderBoard();
 
@@ -733,7 +738,8 @@ public partial class Main : MonoBehaviour
 		if (error.Contains ("SERVICE_VERSION_UPDATE_REQUIRED")) {
 			
 		} else {
-			if (!PlayGameServices.isSignedIn ()) {
+			if (!PlayGameServices.isSignedIn () && !authFailedRetried) {
+				authFailedRetried = true;
 				PlayGameServices.authenticate ();
 			}
 		}

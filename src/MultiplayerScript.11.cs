@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using I2.Loc;
+using System.Globalization;
 
 
 public partial class MultiplayerScript : MonoBehaviour
@@ -430,10 +431,10 @@ public partial class MultiplayerScript : MonoBehaviour
 		// reliably as "EP" followed by nine "~"-separated numbers, ordered x, y, z for points 0, 1
 		// and 2.
 		soldierPlayerObj.transform.position = Main.playerPositionsArray[0];
-		Main.sendReliableMessage("EP~" + Main.playerPositionsArray[0].x + "~" + Main.playerPositionsArray[0].y 
-		                         + "~" + Main.playerPositionsArray[0].z + "~" + Main.playerPositionsArray[1].x 
-		                         + "~" + Main.playerPositionsArray[1].y + "~" + Main.playerPositionsArray[1].z 
-		                         + "~" + Main.playerPositionsArray[2].x + "~" + Main.playerPositionsArray[2].y + "~" + Main.playerPositionsArray[2].z
+		Main.sendReliableMessage("EP~" + Main.playerPositionsArray[0].x.ToString(CultureInfo.InvariantCulture) + "~" + Main.playerPositionsArray[0].y.ToString(CultureInfo.InvariantCulture) 
+		                         + "~" + Main.playerPositionsArray[0].z.ToString(CultureInfo.InvariantCulture) + "~" + Main.playerPositionsArray[1].x.ToString(CultureInfo.InvariantCulture) 
+		                         + "~" + Main.playerPositionsArray[1].y.ToString(CultureInfo.InvariantCulture) + "~" + Main.playerPositionsArray[1].z.ToString(CultureInfo.InvariantCulture) 
+		                         + "~" + Main.playerPositionsArray[2].x.ToString(CultureInfo.InvariantCulture) + "~" + Main.playerPositionsArray[2].y.ToString(CultureInfo.InvariantCulture) + "~" + Main.playerPositionsArray[2].z.ToString(CultureInfo.InvariantCulture)
 		                         );
 
 		

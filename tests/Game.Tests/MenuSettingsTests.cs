@@ -151,6 +151,10 @@ namespace Game.Tests
 				Assert.Contains("Authentication Failed Event", shown);
 				Assert.DoesNotContain("PlayGameServices.show", shown);
 				Assert.True(Main.showNoGameCenter);
+				// Any other failure (the player cancels) is tried again once, not on every frame.
+				Prime31.PlayGameServices.testFailure = "SIGN_IN_CANCELLED";
+				shown = s.Run("call logicScript logicScript.handlePlayMenuLeaderboardButton") + s.Run("wait 1");
+				Assert.Equal(3, shown.Split("Authentication Failed Event").Length);
 				// Where it can: the first press signs in, the next shows the board; the achievements' button its list.
 				Prime31.PlayGameServices.testFailure = null;
 				s.Run("call logicScript logicScript.handlePlayMenuLeaderboardButton");

@@ -30,6 +30,7 @@ namespace Game.Tests
 			foreach (string a in new[] { Path.Combine(AppContext.BaseDirectory, "Player.dll"), "--commands", file, "--quiet" })
 				psi.ArgumentList.Add(a);
 			psi.Environment["UNITY_DEVICE_ID"] = "bob";
+			psi.Environment["LC_ALL"] = "de_DE.UTF-8";	// a device that writes 1,5 for 1.5
 			psi.Environment["UNITY_PREFS_DIR"] = prefs;
 			psi.Environment["GAME_SERVER_URL"] = url;
 			Process p = Process.Start(psi);
