@@ -318,7 +318,7 @@ public partial class Main : MonoBehaviour {
 		} else {
 			timeDiff = secsBetweenAds;
 		}
-		if (adAllowed) {
+		if (adAllowed && (fanAd || uanAd)) {
 			if (!tutorialOn) {
 				if (advertOn == 0) {
 					if (sessionCount >= sessionsBeforeAd) {
@@ -493,7 +493,7 @@ public partial class Main : MonoBehaviour {
 			}
 			if (rewardedAdvertOn == 0) {
 				if (sessionCount >= sessionsBeforeRewardedAd) {
-					if (timeDiff >= secsBetweenAds) {
+					if (timeDiff >= secsBetweenAds && (rewardedFanAd || rewardedUanAd)) {
 						VOsoundIsOn = PlayerPrefs.GetInt ("VOSoundIsOn") == 1;
 						MusicsoundIsOn = PlayerPrefs.GetInt ("MusicSoundIsOn") == 1;
 						SFXsoundIsOn = PlayerPrefs.GetInt ("SFXSoundIsOn") == 1;
