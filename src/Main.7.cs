@@ -137,6 +137,9 @@ public partial class Main : MonoBehaviour {
 				if(isSinglePlayer){
 					_arrId = _tempIdsArr[PlayerPrefs.GetInt("industryAreaSequenceCounter")]*2;
 				}else{
+					if(lockPlaneID > 11){
+						lockPlaneID = 0;
+					}
 					//если первый игрок имеет больше выигранных матчей тогда вывод по очереди1
 					//если второй игрок имеет больше выигранных матчей тогда вывод по очереди2
 					if(playerStartWinMatches>opponentTotalWins){
@@ -172,7 +175,7 @@ public partial class Main : MonoBehaviour {
 				
 				// The wrap limit for lockPlaneID is tied to the current level's sequence length.
 				// If the level changes between rounds, an index carried over from a 15-entry level
-				// can reach 12..14 here.
+				// is wrapped before it is read above.
 				if(lockPlaneID > 11){
 					lockPlaneID = 0;
 				}
@@ -281,6 +284,9 @@ public partial class Main : MonoBehaviour {
 				if(isSinglePlayer){
 					_arrId = _tempIdsArr[PlayerPrefs.GetInt("ruinsAreaSequenceCounter")]*2;
 				}else{
+					if(lockPlaneID > 11){
+						lockPlaneID = 0;
+					}
 					//если первый игрок имеет больше выигранных матчей тогда вывод по очереди1
 					//если второй игрок имеет больше выигранных матчей тогда вывод по очереди2
 					if(playerStartWinMatches>opponentTotalWins){
