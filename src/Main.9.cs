@@ -87,7 +87,7 @@ public partial class Main : MonoBehaviour {
         {
 
             responseNode = JSON.Parse(_www.text);
-            Debug.Log("Restore Profile from Stored:" + responseNode.ToString() + "::" + responseNode.Count);
+            Debug.Log("Restore Profile from Stored:" + (responseNode != null ? responseNode.ToString() + "::" + responseNode.Count : "null"));
             if (responseNode != null && responseNode.Count > 1)
             {
                 if (responseNode["error"].Value != null && responseNode["error"].Value.Length > 1)
