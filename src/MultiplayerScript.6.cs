@@ -851,27 +851,27 @@ public partial class MultiplayerScript : MonoBehaviour
 
         // This tests GetCurrentGunId, while the power and FOV-match lookups use
         // GetCurrentEquippedGunId.
-        if (Main.GetCurrentGunId() == Main.GUN_SVD)
+        if (Main.GetCurrentGunId() == Main.GUN_AP)
         {
             Main.maxFovMatches = 30;
         }
 
-        if (Main.GetCurrentGunId() == Main.GUN_SVD)
+        if (Main.GetCurrentGunId() == Main.GUN_SSX)
         {
             Main.maxFovMatches = 40;
         }
 
-        if (Main.GetCurrentGunId() == Main.GUN_SVD)
+        if (Main.GetCurrentGunId() == Main.GUN_MM)
         {
             Main.maxFovMatches = 40;
         }
 
-        if (Main.GetCurrentGunId() == Main.GUN_SVD)
+        if (Main.GetCurrentGunId() == Main.GUN_WM)
         {
             Main.maxFovMatches = 40;
         }
 
-        if (Main.GetCurrentGunId() == Main.GUN_SVD)
+        if (Main.GetCurrentGunId() == Main.GUN_T7)
         {
             Main.maxFovMatches = 40;
         }
@@ -879,8 +879,8 @@ public partial class MultiplayerScript : MonoBehaviour
 
 
 
-        // maxFovMatches is only assigned above for GUN_SVD; for any other gun the value already
-        // held in Main is used as the divisor.
+        // maxFovMatches is only assigned above for the five handled guns; for any other gun the
+        // value already held in Main is used as the divisor.
         if (Main.numMatchesFovSS[Main.GetCurrentEquippedGunId()] >= 5)
         {
             float _lowerPower = (((float)Main.playerPower) * 0.5f);
