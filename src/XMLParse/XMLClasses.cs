@@ -55,11 +55,11 @@ namespace XMLParse {
 		}
 
 		public static bool operator == (XMLAttribute a, XMLAttribute b) {
-			return a.Equals (b);
+			return ReferenceEquals (a, b) || (!ReferenceEquals (a, null) && !ReferenceEquals (b, null) && a.Equals (b));
 		}
 
 		public static bool operator != (XMLAttribute a, XMLAttribute b) {
-			return !(a.Equals (b));
+			return !(a == b);
 		}
 
 		public override String ToString() {
@@ -164,8 +164,14 @@ namespace XMLParse {
 			isShortTag = false;
 			attributes = new List<XMLAttribute>();
 
+			if (endTag > idx && xmlString[endTag - 1] == '/') {
+				isShortTag = true;
+				if (blank == endTag)
+					blank--;
+			}
+
 			if (((endTag - blank) > 1)) {
-				isShortTag = this.processAttributes (xmlString.Substring (blank + 1, endTag - blank - 1));
+				isShortTag = this.processAttributes (xmlString.Substring (blank + 1, endTag - blank - (isShortTag ? 2 : 1))) || isShortTag;
 			}
 
 			if (endTag == -1)
