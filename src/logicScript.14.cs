@@ -364,9 +364,9 @@ public partial class logicScript : MonoBehaviour {
 				topBarEnergyRemainingText.text = Main.fuelCount.ToString() + "/" + Main.MAX_FUEL_COUNT.ToString ();
 
 			}else {
-				// This branch does not write the EnergyTutorial key, unlike the capped branches
-				// above.
+				// This branch writes the EnergyTutorial key, like the capped branches above.
 				energyTutorialOn = false;
+				PlayerPrefs.SetInt ("EnergyTutorial", 1);
 				tutorialBarCanvas.gameObject.SetActive (false);
 				handleEnergyPopUpCrossButton ();
 				Main.fuelCount = Main.MAX_FUEL_COUNT;
