@@ -45,9 +45,8 @@ public partial class logicScript : MonoBehaviour
 			fbind = 0;
 			num = mainScriptRef.lstFriends.Count;
 			// The array is sized num + 1 so that it can hold the single empty bar when there are
-			// no friends. It is allocated only while leaderfbObj is null, so it keeps the size
-			// from the first rebuild.
-			if (leaderfbObj == null)
+			// no friends. It is allocated again whenever that size differs from the current one.
+			if (leaderfbObj == null || leaderfbObj.Length != num + 1)
 			{
 				leaderfbObj = new GameObject[num + 1];
 			}
