@@ -284,7 +284,7 @@ namespace Game.Tests
 		public void TheTierFollowsTheWinsAndTheSpawnsComeFromItsAreaOfTheRotationsMap()
 		{
 			// 0 wins, past the 33 threshold, past the 66 one; the rotation's fourth map is industry,
-			// whose spawn strip (Main.7.cs) is the 33 tier's first area (id 2), the 66 area, the whole map.
+			// whose spawn strip (Main.LevelAreas.cs) is the 33 tier's first area (id 2), the 66 area, the whole map.
 			int[] wins = { 0, Main.thirtythreeWinMatchesCount + 1, Main.sixtysixWinMatchesCount + 1 };
 			float[,] strip = { { 0, 70 }, { -50, 5 }, { -101, 56 } };
 			for (int t = 0; t < 3; t++)

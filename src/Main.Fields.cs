@@ -40,7 +40,7 @@ public partial class Main : MonoBehaviour
 	public const int CLIP = 3;
 	public const int SKIN = 4;
 
-	// Stat columns of GunDefaultValues and GunUpgradeValues (Main.2 passes 0, 4 and 5 as literals).
+	// Stat columns of GunDefaultValues and GunUpgradeValues (Main.GunStats passes 0, 4 and 5 as literals).
 	public const int POWER = 0;
 	public const int STABILTY = 1;
 	public const int ZOOM = 2;
@@ -183,7 +183,7 @@ public partial class Main : MonoBehaviour
 	// Accessories (thermal, intel, spotter): coin price.
 	public static int[] AccessoriesCost = { 2000, 4000, 6000 };
 
-	// === Owned items (loaded from prefs by Main.2) ===
+	// === Owned items (loaded from prefs by Main.GunStats) ===
 	public static int[] GunsOwned = new int[5];
 	public static int[,,] GunsOwnedData = new int[5, 5, 12];
 	public int[,] ArmorOwnedData;
