@@ -6,7 +6,7 @@ using UnityEngine;
 public partial class InGameMenu : MonoBehaviour
 {
 	/// <summary>
-	/// Read beside showBinocularImage by the binocular HUD (InGameMenu.5.cs); nothing sets it, so
+	/// Read beside showBinocularImage by the binocular HUD (InGameMenu.Views.cs); nothing sets it, so
 	/// that HUD follows showBinocularImage alone.
 	/// </summary>
 	bool showBinoZennoren = false;
