@@ -224,7 +224,7 @@ public partial class Main : MonoBehaviour
 	public static float thermalInitialValue = 3;
 
 	// === XP and rank rewards ===
-	// Cumulative XP per rank; one entry past the top rank (MultiplayerScript.9 reads level + 1).
+	// Cumulative XP per rank; one entry past the top rank (MultiplayerScript.RoundReset reads level + 1).
 	public static int[] xpRequired = { 50, 100, 300, 600, 1000, 1500, 2100, 2800, 3600, 4500, 5500, 6600, 7800, 9100, 10500, 12000, 13600, 15300, 17100, 19000, 21000, 23100, 25300, 27600 };
 	public static int[] LevelUpdateXP = xpRequired;
 	public static int[] xpPerBattle = { 20, 25, 30, 35, 40, 45, 50, 55, 60, 65, 70, 75, 80, 85, 90, 95, 100, 105, 110, 115, 120, 125, 130, 135 };

@@ -192,7 +192,7 @@ namespace Game.Tests
 					s.Run("wait 1");
 					s.Run("call logicScript logicScript.connectToFacebookAlt");
 					Until(s, () => PlayerPrefs.HasKey("FB_ID"));
-					// The match end (MultiplayerScript.9): the score is kept, then posted with the id; the
+					// The match end (MultiplayerScript.RoundReset): the score is kept, then posted with the id; the
 					// first post after the login loads the friends' board: the friend and the player.
 					Main.playerStats.setBestScore(1500);
 					main.postScoreFB(1);
