@@ -77,7 +77,7 @@ public partial class Main : MonoBehaviour
 	public const int _IPHONE4S = 1;
 	public const int _IPHONE5 = 2;
 
-	// Matchmaking steps, in order (logicScript.16 tests ">= OPPONENT_READY").
+	// Matchmaking steps, in order (logicScript.Update tests ">= OPPONENT_READY").
 	public const int STARTING_TO_CONFIGURE = 0;
 	public const int CREATING_ROOM = 1;
 	public const int ROOM_CREATED = 2;
@@ -128,8 +128,8 @@ public partial class Main : MonoBehaviour
 		{ 1000, 1000, 1000, 1000, 25 },
 		{ 1500, 1500, 1500, 1500, 30 }
 	};
-	// Price of each gun: coins, but cash for GUN_MM and GUN_T7 (LogicScript.11); the rifle tutorial
-	// shows 5000 for the Acepoint (logicScript.7), LogicScript.11 a cash cost of 500.
+	// Price of each gun: coins, but cash for GUN_MM and GUN_T7 (logicScript.BuyItem); the rifle tutorial
+	// shows 5000 for the Acepoint (logicScript.UpgradesTutorialDraw), logicScript.BuyItem a cash cost of 500.
 	public static int[] GunsCost = { 5000, 10000, 250, 50000, 500 };
 	// Rank that unlocks each gun.
 	public static int[] gunLockLevels = { 0, 2, 5, 8, 10 };

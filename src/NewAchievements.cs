@@ -686,7 +686,7 @@ public class NewAchievements : MonoBehaviour {
             PlayerPrefs.SetString("DailyMissionExitTime", missionExitTime.ToString());
 
             // The set itself is not changed here: the menu rolls it over on the server's timeline
-            // (MissionStartDateTime, logicScript.3 and logicScript.29) and clears its progress
+            // (MissionStartDateTime, logicScript.LoadAtStart and logicScript.PlayerProfile) and clears its progress
             // there. A step here, on the device clock, would show the next set mid-period with the
             // previous set's counters and achieved flags.
         }

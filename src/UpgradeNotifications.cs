@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// <summary>
 /// The queue of upgrade messages: "&lt;item&gt; Upgrade" when a timed upgrade completes
 /// (UpgradeTimers.showNotificationsAndSet) and "Upgrade in progress - &lt;item&gt;" when a buy is
-/// refused because another upgrade runs (logicScript.19). The messages are shown one after the
+/// refused because another upgrade runs (logicScript.BuyPopupButtons). The messages are shown one after the
 /// other in notificationText, each for showTime seconds. getInstance makes the object when no
 /// live one exists, so the timers can queue a message from any scene.
 /// </summary>
