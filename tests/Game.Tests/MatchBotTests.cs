@@ -1,4 +1,4 @@
-// The match against the bot (single player), issue 6 item 4: a returning player's play menu Play
+// The match against the bot (single player): a returning player's play menu Play
 // loads the match against the bot (Fight looks for a second player only); the bot shoots back; the player scopes, pans onto the
 // bot and fires until the match ends; the result pays coins and XP, the rank-up screen its reward,
 // and Next returns to the menu.
@@ -192,7 +192,7 @@ namespace Game.Tests
 			}
 		}
 
-		// matchrest: the rest of issue 6's match jobs.
+		// The rest of the match's jobs.
 
 		/// <summary>Aim and fire, shot after shot, until the match's result screen is up.</summary>
 		static void PlayToTheResult(Session s, MultiplayerScript ms)

@@ -1,4 +1,4 @@
-// The menu's economy (issue 4, jobs 9-12): energy regeneration, refills by cash, by a watched ad and
+// The menu's economy: energy regeneration, refills by cash, by a watched ad and
 // the first-time free refill; the real-money shop through the billing stand-in; pills and thermals for
 // premium cash; the rewarded-video offer of a beta blocker or thermal. Each test states a returning
 // player's profile in the prefs, starts "Start" and re-enters the menu as after a match.

@@ -1,5 +1,5 @@
 // The menu's settings (sound toggles, language, reset profile, feedback mail), the Facebook and
-// Google Play buttons, and the play menu's Fight (issue 4, jobs 13-15).
+// Google Play buttons, and the play menu's Fight.
 using System.Reflection;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// The menu's start (issue 4, jobs 1-5): splash and logo, the name prompt with its word list, the daily
+// The menu's start: splash and logo, the name prompt with its word list, the daily
 // login bonus, the daily missions, rank and XP. The startup runs the player as a child process (a new
 // launch: Main's statics fresh), against the stand-in server started in-process.
 using System;

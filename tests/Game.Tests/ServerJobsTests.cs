@@ -1,4 +1,4 @@
-// The jobs that talk to the game's own servers (issue 5), each against the stand-in server started
+// The jobs that talk to the game's own servers, each against the stand-in server started
 // in-process on a free port, with GAME_SERVER_URL pointing at it for the test's duration. Sign-in
 // is the sign-in prompt's button (this device's Play Games account); a returning player is stated through prefs.
 using System;

@@ -1,4 +1,4 @@
-// Rules the menu's jobs rest on, where plain slips had broken them (issue 7): the profile's
+// Rules the menu's jobs rest on, where plain slips had broken them: the profile's
 // counters, unlocks and daily mission set across a launch; a fully upgraded T7 part; the refund popup.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Two players from matchmaking into the match (issue 6, item 4): the stand-in server runs in the test,
+// Two players from matchmaking into the match: the stand-in server runs in the test,
 // the second player is the player program as a child process (a device of its own), the first runs
 // here. Both are returning players who sign in to Play Games by the menu's button; they press Fight and
 // wait at the pace of the wall clock ("live") while the room relay matches them and carries the game's messages.
