@@ -28,7 +28,7 @@ public partial class logicScript : MonoBehaviour
 
 	private void loadLeaderBoardItems()
 	{
-		int num = 0;
+		int friendCount = 0;
 		ind = 0;
 		// The friends bars are rebuilt only when Main.updateLeaderboard is set. The flag is
 		// cleared first, so later calls keep the existing bars until something sets it again.
@@ -43,14 +43,14 @@ public partial class logicScript : MonoBehaviour
 				}
 			}
 			fbind = 0;
-			num = mainScriptRef.lstFriends.Count;
-			// The array is sized num + 1 so that it can hold the single empty bar when there are
-			// no friends. It is allocated again whenever that size differs from the current one.
-			if (leaderfbObj == null || leaderfbObj.Length != num + 1)
+			friendCount = mainScriptRef.lstFriends.Count;
+			// The array is sized friendCount + 1 so that it can hold the single empty bar when there
+			// are no friends. It is allocated again whenever that size differs from the current one.
+			if (leaderfbObj == null || leaderfbObj.Length != friendCount + 1)
 			{
-				leaderfbObj = new GameObject[num + 1];
+				leaderfbObj = new GameObject[friendCount + 1];
 			}
-			if (num == 0)
+			if (friendCount == 0)
 			{
 				leaderfbObj[fbind] = (GameObject)UnityEngine.Object.Instantiate(emptyBar);
 				leaderfbObj[fbind].transform.SetParent(fbcontentPanel.transform);
@@ -66,28 +66,28 @@ public partial class logicScript : MonoBehaviour
 					leaderfbObj[j] = (GameObject)UnityEngine.Object.Instantiate(friendBar);
 					// Text children are taken in hierarchy order: rank, name, wins, kills. The
 					// friendBar prefab must keep that order.
-					Text[] componentsInChildren = leaderfbObj[j].GetComponentsInChildren<Text>();
-					componentsInChildren[0].text = string.Empty + (j + 1);
+					Text[] barTexts = leaderfbObj[j].GetComponentsInChildren<Text>();
+					barTexts[0].text = string.Empty + (j + 1);
 					// Names longer than 10 characters are cut to their first 10 characters.
 					if (mainScriptRef.lstFriends[j].playerName.Length > 10)
 					{
-						componentsInChildren[1].text = string.Empty + mainScriptRef.lstFriends[j].playerName.Substring(0, 10);
+						barTexts[1].text = string.Empty + mainScriptRef.lstFriends[j].playerName.Substring(0, 10);
 					}
 					else
 					{
-						componentsInChildren[1].text = string.Empty + mainScriptRef.lstFriends[j].playerName;
+						barTexts[1].text = string.Empty + mainScriptRef.lstFriends[j].playerName;
 					}
-					componentsInChildren[2].text = string.Empty + mainScriptRef.lstFriends[j].playerWins;
-					componentsInChildren[3].text = string.Empty + mainScriptRef.lstFriends[j].playerKills;
+					barTexts[2].text = string.Empty + mainScriptRef.lstFriends[j].playerWins;
+					barTexts[3].text = string.Empty + mainScriptRef.lstFriends[j].playerKills;
 					// RawImage slots 2 and 3 are the profile picture and the rank badge. When
 					// profilePic is null, the prefab's own picture stays. playerRank must be a
 					// valid index into rankTextures.
-					RawImage[] componentsInChildren2 = leaderfbObj[j].GetComponentsInChildren<RawImage>();
+					RawImage[] barImages = leaderfbObj[j].GetComponentsInChildren<RawImage>();
 					if (mainScriptRef.lstFriends[j].profilePic != null)
 					{
-						componentsInChildren2[2].texture = mainScriptRef.lstFriends[j].profilePic;
+						barImages[2].texture = mainScriptRef.lstFriends[j].profilePic;
 					}
-					componentsInChildren2[3].texture = rankTextures[mainScriptRef.lstFriends[j].playerRank];
+					barImages[3].texture = rankTextures[mainScriptRef.lstFriends[j].playerRank];
 					// localScale is reset to 1 after SetParent, so the bar does not inherit a
 					// scale from the content panel.
 					leaderfbObj[j].transform.SetParent(fbcontentPanel.transform);
@@ -269,7 +269,7 @@ public partial class logicScript : MonoBehaviour
 	/// </summary>
 	private void settingUpgradesIndex()
 	{
-		int num = 0;
+		int ownedCount = 0;
 		upgrade_stanceIndex = 0;
 		upgrade_packIndex = 0;
 		upgrade_helmetIndex = 0;
@@ -280,39 +280,39 @@ public partial class logicScript : MonoBehaviour
 		upgrade_skinIndex = 0;
 		upgrade_bulletIndex = 0;
 		upgrade_accessoriesIndex = 0;
-		int num2 = 0;
-		// num2 is the highest slot index for the selected menu. Armour uses NUM_HEALTH_UPGRADES -
+		int lastSlot = 0;
+		// lastSlot is the highest slot index for the selected menu. Armour uses NUM_HEALTH_UPGRADES -
 		// 1, accessories, stance and skin use 2, and gun parts depend on the gun id: 2, 4, 6, 8 or
-		// 11 for ids 0 to 4. A gun id outside 0..4 leaves num2 at 0.
+		// 11 for ids 0 to 4. A gun id outside 0..4 leaves lastSlot at 0.
 		if (indexOfHit == MENU_BODY || indexOfHit == MENU_HEAD || indexOfHit == MENU_KNEE)
 		{
-			num2 = Main.NUM_HEALTH_UPGRADES - 1;
+			lastSlot = Main.NUM_HEALTH_UPGRADES - 1;
 		}
 		else if (indexOfHit == MENU_ACCESSORIES || indexOfHit == MENU_STANCE || indexOfHit == MENU_SKIN)
 		{
-			num2 = 2;
+			lastSlot = 2;
 		}
 		else
 		{
 			if (Main.GetCurrentGunId() == 0)
 			{
-				num2 = 2;
+				lastSlot = 2;
 			}
 			if (Main.GetCurrentGunId() == 1)
 			{
-				num2 = 4;
+				lastSlot = 4;
 			}
 			if (Main.GetCurrentGunId() == 2)
 			{
-				num2 = 6;
+				lastSlot = 6;
 			}
 			if (Main.GetCurrentGunId() == 3)
 			{
-				num2 = 8;
+				lastSlot = 8;
 			}
 			if (Main.GetCurrentGunId() == 4)
 			{
-				num2 = 11;
+				lastSlot = 11;
 			}
 		}
 		for (int i = 0; i < Main.NUM_HEALTH_UPGRADES; i++)
@@ -320,32 +320,32 @@ public partial class logicScript : MonoBehaviour
 			if (mainScriptRef.ArmorOwnedData[i, Main.Armor_BODY] == 1)
 			{
 				upgrade_packIndex++;
-				if (i == num2 && indexOfHit == MENU_BODY)
+				if (i == lastSlot && indexOfHit == MENU_BODY)
 				{
-					num = upgrade_packIndex;
+					ownedCount = upgrade_packIndex;
 				}
 			}
 			if (mainScriptRef.ArmorOwnedData[i, Main.Armor_HEAD] == 1)
 			{
 				upgrade_helmetIndex++;
-				if (i == num2 && indexOfHit == MENU_HEAD)
+				if (i == lastSlot && indexOfHit == MENU_HEAD)
 				{
-					num = upgrade_helmetIndex;
+					ownedCount = upgrade_helmetIndex;
 				}
 			}
 			if (mainScriptRef.ArmorOwnedData[i, Main.Armor_LIMBS] == 1)
 			{
 				upgrade_kneeIndex++;
-				if (i == num2 && indexOfHit == MENU_KNEE)
+				if (i == lastSlot && indexOfHit == MENU_KNEE)
 				{
-					num = upgrade_kneeIndex;
+					ownedCount = upgrade_kneeIndex;
 				}
 			}
 		}
-		// The gun-part loop runs to num2 inclusive, so it reads num2 + 1 slots. Each running count
+		// The gun-part loop runs to lastSlot inclusive, so it reads lastSlot + 1 slots. Each running count
 		// is clamped so it can index the part arrays in updateGunUpgrades. Those arrays hold 4, 6,
 		// 8, 10 and 13 entries per gun, and skins allow at most index 2.
-		for (int j = 0; j <= num2; j++)
+		for (int j = 0; j <= lastSlot; j++)
 		{
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.BARREL, j] == 1)
 			{
@@ -354,9 +354,9 @@ public partial class logicScript : MonoBehaviour
 				{
 					upgrade_barrelIndex = 12;
 				}
-				if (j == num2 && indexOfHit == MENU_BARREL)
+				if (j == lastSlot && indexOfHit == MENU_BARREL)
 				{
-					num = upgrade_barrelIndex;
+					ownedCount = upgrade_barrelIndex;
 				}
 			}
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.SCOPE, j] == 1)
@@ -366,9 +366,9 @@ public partial class logicScript : MonoBehaviour
 				{
 					upgrade_scopeIndex = 12;
 				}
-				if (j == num2 && indexOfHit == MENU_SCOPE)
+				if (j == lastSlot && indexOfHit == MENU_SCOPE)
 				{
-					num = upgrade_scopeIndex;
+					ownedCount = upgrade_scopeIndex;
 				}
 			}
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.CLIP, j] == 1)
@@ -378,9 +378,9 @@ public partial class logicScript : MonoBehaviour
 				{
 					upgrade_clipIndex = 12;
 				}
-				if (j == num2 && indexOfHit == MENU_CLIP)
+				if (j == lastSlot && indexOfHit == MENU_CLIP)
 				{
-					num = upgrade_clipIndex;
+					ownedCount = upgrade_clipIndex;
 				}
 			}
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.SKIN, j] == 1)
@@ -390,9 +390,9 @@ public partial class logicScript : MonoBehaviour
 				{
 					upgrade_skinIndex = 2;
 				}
-				if (j == num2 && indexOfHit == MENU_SKIN)
+				if (j == lastSlot && indexOfHit == MENU_SKIN)
 				{
-					num = upgrade_skinIndex;
+					ownedCount = upgrade_skinIndex;
 				}
 			}
 			if (Main.GunsOwnedData[Main.GetCurrentGunId(), Main.BULLET, j] == 1)
@@ -402,9 +402,9 @@ public partial class logicScript : MonoBehaviour
 				{
 					upgrade_bulletIndex = 12;
 				}
-				if (j == num2 && indexOfHit == MENU_BULLET)
+				if (j == lastSlot && indexOfHit == MENU_BULLET)
 				{
-					num = upgrade_bulletIndex;
+					ownedCount = upgrade_bulletIndex;
 				}
 			}
 		}
@@ -427,25 +427,25 @@ public partial class logicScript : MonoBehaviour
 				{
 					upgrade_accessoriesIndex = 3;
 				}
-				if (k == num2 && indexOfHit == MENU_ACCESSORIES)
+				if (k == lastSlot && indexOfHit == MENU_ACCESSORIES)
 				{
-					num = upgrade_accessoriesIndex;
+					ownedCount = upgrade_accessoriesIndex;
 				}
 			}
 			if (Main.StanceOwned[k] == 1)
 			{
 				upgrade_stanceIndex++;
-				if (k == num2 && indexOfHit == MENU_STANCE)
+				if (k == lastSlot && indexOfHit == MENU_STANCE)
 				{
-					num = upgrade_stanceIndex;
+					ownedCount = upgrade_stanceIndex;
 				}
 			}
 		}
-		// num is the 1-based count of owned items up to and including slot num2 in the menu being
-		// shown, so it reaches num2 only once that slot and enough earlier ones are owned.
-		// Example: a gun with num2 = 4 and slots 0..4 all owned gives num = 5, which is at least
+		// ownedCount is the 1-based count of owned items up to and including slot lastSlot in the menu being
+		// shown, so it reaches lastSlot only once that slot and enough earlier ones are owned.
+		// Example: a gun with lastSlot = 4 and slots 0..4 all owned gives ownedCount = 5, which is at least
 		// 4, so the item is shown as fully upgraded.
-		if (num >= num2)
+		if (ownedCount >= lastSlot)
 		{
 			SetFullyUpgraded();
 			fullyupgradedOnArrow = true;
@@ -462,8 +462,8 @@ public partial class logicScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The shown level is the number of upgrade slots, which is num2 + 1: 3, 5, 7, 9 or 12 for the
-	/// guns. An armour menu overrides that with level 10 because it is checked last. The cost and
+	/// The shown level is the number of upgrade slots, settingUpgradesIndex's lastSlot + 1: 3, 5, 7,
+	/// 9 or 12 for the guns. An armour menu overrides that with level 10 because it is checked last. The cost and
 	/// buy controls are hidden.
 	/// </summary>
 	private void SetFullyUpgraded()
@@ -636,18 +636,17 @@ public partial class logicScript : MonoBehaviour
 					// Reading .materials gives this renderer its own material instances.
 					for (int i = 0; i < _gun2Obj.transform.childCount; i++)
 					{
-						GameObject gameObject = _gun2Obj.transform.GetChild(i).gameObject;
-						if (gameObject.name == "Body")
+						GameObject child = _gun2Obj.transform.GetChild(i).gameObject;
+						if (child.name == "Body")
 						{
-							GameObject gameObject2 = gameObject;
-							if ((bool)gameObject2.GetComponent<Renderer>())
+							if (child.GetComponent<Renderer>())
 							{
-								Material[] materials = gameObject2.GetComponent<Renderer>().materials;
+								Material[] materials = child.GetComponent<Renderer>().materials;
 								foreach (Material material in materials)
 								{
 									if (!(material.name == "Scott_lazer"))
 									{
-										gameObject2.GetComponent<Renderer>().materials[1].mainTexture = scottDefault;
+										child.GetComponent<Renderer>().materials[1].mainTexture = scottDefault;
 									}
 								}
 							}
@@ -681,16 +680,15 @@ public partial class logicScript : MonoBehaviour
 				{
 					for (int j = 0; j < _gun1Obj.transform.childCount; j++)
 					{
-						GameObject gameObject3 = _gun1Obj.transform.GetChild(j).gameObject;
-						if (gameObject3.name == "Body")
+						GameObject child = _gun1Obj.transform.GetChild(j).gameObject;
+						if (child.name == "Body")
 						{
-							GameObject gameObject4 = gameObject3;
-							if ((bool)gameObject4.GetComponent<Renderer>())
+							if (child.GetComponent<Renderer>())
 							{
-								Material[] materials2 = gameObject4.GetComponent<Renderer>().materials;
-								foreach (Material material2 in materials2)
+								Material[] materials = child.GetComponent<Renderer>().materials;
+								foreach (Material material in materials)
 								{
-									material2.mainTexture = acePointDefault;
+									material.mainTexture = acePointDefault;
 								}
 							}
 						}
@@ -723,16 +721,15 @@ public partial class logicScript : MonoBehaviour
 				{
 					for (int k = 0; k < _gun3Obj.transform.childCount; k++)
 					{
-						GameObject gameObject5 = _gun3Obj.transform.GetChild(k).gameObject;
-						if (gameObject5.name == "Body")
+						GameObject child = _gun3Obj.transform.GetChild(k).gameObject;
+						if (child.name == "Body")
 						{
-							GameObject gameObject6 = gameObject5;
-							if ((bool)gameObject6.GetComponent<Renderer>())
+							if (child.GetComponent<Renderer>())
 							{
-								Material[] materials3 = gameObject6.GetComponent<Renderer>().materials;
-								foreach (Material material3 in materials3)
+								Material[] materials = child.GetComponent<Renderer>().materials;
+								foreach (Material material in materials)
 								{
-									material3.mainTexture = mmDefault;
+									material.mainTexture = mmDefault;
 								}
 							}
 						}
@@ -765,16 +762,15 @@ public partial class logicScript : MonoBehaviour
 				{
 					for (int l = 0; l < _gun4Obj.transform.childCount; l++)
 					{
-						GameObject gameObject7 = _gun4Obj.transform.GetChild(l).gameObject;
-						if (gameObject7.name == "Body")
+						GameObject child = _gun4Obj.transform.GetChild(l).gameObject;
+						if (child.name == "Body")
 						{
-							GameObject gameObject8 = gameObject7;
-							if ((bool)gameObject8.GetComponent<Renderer>())
+							if (child.GetComponent<Renderer>())
 							{
-								Material[] materials4 = gameObject8.GetComponent<Renderer>().materials;
-								foreach (Material material4 in materials4)
+								Material[] materials = child.GetComponent<Renderer>().materials;
+								foreach (Material material in materials)
 								{
-									material4.mainTexture = wmDefault;
+									material.mainTexture = wmDefault;
 								}
 							}
 						}
@@ -810,16 +806,15 @@ public partial class logicScript : MonoBehaviour
 			{
 				for (int m = 0; m < _gun5Obj.transform.childCount; m++)
 				{
-					GameObject gameObject9 = _gun5Obj.transform.GetChild(m).gameObject;
-					if (gameObject9.name == "Body")
+					GameObject child = _gun5Obj.transform.GetChild(m).gameObject;
+					if (child.name == "Body")
 					{
-						GameObject gameObject10 = gameObject9;
-						if ((bool)gameObject10.GetComponent<Renderer>())
+						if (child.GetComponent<Renderer>())
 						{
-							Material[] materials5 = gameObject10.GetComponent<Renderer>().materials;
-							foreach (Material material5 in materials5)
+							Material[] materials = child.GetComponent<Renderer>().materials;
+							foreach (Material material in materials)
 							{
-								material5.mainTexture = t7Default;
+								material.mainTexture = t7Default;
 							}
 						}
 					}
