@@ -64,15 +64,15 @@ public partial class Main : MonoBehaviour {
 		return Encoding.ASCII.GetString(des.CreateDecryptor().TransformFinalBlock(inputByteArray, 0, inputByteArray.Length));
 	}
 	public static string escape(string str){
-		string text = "0123456789ABCDEF";
+		string hexDigits = "0123456789ABCDEF";
 		int length = str.Length;
 		StringBuilder stringBuilder = new StringBuilder (length * 2);
 		int i = -1;
 		while (++i < length){
 			char c = str [i];
-			int num = (int)c;
-			bool plain = (num >= 65 && num <= 90) || (num >= 97 && num <= 122) 
-			    || (num >= 48 && num <= 57);
+			int code = c;
+			bool plain = (code >= 65 && code <= 90) || (code >= 97 && code <= 122) 
+			    || (code >= 48 && code <= 57);
 
 			if (!plain){
 				switch (c) {
@@ -90,16 +90,16 @@ public partial class Main : MonoBehaviour {
 
 			if (!plain){
 				stringBuilder.Append ('%');
-				if (num < 256){
-					stringBuilder.Append (text [num / 16]);
-					c = text [num % 16];
+				if (code < 256){
+					stringBuilder.Append (hexDigits [code / 16]);
+					c = hexDigits [code % 16];
 				}
 				else {
 					stringBuilder.Append ('u');
-					stringBuilder.Append (text [(num >> 12) % 16]);
-					stringBuilder.Append (text [(num >> 8) % 16]);
-					stringBuilder.Append (text [(num >> 4) % 16]);
-					c = text [num % 16];
+					stringBuilder.Append (hexDigits [(code >> 12) % 16]);
+					stringBuilder.Append (hexDigits [(code >> 8) % 16]);
+					stringBuilder.Append (hexDigits [(code >> 4) % 16]);
+					c = hexDigits [code % 16];
 				}
 			}
 			stringBuilder.Append (c);
