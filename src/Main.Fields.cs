@@ -40,7 +40,7 @@ public partial class Main : MonoBehaviour
 	public const int CLIP = 3;
 	public const int SKIN = 4;
 
-	// Stat columns of GunDefaultValues and GunUpgradeValues (Main.GunStats passes 0, 4 and 5 as literals).
+	// Stat columns of GunDefaultValues and GunUpgradeValues.
 	public const int POWER = 0;
 	public const int STABILTY = 1;
 	public const int ZOOM = 2;

@@ -723,7 +723,7 @@ public partial class Main : MonoBehaviour
         for (int i = 0; i < index; i++)
         {
             if (OpponentGunsOwnedData[CLIP, i] == 1)
-                ctot += newGetGunParameters(opponentSelectedGunId, CLIP, i, 4);
+                ctot += newGetGunParameters(opponentSelectedGunId, CLIP, i, RELOAD_TIME);
         }
         currReloadTime += ctot;
         return currReloadTime;
@@ -782,9 +782,7 @@ public partial class Main : MonoBehaviour
 
     public float GetOpponentFireRate()
     {
-        // Literal column 5 is used for both the default value and the upgrade parameter, where
-        // GetFireRate uses FIRE_RATE.
-        float currFireRate = GunDefaultValues[opponentSelectedGunId, 5];
+        float currFireRate = GunDefaultValues[opponentSelectedGunId, FIRE_RATE];
         float ctot = 0;
         int index = 0;
         if (GetCurrentGunId() == 0)
@@ -800,7 +798,7 @@ public partial class Main : MonoBehaviour
         for (int i = 0; i < index; i++)
         {
             if (OpponentGunsOwnedData[CLIP, i] == 1)
-                ctot += newGetGunParameters(opponentSelectedGunId, CLIP, i, 5);
+                ctot += newGetGunParameters(opponentSelectedGunId, CLIP, i, FIRE_RATE);
         }
         currFireRate += ctot;
         return currFireRate;
@@ -830,11 +828,11 @@ public partial class Main : MonoBehaviour
             {
                 // Power adds parameter column 0 from both the barrel and the bullet upgrades of
                 // the same slot range.
-                ctot += Mathf.FloorToInt(newGetGunParameters(j, BARREL, i, 0));
+                ctot += Mathf.FloorToInt(newGetGunParameters(j, BARREL, i, POWER));
             }
             for (int i = 0; i < index; i++)
             {
-                btot += Mathf.FloorToInt(newGetGunParameters(j, BULLET, i, 0));
+                btot += Mathf.FloorToInt(newGetGunParameters(j, BULLET, i, POWER));
             }
             currPower += ctot + btot;
             GunMaxPowerVal[j] = currPower;
@@ -859,12 +857,12 @@ public partial class Main : MonoBehaviour
         for (int i = 0; i < index; i++)
         {
             if (GunsOwnedData[_gunId, BARREL, i] == 1)
-                ctot += Mathf.FloorToInt(newGetGunParameters(_gunId, BARREL, i, 0));
+                ctot += Mathf.FloorToInt(newGetGunParameters(_gunId, BARREL, i, POWER));
         }
         for (int i = 0; i < index; i++)
         {
             if (GunsOwnedData[_gunId, BULLET, i] == 1)
-                btot += Mathf.FloorToInt(newGetGunParameters(_gunId, BULLET, i, 0));
+                btot += Mathf.FloorToInt(newGetGunParameters(_gunId, BULLET, i, POWER));
         }
         currPower += ctot + btot;
         return currPower;
@@ -888,12 +886,12 @@ public partial class Main : MonoBehaviour
         for (int i = 0; i < index; i++)
         {
             if (OpponentGunsOwnedData[BARREL, i] == 1)
-                ctot += Mathf.FloorToInt(newGetGunParameters(opponentSelectedGunId, BARREL, i, 0));
+                ctot += Mathf.FloorToInt(newGetGunParameters(opponentSelectedGunId, BARREL, i, POWER));
         }
         for (int i = 0; i < index; i++)
         {
             if (OpponentGunsOwnedData[BULLET, i] == 1)
-                btot += Mathf.FloorToInt(newGetGunParameters(opponentSelectedGunId, BULLET, i, 0));
+                btot += Mathf.FloorToInt(newGetGunParameters(opponentSelectedGunId, BULLET, i, POWER));
         }
         currPower += ctot + btot;
         return currPower;
