@@ -21,9 +21,9 @@ public partial class InGameMenu :  MonoBehaviour {
 		// marks a scope as owned.
 		if(Main.GetCurrentEquippedGunId()==Main.GUN_WM)
 		{
-			if(Main.GunsOwnedData[3,Main.SCOPE,6]==1||
-			   Main.GunsOwnedData[3,Main.SCOPE,7]==1||
-			   Main.GunsOwnedData[3,Main.SCOPE,8]==1)
+			if(Main.GunsOwnedData[Main.GUN_WM,Main.SCOPE,6]==1||
+			   Main.GunsOwnedData[Main.GUN_WM,Main.SCOPE,7]==1||
+			   Main.GunsOwnedData[Main.GUN_WM,Main.SCOPE,8]==1)
 			{
 				WMcheck=true;
 			}
@@ -32,27 +32,27 @@ public partial class InGameMenu :  MonoBehaviour {
 		// 7, then 0 to 3. Owning none sets GARANDcheck.
 		if(Main.GetCurrentEquippedGunId()==Main.GUN_T7)
 		{
-			if(Main.GunsOwnedData[4,Main.SCOPE,8]==1||
-			   Main.GunsOwnedData[4,Main.SCOPE,9]==1||
-			   Main.GunsOwnedData[4,Main.SCOPE,10]==1||
-			   Main.GunsOwnedData[4,Main.SCOPE,11]==1)
+			if(Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,8]==1||
+			   Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,9]==1||
+			   Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,10]==1||
+			   Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,11]==1)
 			{
 				T7Check=true;
 				scopePoint.x=0;
 				binoPoint.y=0;
 			}
-			else if( Main.GunsOwnedData[4,Main.SCOPE,4]==1
-			        ||Main.GunsOwnedData[4,Main.SCOPE,5]==1
-			        ||Main.GunsOwnedData[4,Main.SCOPE,6]==1
-			        ||Main.GunsOwnedData[4,Main.SCOPE,7]==1)
+			else if( Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,4]==1
+			        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,5]==1
+			        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,6]==1
+			        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,7]==1)
 			{
 				binoPoint.y=0;
 				WALLACEcheck=true;
 			}
-			else if(Main.GunsOwnedData[4,Main.SCOPE,0]==1
-			        ||Main.GunsOwnedData[4,Main.SCOPE,1]==1
-			        ||Main.GunsOwnedData[4,Main.SCOPE,2]==1
-			        ||Main.GunsOwnedData[4,Main.SCOPE,3]==1)
+			else if(Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,0]==1
+			        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,1]==1
+			        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,2]==1
+			        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,3]==1)
 			{
 				binoPoint.y=0;
 			}
@@ -211,10 +211,10 @@ public partial class InGameMenu :  MonoBehaviour {
 							}
 							if(Main.GetCurrentEquippedGunId()==Main.GUN_T7)
 							{
-								if(Main.GunsOwnedData[4,Main.SCOPE,8]==1
-								   ||Main.GunsOwnedData[4,Main.SCOPE,9]==1
-								   ||Main.GunsOwnedData[4,Main.SCOPE,10]==1
-								   ||Main.GunsOwnedData[4,Main.SCOPE,11]==1)
+								if(Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,8]==1
+								   ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,9]==1
+								   ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,10]==1
+								   ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,11]==1)
 								{
 									
 									// With any of T7 scopes 8 to 11 owned, both aim axes are
@@ -223,19 +223,19 @@ public partial class InGameMenu :  MonoBehaviour {
 									scopePoint.x = Screen.width/2;
 									binoPoint.y = Screen.height/2;
 								}
-								else if(Main.GunsOwnedData[4,Main.SCOPE,4]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,5]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,6]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,7]==1)
+								else if(Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,4]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,5]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,6]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,7]==1)
 								{
 									// With T7 scopes 4 to 7 or 0 to 3, only the vertical axis is
 									// centred. The wind mark still sets x.
 									binoPoint.y = Screen.height/2;
 								}
-								else if(Main.GunsOwnedData[4,Main.SCOPE,0]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,1]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,2]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,3]==1)
+								else if(Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,0]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,1]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,2]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,3]==1)
 								{
 									binoPoint.y = Screen.height/2;
 								}
@@ -320,27 +320,27 @@ public partial class InGameMenu :  MonoBehaviour {
 							}
 							if(Main.GetCurrentEquippedGunId()==Main.GUN_T7)
 							{
-								if(Main.GunsOwnedData[4,Main.SCOPE,8]==1
-								   ||Main.GunsOwnedData[4,Main.SCOPE,9]==1
-								   ||Main.GunsOwnedData[4,Main.SCOPE,10]==1
-								   ||Main.GunsOwnedData[4,Main.SCOPE,11]==1)
+								if(Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,8]==1
+								   ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,9]==1
+								   ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,10]==1
+								   ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,11]==1)
 								{
 									
 									scopePoint.x = Screen.width/2;
 									binoPoint.y = Screen.height/2;
 								}
-								else if(Main.GunsOwnedData[4,Main.SCOPE,4]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,5]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,6]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,7]==1)
+								else if(Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,4]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,5]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,6]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,7]==1)
 								{
 									binoPoint.y = Screen.height/2;
 									
 								}
-								else if(Main.GunsOwnedData[4,Main.SCOPE,0]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,1]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,2]==1
-								        ||Main.GunsOwnedData[4,Main.SCOPE,3]==1)
+								else if(Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,0]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,1]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,2]==1
+								        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,3]==1)
 								{
 									binoPoint.y = Screen.height/2;
 								}
@@ -523,10 +523,10 @@ public partial class InGameMenu :  MonoBehaviour {
 			newScopeX =  scopePoint.x-  7;
 			if(Main.GetCurrentEquippedGunId()==Main.GUN_T7)
 			{
-				if(Main.GunsOwnedData[4,Main.SCOPE,11]==1
-				   ||Main.GunsOwnedData[4,Main.SCOPE,10]==1
-				   ||Main.GunsOwnedData[4,Main.SCOPE,9]==1
-				   ||Main.GunsOwnedData[4,Main.SCOPE,8]==1)
+				if(Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,11]==1
+				   ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,10]==1
+				   ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,9]==1
+				   ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,8]==1)
 				{
 					// The top T7 scopes place the overlay at the 300 mark on both axes, ignoring
 					// the current wind and distance offsets.
@@ -537,14 +537,14 @@ public partial class InGameMenu :  MonoBehaviour {
 					scopePoint1=Camera.main.WorldToScreenPoint(_quadPt300.transform.position);
 					newScopeX =  scopePoint1.x-  7;
 				}
-				else if( Main.GunsOwnedData[4,Main.SCOPE,4]==1
-			        ||Main.GunsOwnedData[4,Main.SCOPE,5]==1
-			        ||Main.GunsOwnedData[4,Main.SCOPE,6]==1
-			        ||Main.GunsOwnedData[4,Main.SCOPE,7]==1
-				        ||Main.GunsOwnedData[4,Main.SCOPE,0]==1
-				        ||Main.GunsOwnedData[4,Main.SCOPE,1]==1
-				        ||Main.GunsOwnedData[4,Main.SCOPE,2]==1
-				        ||Main.GunsOwnedData[4,Main.SCOPE,3]==1)
+				else if( Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,4]==1
+			        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,5]==1
+			        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,6]==1
+			        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,7]==1
+				        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,0]==1
+				        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,1]==1
+				        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,2]==1
+				        ||Main.GunsOwnedData[Main.GUN_T7,Main.SCOPE,3]==1)
 				{
 					// The other owned T7 scopes pin only y to the 300 mark. x still follows the
 					// wind offset.

@@ -736,9 +736,9 @@ public partial class InGameMenu : MonoBehaviour
 
 			if(Main.GetCurrentEquippedGunId() == Main.GUN_WM)
 			{
-				// For WM, lines are drawn only if one of scope entries 6, 7 or 8 in row 3 of
+				// For WM, lines are drawn only if one of scope entries 6, 7 or 8 in the WM row of
 				// GunsOwnedData equals 1.
-				if(Main.GunsOwnedData[3,Main.SCOPE,6] == 1 || Main.GunsOwnedData[3,Main.SCOPE,7] == 1 || Main.GunsOwnedData[3,Main.SCOPE,8] == 1)
+				if(Main.GunsOwnedData[Main.GUN_WM,Main.SCOPE,6] == 1 || Main.GunsOwnedData[Main.GUN_WM,Main.SCOPE,7] == 1 || Main.GunsOwnedData[Main.GUN_WM,Main.SCOPE,8] == 1)
 				{
 					DrawGunScopeLines();
 				}			

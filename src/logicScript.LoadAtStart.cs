@@ -395,9 +395,9 @@ public partial class logicScript : MonoBehaviour {
 
           if (Main.buyUpgradeTutorialOn)
           {
-              // Clears gun 0's first barrel ownership so the upgrade tutorial has something to
-              // buy.
-              Main.GunsOwnedData[0, Main.BARREL, 0] = 0;
+              // Clears the Acepoint's first barrel ownership so the upgrade tutorial has something
+              // to buy.
+              Main.GunsOwnedData[Main.GUN_AP, Main.BARREL, 0] = 0;
               buyBarrelTutorialOn = true;
               buyUpgradeMainPageOn = true;
 
