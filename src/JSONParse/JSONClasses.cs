@@ -8,13 +8,13 @@ namespace JSONParse {
 	/// <summary>
 	/// A named JSON array; each entry in inside is one element.
 	/// </summary>
-	public class JOA {
+	public class JSONArray {
 
 		public String name;
-		public List<JOA> inside = new List<JOA>();
+		public List<JSONArray> inside = new List<JSONArray>();
 
-		public JOA() { }
-		public JOA(String n) { name = n; }
+		public JSONArray() { }
+		public JSONArray(String n) { name = n; }
 
 		public override String ToString() {
 			return ToString(false);
@@ -73,7 +73,7 @@ namespace JSONParse {
 		/// </summary>
 		public List<XMLTag> toXMLTags() {
 			List<XMLTag> l = new List<XMLTag> ();
-			foreach (JOA j in inside) {
+			foreach (JSONArray j in inside) {
 				XMLTag x = new XMLTag (name);
 				if (j is JSONObject || j.inside.Count == 1) {
 					x.insideTags.Add ( j.toXMLTag () );
@@ -87,7 +87,7 @@ namespace JSONParse {
 
 	}
 
-	public class JSONObject : JOA {
+	public class JSONObject : JSONArray {
 		
 		public String content;
 		
@@ -193,7 +193,7 @@ namespace JSONParse {
 			int last = t.insideTags.Count - 1;
 			for (int i = 0; i < t.insideTags.Count; i++) {
 				if ((i < last && t.insideTags [i].name == t.insideTags [i + 1].name)) {
-					JOA j = new JOA (t.insideTags [i].name);
+					JSONArray j = new JSONArray (t.insideTags [i].name);
 					j.inside.Add (fromXMLTag (t.insideTags [i]));
 					j.inside.Add (fromXMLTag (t.insideTags [i + 1]));
 					int off = 1;
@@ -222,7 +222,7 @@ namespace JSONParse {
 				x.content = content;
 			}
 
-			foreach (JOA j in inside) {
+			foreach (JSONArray j in inside) {
 				if (j is JSONObject) {
 					if (j.name [0] == '@' && !String.IsNullOrEmpty ((j as JSONObject).content)) {
 						x.attributes.Add (new XMLAttribute (j.name.Substring (1), (j as JSONObject).content));
@@ -230,7 +230,7 @@ namespace JSONParse {
 						x.insideTags.Add (j.toXMLTag ());
 					}
 				} else {
-					foreach (JOA o in j.inside) {
+					foreach (JSONArray o in j.inside) {
 						XMLTag n = new XMLTag (j.name);
 						n.insideTags.Add (o.toXMLTag ());
 						x.insideTags.Add (n);
