@@ -164,10 +164,10 @@ public partial class Main : MonoBehaviour
 		Debug.Log ("MESSAGE RECEIVED " + _lastReceivedMessage);
 		
 		if (_lastReceivedMessage.Length > 1) {
-			string[] X = _lastReceivedMessage.Split ('~');
-			switch (X [0]) {
+			string[] parts = _lastReceivedMessage.Split ('~');
+			switch (parts [0]) {
 			case "R":
-				if (X.Length < 21) {
+				if (parts.Length < 21) {
 					break;
 				}
 				
@@ -181,41 +181,41 @@ public partial class Main : MonoBehaviour
 				ResetOpponentOwnedData ();
 				Debug.Log ("R :: 1");
 				searchingForOpponent = 1;
-				opponent_playerID = X [1];
-				opponentName = X [2];
-				opponent_pic_url = X [3];
+				opponent_playerID = parts [1];
+				opponentName = parts [2];
+				opponent_pic_url = parts [3];
 				Debug.Log ("R :: 2");
 				
-				Int32.TryParse (X [4], out opponentTotalWins);
-				Int32.TryParse (X [5], out opponentTotalPlayed);
-				Int32.TryParse (X [6], out opponentTotalKills);
-				Int32.TryParse (X [7], out opponentTotalShotsFired);
-				Int32.TryParse (X [8], out opponentTotalHeadShots);
-				Int32.TryParse (X [9], out opponentHealth);
-				Int32.TryParse (X [10], out opponentPower);
+				Int32.TryParse (parts [4], out opponentTotalWins);
+				Int32.TryParse (parts [5], out opponentTotalPlayed);
+				Int32.TryParse (parts [6], out opponentTotalKills);
+				Int32.TryParse (parts [7], out opponentTotalShotsFired);
+				Int32.TryParse (parts [8], out opponentTotalHeadShots);
+				Int32.TryParse (parts [9], out opponentHealth);
+				Int32.TryParse (parts [10], out opponentPower);
 				Debug.Log ("R :: 3");
 
 				opponentOriginalHealthOnceInRoom = opponentHealth;
 				opponentMaxHealth = opponentHealth;
 				Debug.Log ("R :: 4");
-				opponent_gunsOwnedDataStr = X [11];
-				opponent_ArmorOwnedDataStr = X [12];
+				opponent_gunsOwnedDataStr = parts [11];
+				opponent_ArmorOwnedDataStr = parts [12];
 				Debug.Log ("R :: 5");
-				opponent_stanceOwnedDataStr = X [13];
-				opponent_accessoriesOwnedDataStr = X [14];
+				opponent_stanceOwnedDataStr = parts [13];
+				opponent_accessoriesOwnedDataStr = parts [14];
 				Debug.Log ("R :: 6");
-				Int32.TryParse (X [15], out opponentLevelNumber);
+				Int32.TryParse (parts [15], out opponentLevelNumber);
 				Debug.Log ("R :: 7");
 				loadOpponentBadge = true;
 				
-				Int32.TryParse (X [16], out opponentSelectedGunId);
-				Int32.TryParse (X [17], out opponentSelectedEnvironmentId);
-				Int32.TryParse (X [18], out opponentHelpMatchCount);
+				Int32.TryParse (parts [16], out opponentSelectedGunId);
+				Int32.TryParse (parts [17], out opponentSelectedEnvironmentId);
+				Int32.TryParse (parts [18], out opponentHelpMatchCount);
 				
-				Int32.TryParse (X [19], out lockPlaneID);
+				Int32.TryParse (parts [19], out lockPlaneID);
 				
 				Debug.Log ("R :: 8");
-				opponentDeviceStr = X [20];
+				opponentDeviceStr = parts [20];
 				
 				string[] opponentStringArray1;
 				string[] opponentStringArray2;
@@ -310,7 +310,7 @@ public partial class Main : MonoBehaviour
 				MessageI ();
 				break;
 			case "I":
-				if (X.Length < 11) {
+				if (parts.Length < 11) {
 					break;
 				}
 				
@@ -323,26 +323,26 @@ public partial class Main : MonoBehaviour
 				SetMultiPlayerStatus ("Opponent Ready. Let's Rock", OPPONENT_READY);
 				
 				if (!playerServerStatus) {
-					float.TryParse (X [1], NumberStyles.Float, CultureInfo.InvariantCulture, out matchStartTime);
+					float.TryParse (parts [1], NumberStyles.Float, CultureInfo.InvariantCulture, out matchStartTime);
 				}
 				
 				float posX;
 				float posY;
 				float posZ;
 				
-				float.TryParse (X [2], NumberStyles.Float, CultureInfo.InvariantCulture, out posX);
-				float.TryParse (X [3], NumberStyles.Float, CultureInfo.InvariantCulture, out posY);
-				float.TryParse (X [4], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ);
+				float.TryParse (parts [2], NumberStyles.Float, CultureInfo.InvariantCulture, out posX);
+				float.TryParse (parts [3], NumberStyles.Float, CultureInfo.InvariantCulture, out posY);
+				float.TryParse (parts [4], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ);
 				enemyPositionArray [0] = new Vector3 (posX, posY, posZ);
 				
-				float.TryParse (X [5], NumberStyles.Float, CultureInfo.InvariantCulture, out posX);
-				float.TryParse (X [6], NumberStyles.Float, CultureInfo.InvariantCulture, out posY);
-				float.TryParse (X [7], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ);
+				float.TryParse (parts [5], NumberStyles.Float, CultureInfo.InvariantCulture, out posX);
+				float.TryParse (parts [6], NumberStyles.Float, CultureInfo.InvariantCulture, out posY);
+				float.TryParse (parts [7], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ);
 				enemyPositionArray [1] = new Vector3 (posX, posY, posZ);
 				
-				float.TryParse (X [8], NumberStyles.Float, CultureInfo.InvariantCulture, out posX);
-				float.TryParse (X [9], NumberStyles.Float, CultureInfo.InvariantCulture, out posY);
-				float.TryParse (X [10], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ);
+				float.TryParse (parts [8], NumberStyles.Float, CultureInfo.InvariantCulture, out posX);
+				float.TryParse (parts [9], NumberStyles.Float, CultureInfo.InvariantCulture, out posY);
+				float.TryParse (parts [10], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ);
 				enemyPositionArray [2] = new Vector3 (posX, posY, posZ);
 				
 				receivedOpponentIndex = true;
@@ -355,27 +355,27 @@ public partial class Main : MonoBehaviour
 				break;
 				
 			case "K":
-				if (X.Length < 3) {
+				if (parts.Length < 3) {
 					break;
 				}
 				
 				opponentKilledYou = true;
-				int j1 = 0;
-				Int32.TryParse (X [1], out j1);
-				opponentKillTime = j1 / 1000.0f;
+				int killTimeMs = 0;
+				Int32.TryParse (parts [1], out killTimeMs);
+				opponentKillTime = killTimeMs / 1000.0f;
 				
 				SetCameraOnPlayer (true);
 				playerHealth = 0;
 				enemyFirstShotFired = true;
 				playerHitAreaName = " ";
 				showBloodForPlayer = true;
-				playerHitAreaName = X [2];
+				playerHitAreaName = parts [2];
 				
 				showOpponentShootSpark = true;
 				break;
 				
 			case "EP":
-				if (X.Length < 10) {
+				if (parts.Length < 10) {
 					break;
 				}
 				
@@ -383,21 +383,21 @@ public partial class Main : MonoBehaviour
 				float posY1;
 				float posZ1;
 				
-				float.TryParse (X [1], NumberStyles.Float, CultureInfo.InvariantCulture, out posX1);
-				float.TryParse (X [2], NumberStyles.Float, CultureInfo.InvariantCulture, out posY1);
-				float.TryParse (X [3], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ1);
+				float.TryParse (parts [1], NumberStyles.Float, CultureInfo.InvariantCulture, out posX1);
+				float.TryParse (parts [2], NumberStyles.Float, CultureInfo.InvariantCulture, out posY1);
+				float.TryParse (parts [3], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ1);
 				
 				enemyPositionArray [0] = new Vector3 (posX1, posY1, posZ1);
 				
-				float.TryParse (X [4], NumberStyles.Float, CultureInfo.InvariantCulture, out posX1);
-				float.TryParse (X [5], NumberStyles.Float, CultureInfo.InvariantCulture, out posY1);
-				float.TryParse (X [6], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ1);
+				float.TryParse (parts [4], NumberStyles.Float, CultureInfo.InvariantCulture, out posX1);
+				float.TryParse (parts [5], NumberStyles.Float, CultureInfo.InvariantCulture, out posY1);
+				float.TryParse (parts [6], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ1);
 				
 				enemyPositionArray [1] = new Vector3 (posX1, posY1, posZ1);
 				
-				float.TryParse (X [7], NumberStyles.Float, CultureInfo.InvariantCulture, out posX1);
-				float.TryParse (X [8], NumberStyles.Float, CultureInfo.InvariantCulture, out posY1);
-				float.TryParse (X [9], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ1);
+				float.TryParse (parts [7], NumberStyles.Float, CultureInfo.InvariantCulture, out posX1);
+				float.TryParse (parts [8], NumberStyles.Float, CultureInfo.InvariantCulture, out posY1);
+				float.TryParse (parts [9], NumberStyles.Float, CultureInfo.InvariantCulture, out posZ1);
 				
 				enemyPositionArray [2] = new Vector3 (posX1, posY1, posZ1);
 				
@@ -411,18 +411,18 @@ public partial class Main : MonoBehaviour
 				break;
 				
 			case "H":
-				if (X.Length < 3) {
+				if (parts.Length < 3) {
 					break;
 				}
 				enemyFirstShotFired = true;
 				playerHitAreaName = " ";
 				
-				int health = int.Parse (X [1]);
+				int health = int.Parse (parts [1]);
 				if (health >= 0) {
-					playerHealth = int.Parse (X [1]);
+					playerHealth = int.Parse (parts [1]);
 					updatePlayerHealth = true;
 					showBloodForPlayer = true;
-					playerHitAreaName = X [2];
+					playerHitAreaName = parts [2];
 					// Counted, flashed and shown on the silhouette as the bot's AI*Shot does for its hits.
 					MultiplayerScript hitPlayer = GameObject.FindGameObjectWithTag ("Player").GetComponent<MultiplayerScript> ();
 					hitPlayer.inGameMenuRefScript.setHitBodyArea (0, playerHitAreaName);
