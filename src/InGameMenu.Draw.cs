@@ -534,7 +534,7 @@ public partial class InGameMenu : MonoBehaviour {
                     int sec1 = tm;
                     if (tm > 59)
                     {
-                        min1 = (int)(tm / 60);
+                        min1 = tm / 60;
                         sec1 = tm - (min1 * 60);
                     }
                     if (Main.deviceAspectRatio == Main._IPAD)
@@ -585,7 +585,7 @@ public partial class InGameMenu : MonoBehaviour {
                     int sec = tm;
                     if (tm > 59)
                     {
-                        min = (int)(tm / 60);
+                        min = tm / 60;
                         sec = tm - (min * 60);
                     }
                     if (sec < 10)

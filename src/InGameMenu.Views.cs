@@ -220,12 +220,12 @@ public partial class InGameMenu : MonoBehaviour
 						if(speedFactor == 2f)
 						{
 							state.speed = 1.5f;	
-							state.time = (float)(state.length / 3);
+							state.time = state.length / 3;
 						}
 						if(speedFactor == 1f)
 						{
 							state.speed = 2f;	
-							state.time = (float)(state.length / 2);
+							state.time = state.length / 2;
 						}
 						if(state.time >=2.6f && state.time <=2.7f)
 						{
@@ -279,18 +279,18 @@ public partial class InGameMenu : MonoBehaviour
 			if(Main.playerHealth > 0 && Main.opponentHealth > 0)
 			{
 				float iPadOffSetR = 1f;
-				float iPadOffSetY = (float)0.76f;
+				float iPadOffSetY = 0.76f;
 				if(Main.deviceAspectRatio ==  Main._IPAD)
 				{
-					iPadOffSetY = (float)0.79f;
+					iPadOffSetY = 0.79f;
 				}
 				else if(Main.deviceAspectRatio == Main._IPHONE4S)
 				{
-					iPadOffSetY = (float)0.79f;
+					iPadOffSetY = 0.79f;
 				}
 				else
 				{
-					iPadOffSetY = (float)0.79f;
+					iPadOffSetY = 0.79f;
 				}
 				
 				// In the editor the scope sounds wait until the aim clip ends, through the block
@@ -461,7 +461,7 @@ public partial class InGameMenu : MonoBehaviour
 		if (showSpotter == false)
 		{
 			crossOffX = 374 * ((float)Screen.width / 1920);
-			crossOffY = ((float)crossOffX * (403f/374f));
+			crossOffY = crossOffX * (403f/374f);
 			
 			float myx = (float)Screen.width / 2;	
 			float myy = (float)Screen.height / 2;	
@@ -573,7 +573,7 @@ public partial class InGameMenu : MonoBehaviour
 			
 			pointerSlider.value = pDevider;
 			intelOffSetX = ((float)504 * ((float)Screen.width / 1920));
-			intelOffSetY = ((float)intelOffSetX * (29f/504f));
+			intelOffSetY = intelOffSetX * (29f/504f);
 			
 			float mm = 0;
 			// Maps the 0–1 slider value to an offset of ±0.13 around its midpoint. For example,
@@ -598,7 +598,7 @@ public partial class InGameMenu : MonoBehaviour
 			}
 			
 			intelOffSetX= ((float)22 * ((float)Screen.width / 1920));
-			intelOffSetY = ((float)intelOffSetX * (17f/504f));
+			intelOffSetY = intelOffSetX * (17f/504f);
 			
 			
 			if(intelCanvas.isActiveAndEnabled == false)
@@ -610,15 +610,15 @@ public partial class InGameMenu : MonoBehaviour
 			float yyy = 0.72f;
 			if(Main.deviceAspectRatio == Main._IPAD)
 			{
-				yyy = ((float)0.90f);	
+				yyy = 0.90f;	
 			}
 			else if(Main.deviceAspectRatio == Main._IPHONE4S)
 			{
-				yyy = ((float)0.90f);	
+				yyy = 0.90f;	
 			}
 			else
 			{
-				yyy = ((float)0.898f);	
+				yyy = 0.898f;	
 			}
 			intelOffSetX = ((float)48* ((float)Screen.width / 1920)); //UI placment in x direction
 			

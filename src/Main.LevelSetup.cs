@@ -195,27 +195,27 @@ public partial class Main : MonoBehaviour {
 		if(randomEnvironment == Main.DESERT_LEVEL)
 		{
 			// Any map id not listed here gets the desert spawn set.
-			spawnPoints = Instantiate(desertSpawnPoints)as GameObject;
+			spawnPoints = Instantiate(desertSpawnPoints);
 		}
 		else if(randomEnvironment == Main.INDUSTRY_LEVEL)
 		{
-			spawnPoints = Instantiate(industrySpawnPoints)as GameObject;
+			spawnPoints = Instantiate(industrySpawnPoints);
 		}
 		else if(randomEnvironment == Main.SNOW_LEVEL)
 		{
-			spawnPoints = Instantiate(snowSpawnPoints)as GameObject;
+			spawnPoints = Instantiate(snowSpawnPoints);
 		}
 		else if(randomEnvironment == Main.RUINS_LEVEL)
 		{
-			spawnPoints = Instantiate(ruinsSpawnPoints)as GameObject;
+			spawnPoints = Instantiate(ruinsSpawnPoints);
 		}
 		else if(randomEnvironment == Main.DOWNTOWN_LEVEL)
 		{
-			spawnPoints = Instantiate(downTownSpawnPoints)as GameObject;
+			spawnPoints = Instantiate(downTownSpawnPoints);
 		}
 		else
 		{
-			spawnPoints = Instantiate(desertSpawnPoints)as GameObject;
+			spawnPoints = Instantiate(desertSpawnPoints);
 		}
 		
 		

@@ -25,9 +25,9 @@ public partial class MultiplayerScript : MonoBehaviour
             // In this mode the opponent may only stand.
             if (Main.thirtythreeOn)
             {
-                Main.OpponentStanceOwned[(int)Main.STANCE_PRONE] = 0;
-                Main.OpponentStanceOwned[(int)Main.STANCE_CROUCH] = 0;
-                Main.OpponentStanceOwned[(int)Main.STANCE_STAND] = 1;
+                Main.OpponentStanceOwned[Main.STANCE_PRONE] = 0;
+                Main.OpponentStanceOwned[Main.STANCE_CROUCH] = 0;
+                Main.OpponentStanceOwned[Main.STANCE_STAND] = 1;
             }
             else
             {
@@ -38,14 +38,14 @@ public partial class MultiplayerScript : MonoBehaviour
                     int rRndmise = UnityEngine.Random.Range(0, 10);
                     if (rRndmise < 3)
                     {
-                        Main.OpponentStanceOwned[(int)Main.STANCE_PRONE] = 0;
-                        Main.OpponentStanceOwned[(int)Main.STANCE_CROUCH] = 1;
+                        Main.OpponentStanceOwned[Main.STANCE_PRONE] = 0;
+                        Main.OpponentStanceOwned[Main.STANCE_CROUCH] = 1;
                     }
                     else
                     {
-                        Main.OpponentStanceOwned[(int)Main.STANCE_PRONE] = 0;
-                        Main.OpponentStanceOwned[(int)Main.STANCE_CROUCH] = 0;
-                        Main.OpponentStanceOwned[(int)Main.STANCE_STAND] = 1;
+                        Main.OpponentStanceOwned[Main.STANCE_PRONE] = 0;
+                        Main.OpponentStanceOwned[Main.STANCE_CROUCH] = 0;
+                        Main.OpponentStanceOwned[Main.STANCE_STAND] = 1;
                     }
 
                 }
@@ -58,20 +58,20 @@ public partial class MultiplayerScript : MonoBehaviour
                     int rRndmise = UnityEngine.Random.Range(0, 10);
                     if (rRndmise < 2)
                     {
-                        Main.OpponentStanceOwned[(int)Main.STANCE_PRONE] = 1;
+                        Main.OpponentStanceOwned[Main.STANCE_PRONE] = 1;
                     }
                     else
                     {
                         if (rRndmise < 5)
                         {
-                            Main.OpponentStanceOwned[(int)Main.STANCE_PRONE] = 0;
-                            Main.OpponentStanceOwned[(int)Main.STANCE_CROUCH] = 1;
+                            Main.OpponentStanceOwned[Main.STANCE_PRONE] = 0;
+                            Main.OpponentStanceOwned[Main.STANCE_CROUCH] = 1;
                         }
                         else
                         {
-                            Main.OpponentStanceOwned[(int)Main.STANCE_PRONE] = 0;
-                            Main.OpponentStanceOwned[(int)Main.STANCE_CROUCH] = 0;
-                            Main.OpponentStanceOwned[(int)Main.STANCE_STAND] = 1;
+                            Main.OpponentStanceOwned[Main.STANCE_PRONE] = 0;
+                            Main.OpponentStanceOwned[Main.STANCE_CROUCH] = 0;
+                            Main.OpponentStanceOwned[Main.STANCE_STAND] = 1;
                         }
 
                     }
@@ -110,8 +110,8 @@ public partial class MultiplayerScript : MonoBehaviour
 
         setupLevelAfterAssetBundleLoading();
 
-        bulletProjectile = (GameObject)Instantiate(bulletObj, transform.position, transform.rotation);
-        bulletProjectileEnemy = (GameObject)Instantiate(bulletObj, transform.position, transform.rotation);
+        bulletProjectile = Instantiate(bulletObj, transform.position, transform.rotation);
+        bulletProjectileEnemy = Instantiate(bulletObj, transform.position, transform.rotation);
         SetGunPosition();
 
         thisLevelShotsFiredCount = 0;
@@ -356,7 +356,7 @@ public partial class MultiplayerScript : MonoBehaviour
         {
             if (Main.achievements.threeStarCurrentCounter == Main.achievements.ACHV_UPGRADE_TO_PRONE)
             {
-                if (Main.StanceOwned[(int)Main.STANCE_PRONE] == 1)
+                if (Main.StanceOwned[Main.STANCE_PRONE] == 1)
                 {
                     PlayerPrefs.SetInt("gotAchvInMenu", 1);
                     PlayerPrefs.SetInt("menuAchvMajorId", Main.achievements.TYPE_THREE_STAR);
@@ -834,8 +834,8 @@ public partial class MultiplayerScript : MonoBehaviour
         }
         else
         {
-            soldierPlayerObj.transform.position = (Vector3)Main.playerPositionsArray[0];
-            soldierEnemyObj.transform.position = (Vector3)Main.enemyPositionArray[0];
+            soldierPlayerObj.transform.position = Main.playerPositionsArray[0];
+            soldierEnemyObj.transform.position = Main.enemyPositionArray[0];
             setEnemyPosition = true;
             Camera lMainCam = Camera.main;
             soldierEnemyObj.transform.LookAt(lMainCam.transform.position);

@@ -477,37 +477,37 @@ public partial class MultiplayerScript : MonoBehaviour {
 	{
 		if(mainScriptRef.GetLevelEnvironmentId() == Main.DESERT_LEVEL)
 		{
-			lockPlanes = (GameObject)Instantiate(desertLockPlanes);
+			lockPlanes = Instantiate(desertLockPlanes);
 			sound_ambience_desertnormal.transform.position = new Vector3(Camera.main.transform.position.x , Camera.main.transform.position.y , Camera.main.transform.position.z);
 			sound_ambience_desertnormal.Play();
 		}
 		else if(mainScriptRef.GetLevelEnvironmentId() == Main.INDUSTRY_LEVEL)
 		{
-			lockPlanes = (GameObject)Instantiate(industryLockPlanes);
+			lockPlanes = Instantiate(industryLockPlanes);
 			sound_ambience_desertnormal.transform.position = new Vector3(Camera.main.transform.position.x , Camera.main.transform.position.y , Camera.main.transform.position.z);
 			sound_ambience_desertnormal.Play();
 		}
 		else if(mainScriptRef.GetLevelEnvironmentId() == Main.SNOW_LEVEL)
 		{
-			lockPlanes = (GameObject)Instantiate(snowLockPlanes);
+			lockPlanes = Instantiate(snowLockPlanes);
 			sound_mountain_ambience.transform.position = new Vector3(Camera.main.transform.position.x , Camera.main.transform.position.y , Camera.main.transform.position.z);
 			sound_mountain_ambience.Play();
 		}
 		else if(mainScriptRef.GetLevelEnvironmentId() == Main.RUINS_LEVEL)
 		{
-			lockPlanes = (GameObject)Instantiate(ruinsLockPlanes);
+			lockPlanes = Instantiate(ruinsLockPlanes);
 			sound_mountain_ambience.transform.position = new Vector3(Camera.main.transform.position.x , Camera.main.transform.position.y , Camera.main.transform.position.z);
 			sound_mountain_ambience.Play();
 		}
 		else if(mainScriptRef.GetLevelEnvironmentId() == Main.DOWNTOWN_LEVEL)
 		{
-			lockPlanes = (GameObject)Instantiate(downTownLockPlanes);
+			lockPlanes = Instantiate(downTownLockPlanes);
 			sound_mountain_ambience.transform.position = new Vector3(Camera.main.transform.position.x , Camera.main.transform.position.y , Camera.main.transform.position.z);
 			sound_mountain_ambience.Play();
 		}
 		else
 		{
-			lockPlanes = (GameObject)Instantiate(portLockPlanes);
+			lockPlanes = Instantiate(portLockPlanes);
 			sound_dock_ambience.transform.position = new Vector3(Camera.main.transform.position.x , Camera.main.transform.position.y , Camera.main.transform.position.z);
 			sound_dock_ambience.Play();
 		}

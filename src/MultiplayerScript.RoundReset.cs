@@ -257,8 +257,8 @@ public partial class MultiplayerScript : MonoBehaviour
 		// Match-end path. Leaderboards are posted from the stored totals before this match's win
 		// is added to them further down.
 		if (roundCount >= 4 || matchOver) {
-			((Component)mainScriptRef).GetComponent<Main> ().postGameCenterLeaderboardScore_Kills (Main.playerStats.GetTotalKills ());
-			((Component)mainScriptRef).GetComponent<Main> ().postGameCenterLeaderboardScore_Wins (Main.playerStats.GetTotalWins ());
+			mainScriptRef.GetComponent<Main> ().postGameCenterLeaderboardScore_Kills (Main.playerStats.GetTotalKills ());
+			mainScriptRef.GetComponent<Main> ().postGameCenterLeaderboardScore_Wins (Main.playerStats.GetTotalWins ());
 
 			// The current scope texture is unloaded and then reloaded, so the asset in use is
 			// released and loaded fresh at match end.
@@ -323,7 +323,7 @@ public partial class MultiplayerScript : MonoBehaviour
 				if (playerWonTheMatch) {
 					leaderboardWon = 1;
 				}
-				((Component)mainScriptRef).GetComponent<Main> ().postScoreFB (leaderboardWon);
+				mainScriptRef.GetComponent<Main> ().postScoreFB (leaderboardWon);
 				Main.leaderboardUpdated = true;
 				Main.globalLeaderboardUpdate = true;
 
@@ -538,7 +538,7 @@ public partial class MultiplayerScript : MonoBehaviour
 				Main.last3MatchesLoseCount = 0;
 
 			} else {
-				((Component)mainScriptRef).GetComponent<Main> ().postScoreFB (0);
+				mainScriptRef.GetComponent<Main> ().postScoreFB (0);
 
 				// A loss ends the win streak and resets all consecutive-win achievements and
 				// counters.

@@ -151,7 +151,7 @@ public partial class logicScript : MonoBehaviour {
                     // A fresh content object is created on every rebuild. It is assigned to the
                     // ScrollRect before parenting so the scroll view tracks the new content, not
                     // the destroyed one.
-                    scrollViewGlobalObj = (GameObject)Instantiate(scrollViewGlobal, new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 1));
+                    scrollViewGlobalObj = Instantiate(scrollViewGlobal, new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 1));
                     globalScrollViewParent.GetComponent<ScrollRect>().content = scrollViewGlobalObj.GetComponent<RectTransform>();
                     scrollViewGlobalObj.transform.SetParent(globalScrollViewViewPort.transform);
                     // The x offset of 302 positions the content inside the viewport. The same
@@ -171,7 +171,7 @@ public partial class logicScript : MonoBehaviour {
                             globalLeaderBoardItemObj = new GameObject[mainScriptRef.lstGlobal.Count];
                             for (int i = 0; i < mainScriptRef.lstGlobal.Count; i++)
                             {
-                                globalLeaderBoardItemObj[i] = (GameObject)Instantiate(globalLeaderboardItem);
+                                globalLeaderBoardItemObj[i] = Instantiate(globalLeaderboardItem);
                                 // Relies on the item prefab's Text children being in rank, name,
                                 // score order. GetComponentsInChildren returns them in hierarchy
                                 // order.
@@ -367,7 +367,7 @@ public partial class logicScript : MonoBehaviour {
                     }
                     
 
-                    scrollViewGlobalObj = (GameObject)Instantiate(scrollViewGlobal, new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 1));
+                    scrollViewGlobalObj = Instantiate(scrollViewGlobal, new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 1));
                     globalScrollViewParent.GetComponent<ScrollRect>().content = scrollViewGlobalObj.GetComponent<RectTransform>();
                     scrollViewGlobalObj.transform.SetParent(globalScrollViewViewPort.transform);
                     scrollViewGlobalObj.transform.localPosition = new Vector3(302, 0, 0);
@@ -380,7 +380,7 @@ public partial class logicScript : MonoBehaviour {
                             globalLeaderBoardItemObj = new GameObject[mainScriptRef.lstGlobal.Count];
                             for (int i = 0; i < mainScriptRef.lstGlobal.Count; i++)
                             {
-                                globalLeaderBoardItemObj[i] = (GameObject)Instantiate(globalLeaderboardItem);
+                                globalLeaderBoardItemObj[i] = Instantiate(globalLeaderboardItem);
                                 Text[] texts = globalLeaderBoardItemObj[i].GetComponentsInChildren<Text>();
                                 texts[0].text = string.Empty + mainScriptRef.lstGlobal[i].playerIndex;
                                 if (mainScriptRef.lstGlobal[i].playerName.Length > 10)
@@ -435,7 +435,7 @@ public partial class logicScript : MonoBehaviour {
                 }
 
                 Main.leaderboardUpdated = false;
-                scrollViewFriendsObj = (GameObject)Instantiate(scrollViewParent, new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 1));
+                scrollViewFriendsObj = Instantiate(scrollViewParent, new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 1));
                 friendScrollViewParent.GetComponent<ScrollRect>().content = scrollViewFriendsObj.GetComponent<RectTransform>();
                 scrollViewFriendsObj.transform.SetParent(friendScrollViewViewPort.transform);
                 scrollViewFriendsObj.transform.localPosition = new Vector3(302, 0, 0);
@@ -451,7 +451,7 @@ public partial class logicScript : MonoBehaviour {
                     {
                         for (int i = 0; i < mainScriptRef.lstFriendsWeekly.Count; i++)
                         {
-                            leaderBoardItemObj[i] = (GameObject)Instantiate(panelLeaderBoardItem);
+                            leaderBoardItemObj[i] = Instantiate(panelLeaderBoardItem);
                             Text[] texts = leaderBoardItemObj[i].GetComponentsInChildren<Text>();
                             // Friend ranks come from list order, starting at 1, rather than from a
                             // stored index.
@@ -501,7 +501,7 @@ public partial class logicScript : MonoBehaviour {
                     // image-loaded flag is set here because there are no profile pictures left to
                     // wait for.
                     leaderBoardItemObj = new GameObject[1];
-                    leaderBoardItemObj[0] = (GameObject)Instantiate(panelLeaderBoardItemEmpty);
+                    leaderBoardItemObj[0] = Instantiate(panelLeaderBoardItemEmpty);
                     leaderBoardItemObj[0].transform.SetParent(scrollViewFriendsObj.transform);
                     leaderBoardItemObj[0].transform.localScale = new Vector3(1, 1, 1);
                     Main.allImagesLoadedFB = true;

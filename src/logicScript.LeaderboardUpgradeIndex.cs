@@ -52,7 +52,7 @@ public partial class logicScript : MonoBehaviour
 			}
 			if (friendCount == 0)
 			{
-				leaderfbObj[fbind] = (GameObject)UnityEngine.Object.Instantiate(emptyBar);
+				leaderfbObj[fbind] = UnityEngine.Object.Instantiate(emptyBar);
 				leaderfbObj[fbind].transform.SetParent(fbcontentPanel.transform);
 				leaderfbObj[fbind].transform.localScale = new Vector3(1f, 1f, 1f);
 				// With no friends there are no profile pictures to wait for, so image loading is
@@ -63,7 +63,7 @@ public partial class logicScript : MonoBehaviour
 			{
 				for (int j = 0; j < mainScriptRef.lstFriends.Count; j++)
 				{
-					leaderfbObj[j] = (GameObject)UnityEngine.Object.Instantiate(friendBar);
+					leaderfbObj[j] = UnityEngine.Object.Instantiate(friendBar);
 					// Text children are taken in hierarchy order: rank, name, wins, kills. The
 					// friendBar prefab must keep that order.
 					Text[] barTexts = leaderfbObj[j].GetComponentsInChildren<Text>();

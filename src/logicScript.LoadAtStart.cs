@@ -702,13 +702,13 @@ public partial class logicScript : MonoBehaviour {
           {
               rankXPSlider.value = (float)Main.lastXp / (float)(Main.xpRequired[Main.achievements.levelNumber] - Main.xpRequired[Main.achievements.levelNumber - 1]);
 
-              newSliderValue = (float)rankXPSlider.value + ((float)Main.xpRewardThisMatch / (float)(Main.xpRequired[Main.achievements.levelNumber] - Main.xpRequired[Main.achievements.levelNumber - 1]));
+              newSliderValue = rankXPSlider.value + ((float)Main.xpRewardThisMatch / (float)(Main.xpRequired[Main.achievements.levelNumber] - Main.xpRequired[Main.achievements.levelNumber - 1]));
           }
           else
           {
               rankXPSlider.value = (float)Main.lastXp / (float)Main.xpRequired[Main.achievements.levelNumber];
 
-              newSliderValue = (float)rankXPSlider.value + ((float)Main.xpRewardThisMatch / (float)Main.xpRequired[Main.achievements.levelNumber]);
+              newSliderValue = rankXPSlider.value + ((float)Main.xpRewardThisMatch / (float)Main.xpRequired[Main.achievements.levelNumber]);
           }
 
 

@@ -93,7 +93,7 @@ public partial class logicScript : MonoBehaviour {
 				} else if (localIndex == (mainScriptRef.lstFriendsWeekly.Count - 1)) {
 					name1.text	= mainScriptRef.lstFriendsWeekly[localIndex - 2].playerName;
 					wins1.text	= "" + mainScriptRef.lstFriendsWeekly[localIndex - 2].playerWins;
-					rank1.text	= "" + ((int)localIndex - 1);
+					rank1.text	= "" + (localIndex - 1);
 					if (mainScriptRef.lstFriendsWeekly[localIndex - 2].profilePic != null) {
 						image1.texture	= mainScriptRef.lstFriendsWeekly[localIndex - 2].profilePic;
 					}
@@ -105,7 +105,7 @@ public partial class logicScript : MonoBehaviour {
 					}
 					name3.text	= mainScriptRef.lstFriendsWeekly[localIndex].playerName;
 					wins3.text	= "" + mainScriptRef.lstFriendsWeekly[localIndex].playerWins;
-					rank3.text	= "" + ((int)localIndex + 1);
+					rank3.text	= "" + (localIndex + 1);
 					if (mainScriptRef.lstFriendsWeekly[localIndex].profilePic != null) {
 						image3.texture	= mainScriptRef.lstFriendsWeekly[localIndex].profilePic;
 					}
@@ -118,13 +118,13 @@ public partial class logicScript : MonoBehaviour {
 					}
 					name2.text	= mainScriptRef.lstFriendsWeekly[localIndex].playerName;
 					wins2.text	= "" + mainScriptRef.lstFriendsWeekly[localIndex].playerWins;
-					rank2.text	= "" + ((int)localIndex + 1);
+					rank2.text	= "" + (localIndex + 1);
 					if (mainScriptRef.lstFriendsWeekly[localIndex].profilePic != null) {
 						image2.texture	= mainScriptRef.lstFriendsWeekly[localIndex].profilePic;
 					}
 					name3.text	= mainScriptRef.lstFriendsWeekly[localIndex + 1].playerName;
 					wins3.text	= "" + mainScriptRef.lstFriendsWeekly[localIndex + 1].playerWins;
-					rank3.text	= "" + ((int)localIndex + 2);
+					rank3.text	= "" + (localIndex + 2);
 					if (mainScriptRef.lstFriendsWeekly[localIndex + 1].profilePic != null) {
 						image3.texture	= mainScriptRef.lstFriendsWeekly[localIndex + 1].profilePic;
 					}
@@ -507,14 +507,14 @@ public partial class logicScript : MonoBehaviour {
 				// The fly-to target is shifted 50 units left of the counter label; the same offset
 				// is used for every currency.
 				posTo.x = posTo.x - 50;
-				feedbackTextPops.triggerPills (rewardText.transform.position, posTo, (int)amt);
+				feedbackTextPops.triggerPills (rewardText.transform.position, posTo, amt);
 				Main.SetTotalPills( Main.GetTotalPills() + amt );
 				break;
 			case "1":
 				//Coins
 				posTo	= topBarCoinsText.transform.position;
 				posTo.x = posTo.x - 50;
-				feedbackTextPops.triggerCoins (rewardText.transform.position, posTo, (int)amt);
+				feedbackTextPops.triggerCoins (rewardText.transform.position, posTo, amt);
 				Main.SetTotalCoins(Main.GetTotalCoins() + amt);
 				// Lifetime earnings stats grow with the balance so later stats include refunds.
 				Main.playerStats.SetTotalEarningsSoft( Main.playerStats.GetTotalEarningsSoft() + amt );
@@ -523,7 +523,7 @@ public partial class logicScript : MonoBehaviour {
 				//Gold
 				posTo	= topBarCurrencyText.transform.position;
 				posTo.x = posTo.x - 50;
-				feedbackTextPops.triggerGold (rewardText.transform.position, posTo, (int)amt);
+				feedbackTextPops.triggerGold (rewardText.transform.position, posTo, amt);
 				Main.SetTotalCash( Main.GetTotalCash() + amt);
 				Main.playerStats.SetTotalEarningsPremium( Main.playerStats.GetTotalEarningsPremium() + amt );
 				break;
@@ -537,7 +537,7 @@ public partial class logicScript : MonoBehaviour {
 					}
 					posTo	= topBarEnergyRemainingText.transform.position;
 					posTo.x = posTo.x - 50;
-					feedbackTextPops.triggerEnergy (rewardText.transform.position, posTo, (int)amt);
+					feedbackTextPops.triggerEnergy (rewardText.transform.position, posTo, amt);
 					PlayerPrefs.SetInt("TotalFuel", Main.fuelCount);
 					// Starts the refill clock only when no last-fuel time is stored, so an
 					// existing timer is not restarted.
@@ -551,7 +551,7 @@ public partial class logicScript : MonoBehaviour {
 			case "4":
 				//Rank
 				if (amt >= 0 && amt < rankTextures.Length) {
-					Main.achievements.levelNumber = (int)amt;
+					Main.achievements.levelNumber = amt;
 					PlayerPrefs.SetInt ("levelNumber", Main.achievements.levelNumber);
 					topBarRankIconTexture.GetComponent<RawImage> ().texture	= rankTextures [Main.achievements.levelNumber];
 				}

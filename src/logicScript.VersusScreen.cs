@@ -438,11 +438,11 @@ public partial class logicScript : MonoBehaviour
 		// Moves the panel about 2.97 × deltaTime of its remaining gap toward the screen centre. At
 		// 60 fps that is roughly 5% per frame, so it settles smoothly and does not overshoot while
 		// deltaTime stays below about 0.33 s.
-		targetPos.x = (float)(targetPos.x + ((Screen.width * 0.5f) - targetPos.x) * 0.99f * Time.deltaTime * 3f);
+		targetPos.x = targetPos.x + ((Screen.width * 0.5f) - targetPos.x) * 0.99f * Time.deltaTime * 3f;
 		versusThermalGO.transform.position = targetPos;
 
 		targetPos = versusPillsGO.transform.position;
-		targetPos.x = (float)(targetPos.x + ((Screen.width * 0.5f) - targetPos.x) * 0.99f * Time.deltaTime * 3f);
+		targetPos.x = targetPos.x + ((Screen.width * 0.5f) - targetPos.x) * 0.99f * Time.deltaTime * 3f;
 		versusPillsGO.transform.position = targetPos;
 		menustate_versus_timer += Time.deltaTime;
 		// Slides down at 10 units per second and is clamped at -10.
@@ -471,9 +471,9 @@ public partial class logicScript : MonoBehaviour
 		updateTextForVersusScreen();
 		// Uses the same easing as the panels at a rate of 1.98 per second. currCamPos has to start
 		// at the camera's current position, or the camera jumps on the first frame.
-		currCamPos.x += ((float)newCamPos.x - (float)currCamPos.x) * 0.99f * Time.deltaTime * 2f;
-		currCamPos.y += ((float)newCamPos.y - (float)currCamPos.y) * 0.99f * Time.deltaTime * 2f;
-		currCamPos.z += ((float)newCamPos.z - (float)currCamPos.z) * 0.99f * Time.deltaTime * 2f;
+		currCamPos.x += (newCamPos.x - currCamPos.x) * 0.99f * Time.deltaTime * 2f;
+		currCamPos.y += (newCamPos.y - currCamPos.y) * 0.99f * Time.deltaTime * 2f;
+		currCamPos.z += (newCamPos.z - currCamPos.z) * 0.99f * Time.deltaTime * 2f;
 		Camera.main.transform.position = currCamPos;
 		//update soldier position;
 		if (playMenuSoldierOffset >= 1.1f)
