@@ -626,13 +626,12 @@ public partial class MultiplayerScript : MonoBehaviour {
 				GameObject go = _gun2Obj.transform.GetChild(i).gameObject;
 				if(go.name == "Body")
 				{
-					GameObject tempGO=go;
-					if(tempGO.GetComponent<Renderer>())
+					if(go.GetComponent<Renderer>())
 					{
-						foreach(Material m in tempGO.GetComponent<Renderer>().materials) {
+						foreach(Material m in go.GetComponent<Renderer>().materials) {
 							if(m.name != "Scott_lazer")
 							{
-								tempGO.GetComponent<Renderer>().materials[1].mainTexture = loadedTexture;	
+								go.GetComponent<Renderer>().materials[1].mainTexture = loadedTexture;	
 							}
 				        }
 					}
@@ -693,10 +692,9 @@ public partial class MultiplayerScript : MonoBehaviour {
 				GameObject go = _gun4Obj.transform.GetChild(i).gameObject;
 				if(go.name == "Body")
 				{
-					GameObject tempGO=go;
-					if(tempGO.GetComponent<Renderer>())
+					if(go.GetComponent<Renderer>())
 					{
-						foreach(Material m in tempGO.GetComponent<Renderer>().materials) {
+						foreach(Material m in go.GetComponent<Renderer>().materials) {
 							m.mainTexture = loadedTexture;	
 				        }
 					}
@@ -728,10 +726,9 @@ public partial class MultiplayerScript : MonoBehaviour {
 				GameObject go = _gun5Obj.transform.GetChild(i).gameObject;
 				if(go.name=="Body")
 				{
-					GameObject tempGO = go;
-					if(tempGO.GetComponent<Renderer>())
+					if(go.GetComponent<Renderer>())
 					{
-						foreach(Material m in tempGO.GetComponent<Renderer>().materials) {
+						foreach(Material m in go.GetComponent<Renderer>().materials) {
 							m.mainTexture = loadedTexture;	
 				        }
 					}
@@ -763,10 +760,9 @@ public partial class MultiplayerScript : MonoBehaviour {
 				GameObject go = _gun1Obj.transform.GetChild(i).gameObject;
 				if(go.name == "Body")
 				{
-					GameObject tempGO=go;
-					if(tempGO.GetComponent<Renderer>())
+					if(go.GetComponent<Renderer>())
 					{
-						foreach(Material m in tempGO.GetComponent<Renderer>().materials) {
+						foreach(Material m in go.GetComponent<Renderer>().materials) {
 							m.mainTexture = loadedTexture;	
 				        }
 					}

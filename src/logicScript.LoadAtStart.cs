@@ -775,10 +775,8 @@ public partial class logicScript : MonoBehaviour {
               System.DateTime.TryParse(PlayerPrefs.GetString("ServerDateTimeLocal"),out previousTime);
 
               myCurrentTime = System.DateTime.UtcNow;
-              System.TimeSpan diff = myCurrentTime.Subtract(previousTime);
-              System.DateTime nextServerTime = myCurrentTime;
 
-              PlayerPrefs.SetString("MissionStartDateTime", nextServerTime.ToString());
+              PlayerPrefs.SetString("MissionStartDateTime", myCurrentTime.ToString());
           }
           #endregion
 

@@ -152,9 +152,8 @@ public partial class logicScript : MonoBehaviour {
 				for(int i=0; i<_gun2Obj.transform.childCount; i++){
 					GameObject child = _gun2Obj.transform.GetChild (i).gameObject;
 						if(child.name=="Body"){
-							GameObject tempW = child;
-							if(tempW.GetComponent<Renderer>()){
-								foreach (Material material in tempW.GetComponent<Renderer>().materials){
+							if(child.GetComponent<Renderer>()){
+								foreach (Material material in child.GetComponent<Renderer>().materials){
 									if(material.name != "Scott_lazer"){
 										material.mainTexture = temp;
 									}
@@ -185,9 +184,8 @@ public partial class logicScript : MonoBehaviour {
 				for(int i=0; i<_gun3Obj.transform.childCount; i++){
 					GameObject child = _gun3Obj.transform.GetChild (i).gameObject;
 						if(child.name=="Body"){
-							GameObject tempW = child;
-							if(tempW.GetComponent<Renderer>()){
-								foreach (Material material in tempW.GetComponent<Renderer>().materials){
+							if(child.GetComponent<Renderer>()){
+								foreach (Material material in child.GetComponent<Renderer>().materials){
 									material.mainTexture = temp;
 								}
 									
@@ -217,9 +215,8 @@ public partial class logicScript : MonoBehaviour {
 				for(int i=0; i<_gun4Obj.transform.childCount; i++){
 					GameObject child = _gun4Obj.transform.GetChild (i).gameObject;
 						if(child.name=="Body"){
-							GameObject tempW = child;
-							if(tempW.GetComponent<Renderer>()){
-								foreach (Material material in tempW.GetComponent<Renderer>().materials){
+							if(child.GetComponent<Renderer>()){
+								foreach (Material material in child.GetComponent<Renderer>().materials){
 									material.mainTexture = temp;
 								}
 									
@@ -249,9 +246,8 @@ public partial class logicScript : MonoBehaviour {
 				for(int i=0; i<_gun5Obj.transform.childCount; i++){
 					GameObject child = _gun5Obj.transform.GetChild (i).gameObject;
 						if(child.name=="Body"){
-							GameObject tempW = child;
-							if(tempW.GetComponent<Renderer>()){
-								foreach (Material material in tempW.GetComponent<Renderer>().materials){
+							if(child.GetComponent<Renderer>()){
+								foreach (Material material in child.GetComponent<Renderer>().materials){
 									material.mainTexture = temp;
 								}
 									
@@ -281,9 +277,8 @@ public partial class logicScript : MonoBehaviour {
 				for(int i=0; i<_gun1Obj.transform.childCount; i++){
 					GameObject child = _gun1Obj.transform.GetChild (i).gameObject;
 						if(child.name=="Body"){
-							GameObject tempW = child;
-							if(tempW.GetComponent<Renderer>()){
-								foreach (Material material in tempW.GetComponent<Renderer>().materials){
+							if(child.GetComponent<Renderer>()){
+								foreach (Material material in child.GetComponent<Renderer>().materials){
 									material.mainTexture = temp;
 								}
 									
