@@ -463,9 +463,9 @@ public partial class InGameMenu : MonoBehaviour
 			crossOffX = 374 * ((float)Screen.width / 1920);
 			crossOffY = crossOffX * (403f/374f);
 			
-			float myx = (float)Screen.width / 2;	
-			float myy = (float)Screen.height / 2;	
-			Vector2 dirVector = new Vector2(myx,myy);
+			float screenCentreX = (float)Screen.width / 2;	
+			float screenCentreY = (float)Screen.height / 2;	
+			Vector2 dirVector = new Vector2(screenCentreX,screenCentreY);
 			multiplayerScriptRef.spotterScopeAngle = Camera.main.GetComponent<MultiPlayerCamera>().GetAngleForSpotter();;
 		}
 		#endregion
@@ -501,13 +501,13 @@ public partial class InGameMenu : MonoBehaviour
 			float middleAngle = Camera.main.GetComponent<MultiPlayerCamera>().navigationAngleMiddle;
 			float rightAngle = Camera.main.GetComponent<MultiPlayerCamera>().navigationAngleRight;
 			
-			float pe1 = 0f;
-			float pNum = 0f;
-			float pDevider = 0f;
-			float sNum = 0f;;
-			float pAngle = 0f;
-			float oAngle = 0;
-			float oAira = 0;
+			float yawFromLeft = 0f;
+			float cameraYaw = 0f;
+			float pointerFraction = 0f;
+			float navigationSpan = 0f;;
+			float opponentAngle = 0f;
+			float opponentFromLeft = 0;
+			float opponentFraction = 0;
 			
 			// Maps the camera yaw and the opponent angle onto a 0–1 slider between the left and
 			// right navigation angles. Angles above 180 are wrapped to negative first. For
@@ -519,25 +519,25 @@ public partial class InGameMenu : MonoBehaviour
 				{
 					leftAngle -= 360;
 				}
-				sNum = rightAngle - leftAngle;
-				pNum = Camera.main.GetComponent<MultiPlayerCamera>().transform.rotation.eulerAngles.y;
-				pAngle = Camera.main.GetComponent<MultiPlayerCamera>().GetOpponentLookAtAngle();
+				navigationSpan = rightAngle - leftAngle;
+				cameraYaw = Camera.main.GetComponent<MultiPlayerCamera>().transform.rotation.eulerAngles.y;
+				opponentAngle = Camera.main.GetComponent<MultiPlayerCamera>().GetOpponentLookAtAngle();
 				
 				
 				
-				if(pNum > 180)
+				if(cameraYaw > 180)
 				{
-					pNum -= 360;
+					cameraYaw -= 360;
 				}
-				pe1 = Mathf.Abs(leftAngle) + pNum;
-				pDevider  = pe1 / sNum;
+				yawFromLeft = Mathf.Abs(leftAngle) + cameraYaw;
+				pointerFraction  = yawFromLeft / navigationSpan;
 				
-				if(pAngle >180)
+				if(opponentAngle >180)
 				{
-					pAngle -= 360;
+					opponentAngle -= 360;
 				}
-				oAngle = Mathf.Abs(leftAngle) + pAngle;
-				oAira = oAngle/sNum;
+				opponentFromLeft = Mathf.Abs(leftAngle) + opponentAngle;
+				opponentFraction = opponentFromLeft/navigationSpan;
 				
 			}
 			else
@@ -546,16 +546,16 @@ public partial class InGameMenu : MonoBehaviour
 				// wide. A yaw of 181.5 gives 68.5/137 = 0.5.
 				leftAngle = 113;
 				rightAngle = 250;
-				sNum = rightAngle - leftAngle;
-				pNum = Camera.main.GetComponent<MultiPlayerCamera>().transform.rotation.eulerAngles.y;
-				pAngle = Camera.main.GetComponent<MultiPlayerCamera>().GetOpponentLookAtAngle();			
-				pe1 = pNum - leftAngle;
-				pDevider  = pe1 / sNum;			
-				oAngle = pAngle - leftAngle;
-				oAira = oAngle/sNum;
+				navigationSpan = rightAngle - leftAngle;
+				cameraYaw = Camera.main.GetComponent<MultiPlayerCamera>().transform.rotation.eulerAngles.y;
+				opponentAngle = Camera.main.GetComponent<MultiPlayerCamera>().GetOpponentLookAtAngle();			
+				yawFromLeft = cameraYaw - leftAngle;
+				pointerFraction  = yawFromLeft / navigationSpan;			
+				opponentFromLeft = opponentAngle - leftAngle;
+				opponentFraction = opponentFromLeft/navigationSpan;
 				
 			}	
-			cloudSlider.value = oAira;
+			cloudSlider.value = opponentFraction;
 			
 			// Wraps yaws above 200 to negative, then maps −50…70 onto 0–1. For example, a yaw of
 			// 10 gives 60/120 = 0.5.
@@ -571,30 +571,30 @@ public partial class InGameMenu : MonoBehaviour
 			float offsetA = x + Mathf.Abs(min);
 			float alpha = offsetA / range;
 			
-			pointerSlider.value = pDevider;
+			pointerSlider.value = pointerFraction;
 			intelOffSetX = ((float)504 * ((float)Screen.width / 1920));
 			intelOffSetY = intelOffSetX * (29f/504f);
 			
-			float mm = 0;
+			float pointerOffset = 0;
 			// Maps the 0–1 slider value to an offset of ±0.13 around its midpoint. For example,
 			// 0.25 gives −0.065.
-			if(pDevider <= 0.5f)
+			if(pointerFraction <= 0.5f)
 			{
-				mm = -((0.5f - pDevider) * 0.26f);	
+				pointerOffset = -((0.5f - pointerFraction) * 0.26f);	
 			}
 			else
 			{
-				mm = ((pDevider - 0.5f) * 0.26f);	
+				pointerOffset = ((pointerFraction - 0.5f) * 0.26f);	
 			}
 			
-			float mmR = 0;
-			if(oAira <= 0.5f)
+			float opponentOffset = 0;
+			if(opponentFraction <= 0.5f)
 			{
-				mmR = -((0.5f - oAira) * 0.26f);	
+				opponentOffset = -((0.5f - opponentFraction) * 0.26f);	
 			}
 			else
 			{
-				mmR = ((oAira - 0.5f) * 0.26f);	
+				opponentOffset = ((opponentFraction - 0.5f) * 0.26f);	
 			}
 			
 			intelOffSetX= ((float)22 * ((float)Screen.width / 1920));
@@ -607,18 +607,18 @@ public partial class InGameMenu : MonoBehaviour
 			}
 			intelOffSetX = ((float)150 * ((float)Screen.width / 1920));
 		
-			float yyy = 0.72f;
+			float intelPanelYFraction = 0.72f;
 			if(Main.deviceAspectRatio == Main._IPAD)
 			{
-				yyy = 0.90f;	
+				intelPanelYFraction = 0.90f;	
 			}
 			else if(Main.deviceAspectRatio == Main._IPHONE4S)
 			{
-				yyy = 0.90f;	
+				intelPanelYFraction = 0.90f;	
 			}
 			else
 			{
-				yyy = 0.898f;	
+				intelPanelYFraction = 0.898f;	
 			}
 			intelOffSetX = ((float)48* ((float)Screen.width / 1920)); //UI placment in x direction
 			
