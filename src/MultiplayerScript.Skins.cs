@@ -23,34 +23,34 @@ public partial class MultiplayerScript : MonoBehaviour {
 		if(tempDistance < 205){tempDistance = 205;}
 		if(tempDistance > 295){tempDistance = 295;}
 		
-		int wd = 0;
-		int wdt = 0;
-		float tempWind = 0;
+		int windTableIndex = 0;
+		int windTier = 0;
+		float rolledWind = 0;
 		// Random wind starts one stored win after winsUntilWind; the branch below covers exactly
 		// winsUntilWind wins.
 		if(playerStoredWinsCountForCurrentMultiplayerMatch >= (Main.winsUntilWind + 1) )
 		{
 			int rndWind = 0;
 			// The first bracket whose win threshold is above the player's total wins sets the wind
-			// tier; past the last threshold wdt stays 0 and the wind is 0.
+			// tier; past the last threshold windTier stays 0 and the wind is 0.
 			if(Main.playerStats.GetTotalWins() < Main.windDifficultyWinsMatchesTutorial[0] )
 			{
-				wdt = Main.windDifficultyAfterTutorial[0];
+				windTier = Main.windDifficultyAfterTutorial[0];
 			}
 			else if(Main.playerStats.GetTotalWins() < Main.windDifficultyWinsMatchesTutorial[1] )
 			{
-				wdt = Main.windDifficultyAfterTutorial[1];
+				windTier = Main.windDifficultyAfterTutorial[1];
 			}
 			else if(Main.playerStats.GetTotalWins() < Main.windDifficultyWinsMatchesTutorial[2] )
 			{
-				wdt = Main.windDifficultyAfterTutorial[2];
+				windTier = Main.windDifficultyAfterTutorial[2];
 			}
 			
 			// Random.Range with ints excludes the max, so tier 1 gives -3..3, tier 2 gives -6..6
 			// and tier 3 gives -9..9.
-			if(wdt == 1){rndWind =  UnityEngine.Random.Range(-3, 4);}
-			if(wdt == 2){rndWind =  UnityEngine.Random.Range(-6, 7);}
-			if(wdt == 3){rndWind =  UnityEngine.Random.Range(-9, 10);}
+			if(windTier == 1){rndWind =  UnityEngine.Random.Range(-3, 4);}
+			if(windTier == 2){rndWind =  UnityEngine.Random.Range(-6, 7);}
+			if(windTier == 3){rndWind =  UnityEngine.Random.Range(-9, 10);}
 			
 			// Any nonzero wind is pushed 2 further from zero, so wind is 0 or at least 2 in
 			// magnitude: tier 1 gives 0 or ±3..±5, and tier 3 can reach ±11.
@@ -59,41 +59,41 @@ public partial class MultiplayerScript : MonoBehaviour {
 			else {
 				 }
 			
-			tempWind = rndWind;
+			rolledWind = rndWind;
  
 		}
 		else if( playerStoredWinsCountForCurrentMultiplayerMatch >= Main.winsUntilWind )
 		{	
-			int[] wArr = { -5, 5, 0, -10	 ,10, 0,	-5, 5,  -10, 0, -5, 0,	10,	0 ,5,	-10, 10, -5, 0, 5, -5, 10, 0, -10, 5, 10, -5, -5, 0, -10, 0, 10, 5, -10, 0, -5};
-			int[] dArr = { 250, 200, 300, 200, 250, 300, 200, 250, 300, 250	,250, 200, 300, 200, 250, 200, 300, 250, 300, 200, 200, 250, 300, 250, 250, 200, 300, 200, 250, 300, 250, 200, 250, 200, 300, 200 };
+			int[] windTable = { -5, 5, 0, -10	 ,10, 0,	-5, 5,  -10, 0, -5, 0,	10,	0 ,5,	-10, 10, -5, 0, 5, -5, 10, 0, -10, 5, 10, -5, -5, 0, -10, 0, 10, 5, -10, 0, -5};
+			int[] distanceTable = { 250, 200, 300, 200, 250, 300, 200, 250, 300, 250	,250, 200, 300, 200, 250, 200, 300, 250, 300, 200, 200, 250, 300, 250, 250, 200, 300, 200, 250, 300, 250, 200, 250, 200, 300, 200 };
 			
 			windOffset = UnityEngine.Random.Range(-2 , 2);
 			windOffset *= 5;
-			// wd is a local set to 0 above, so this always reads wArr[0]; the random value just
-			// rolled is overwritten.
-			windOffset = wArr[wd];
+			// windTableIndex is a local set to 0 above, so this always reads windTable[0]; the random
+			// value just rolled is overwritten.
+			windOffset = windTable[windTableIndex];
 			
 			distanceOffset = UnityEngine.Random.Range(1 , 3 );
 			
 			if(distanceOffset ==1){distanceOffset = 200;}
 			else if(distanceOffset ==2){distanceOffset = 250;}
 			else distanceOffset = 200;
-			// Likewise always dArr[0], replacing the 200/250 chosen just above.
-			distanceOffset = dArr[wd];
+			// Likewise always distanceTable[0], replacing the 200/250 chosen just above.
+			distanceOffset = distanceTable[windTableIndex];
 			
 			
-			wd = wd + 1;
+			windTableIndex = windTableIndex + 1;
 			
 			// The two tables hold 36 entries (indices 0..35), so the index wraps to 0 past 35
 			// before being stored.
-			if(wd > 35)
+			if(windTableIndex > 35)
 			{
-				wd = 0;
+				windTableIndex = 0;
 				PlayerPrefs.SetInt ( "windDifficultyAfterTutorial",  0 );
 			}
 			else
 			{
-				PlayerPrefs.SetInt ( "windDifficultyAfterTutorial",  wd );
+				PlayerPrefs.SetInt ( "windDifficultyAfterTutorial",  windTableIndex );
 			}
 		}
 		else
@@ -103,12 +103,12 @@ public partial class MultiplayerScript : MonoBehaviour {
 		}
 		
 		// Whatever the branches above set, the distance is always re-rolled here within ±5 of the
-		// zoom-based distance, so the wArr/dArr table values never reach the round.
+		// zoom-based distance, so the windTable/distanceTable values never reach the round.
 		distanceOffset = UnityEngine.Random.Range(tempDistance - 5 ,tempDistance + 5);
 		
-		// Wind also comes only from tempWind, which stays 0 unless the player's stored win count
+		// Wind also comes only from rolledWind, which stays 0 unless the player's stored win count
 		// for this match is at least winsUntilWind + 1.
-		windOffset = tempWind;
+		windOffset = rolledWind;
 		
 		distanceOffsetString = distanceOffset.ToString();
 		
