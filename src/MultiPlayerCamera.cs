@@ -934,38 +934,38 @@ public class MultiPlayerCamera : MonoBehaviour {
 		rotValX = 0f;
 		if (touchDownStatus) {
 			notMovedYet = false;
-			float finalVal1 = 0f;
-			float finalVal2 = 0f;
-			float finalVal3 = 0f;
-			float val = 5f;
+			float dragDeltaX = 0f;
+			float dragDeltaY = 0f;
+			float frameScale = 0f;
+			float binocularPanSpeed = 5f;
 
 			if ((Application.platform == RuntimePlatform.OSXEditor) || 
 		    	(Application.platform == RuntimePlatform.WindowsEditor)) {
 				// The per-frame mouse delta becomes the drag amount, and firstPos advances, so the
 				// rotation tracks movement and not distance from the press point.
-				finalVal1 = (firstPos.x - Input.mousePosition.x);
-				finalVal2 = (firstPos.y - Input.mousePosition.y);
-				finalVal3 = 0.0167f;
+				dragDeltaX = (firstPos.x - Input.mousePosition.x);
+				dragDeltaY = (firstPos.y - Input.mousePosition.y);
+				frameScale = 0.0167f;
 				firstPos = Input.mousePosition;
-				// The val speed tiers only affect binocular panning. Large leftward moves in the
+				// The binocularPanSpeed tiers only affect binocular panning. Large leftward moves in the
 				// editor also clip the delta itself, to -10 or -13.
-				if (finalVal1 < -0.1f) {
-					if (finalVal1 > -13f) {
-						val = 5f;
-					} else if (finalVal1 > -25f) {
-						finalVal1 = -10f;
-						val = 20f;
+				if (dragDeltaX < -0.1f) {
+					if (dragDeltaX > -13f) {
+						binocularPanSpeed = 5f;
+					} else if (dragDeltaX > -25f) {
+						dragDeltaX = -10f;
+						binocularPanSpeed = 20f;
 					} else {
-						finalVal1 = -13f;
-						val = 30f;
+						dragDeltaX = -13f;
+						binocularPanSpeed = 30f;
 					}
-				} else if (finalVal1 > 0.1f) {
-					if (finalVal1 < 13f) {
-						val = 5f;
-					} else if (finalVal1 < 25f) {
-						val = 8f;
+				} else if (dragDeltaX > 0.1f) {
+					if (dragDeltaX < 13f) {
+						binocularPanSpeed = 5f;
+					} else if (dragDeltaX < 25f) {
+						binocularPanSpeed = 8f;
 					} else {
-						val = 13f;
+						binocularPanSpeed = 13f;
 					}
 				}
 			} else {
@@ -975,53 +975,53 @@ public class MultiPlayerCamera : MonoBehaviour {
 						secondPos = touch.position;
 					}
 				}
-				finalVal1 = (firstPos.x - secondPos.x);
-				finalVal2 = (firstPos.y - secondPos.y);
+				dragDeltaX = (firstPos.x - secondPos.x);
+				dragDeltaY = (firstPos.y - secondPos.y);
 				// 0.0167 acts as a fixed one-frame-at-60-fps scale and is independent of the real
 				// deltaTime.
-				finalVal3 = 0.0167f;
+				frameScale = 0.0167f;
 				firstPos = secondPos;
-				if (finalVal1 < -0.1f) {
-					if (finalVal1 > -13f) {
-						val = 2f;
-					} else if (finalVal1 > -20f) {
-						val = 3.5f;
+				if (dragDeltaX < -0.1f) {
+					if (dragDeltaX > -13f) {
+						binocularPanSpeed = 2f;
+					} else if (dragDeltaX > -20f) {
+						binocularPanSpeed = 3.5f;
 					} else {
-						val = 5f;
+						binocularPanSpeed = 5f;
 					}
-				} else if (finalVal1 > 0.1f) {
-					if (finalVal1 < 13f) {
-						val = 2f;
-					} else if (finalVal1 < 20f) {
-						val = 3f;
+				} else if (dragDeltaX > 0.1f) {
+					if (dragDeltaX < 13f) {
+						binocularPanSpeed = 2f;
+					} else if (dragDeltaX < 20f) {
+						binocularPanSpeed = 3f;
 					} else {
-						val = 5.5f;
+						binocularPanSpeed = 5.5f;
 					}
 				}
 			}
 			if (Application.platform == RuntimePlatform.OSXEditor) {
 				if (multiplayerScriptRef.GetScopeStatus ()) {
-					rotVal = finalVal1 * finalVal3 * 1;
-					rotValX = finalVal2 * finalVal3 * 1;
+					rotVal = dragDeltaX * frameScale * 1;
+					rotValX = dragDeltaY * frameScale * 1;
 				} else if (multiplayerScriptRef.GetBinocularStatus ()) {
-					rotVal = finalVal1 * finalVal3 * val;
-					rotValX = finalVal2 * finalVal3 * val;
+					rotVal = dragDeltaX * frameScale * binocularPanSpeed;
+					rotValX = dragDeltaY * frameScale * binocularPanSpeed;
 				} else {
-					rotVal = finalVal1 * finalVal3 * 20;
-					rotValX = finalVal2 * finalVal3 * 20;
+					rotVal = dragDeltaX * frameScale * 20;
+					rotValX = dragDeltaY * frameScale * 20;
 				}
 			} else {
 				if (multiplayerScriptRef.GetScopeStatus ()) {
 					// Device scope panning is heavily damped. A 10-pixel drag gives 10 × 0.0167 ×
 					// 0.3 ≈ 0.05 degrees.
-					rotVal = finalVal1 * finalVal3 * 0.1f *3f;
-					rotValX = finalVal2 * finalVal3 * 0.1f *3f;
+					rotVal = dragDeltaX * frameScale * 0.1f *3f;
+					rotValX = dragDeltaY * frameScale * 0.1f *3f;
 				} else if (multiplayerScriptRef.GetBinocularStatus ()) {
-					rotVal = finalVal1 * finalVal3 * val;
-					rotValX = finalVal2 * finalVal3 * val;
+					rotVal = dragDeltaX * frameScale * binocularPanSpeed;
+					rotValX = dragDeltaY * frameScale * binocularPanSpeed;
 				} else {
-					rotVal = finalVal1 * finalVal3 * 2;
-					rotValX = finalVal2 * finalVal3 * 2;
+					rotVal = dragDeltaX * frameScale * 2;
+					rotValX = dragDeltaY * frameScale * 2;
 				}
 			}
 		}
