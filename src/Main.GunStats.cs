@@ -657,7 +657,7 @@ public partial class Main : MonoBehaviour
         {
 
             float currReloadTime = GunDefaultValues[j, RELOAD_TIME];
-            float ctot = 0;
+            float clipBonus = 0;
             int index = 0;
             if (j == 0)
                 index = 3;
@@ -672,9 +672,9 @@ public partial class Main : MonoBehaviour
             for (int i = 0; i < index; i++)
             {
 
-                ctot += newGetGunParameters(j, CLIP, i, RELOAD_TIME);
+                clipBonus += newGetGunParameters(j, CLIP, i, RELOAD_TIME);
             }
-            currReloadTime += ctot;
+            currReloadTime += clipBonus;
             GunMaxReloadTimeVal[j] = currReloadTime;
         }
     }
@@ -682,7 +682,7 @@ public partial class Main : MonoBehaviour
     public float GetReloadTime(int _gunId)
     {
         float currReloadTime = GunDefaultValues[_gunId, RELOAD_TIME];
-        float ctot = 0;
+        float clipBonus = 0;
         int index = 0;
         if (_gunId == 0)
             index = 3;
@@ -699,16 +699,16 @@ public partial class Main : MonoBehaviour
             // This uses the in-memory GunsOwnedData, so changes count straight away, before they
             // are saved.
             if (GunsOwnedData[_gunId, CLIP, i] == 1)
-                ctot += newGetGunParameters(_gunId, CLIP, i, RELOAD_TIME);
+                clipBonus += newGetGunParameters(_gunId, CLIP, i, RELOAD_TIME);
         }
-        currReloadTime += ctot;
+        currReloadTime += clipBonus;
         return currReloadTime;
     }
 
     public float GetOpponentReloadTime()
     {
         float currReloadTime = GunDefaultValues[opponentSelectedGunId, RELOAD_TIME];
-        float ctot = 0;
+        float clipBonus = 0;
         int index = 0;
         if (GetCurrentGunId() == 0)
             index = 3;
@@ -723,9 +723,9 @@ public partial class Main : MonoBehaviour
         for (int i = 0; i < index; i++)
         {
             if (OpponentGunsOwnedData[CLIP, i] == 1)
-                ctot += newGetGunParameters(opponentSelectedGunId, CLIP, i, RELOAD_TIME);
+                clipBonus += newGetGunParameters(opponentSelectedGunId, CLIP, i, RELOAD_TIME);
         }
-        currReloadTime += ctot;
+        currReloadTime += clipBonus;
         return currReloadTime;
     }
 
@@ -734,7 +734,7 @@ public partial class Main : MonoBehaviour
         for (int j = 0; j < 5; j++)
         {
             float currFireRate = GunDefaultValues[j, FIRE_RATE];
-            float ctot = 0;
+            float clipBonus = 0;
             int index = 0;
             if (j == 0)
                 index = 3;
@@ -748,9 +748,9 @@ public partial class Main : MonoBehaviour
                 index = 12;
             for (int i = 0; i < index; i++)
             {
-                ctot += newGetGunParameters(j, CLIP, i, FIRE_RATE);
+                clipBonus += newGetGunParameters(j, CLIP, i, FIRE_RATE);
             }
-            currFireRate += ctot;
+            currFireRate += clipBonus;
             GunMaxFireRateVal[j] = currFireRate;
         }
     }
@@ -758,7 +758,7 @@ public partial class Main : MonoBehaviour
     public float GetFireRate(int _gunId)
     {
         float currFireRate = GunDefaultValues[_gunId, FIRE_RATE];
-        float ctot = 0;
+        float clipBonus = 0;
         int index = 0;
         if (_gunId == 0)
             index = 3;
@@ -773,9 +773,9 @@ public partial class Main : MonoBehaviour
         for (int i = 0; i < index; i++)
         {
             if (GunsOwnedData[_gunId, CLIP, i] == 1)
-                ctot += newGetGunParameters(_gunId, CLIP, i, FIRE_RATE);
+                clipBonus += newGetGunParameters(_gunId, CLIP, i, FIRE_RATE);
         }
-        currFireRate += ctot;
+        currFireRate += clipBonus;
         return currFireRate;
     }
 
@@ -783,7 +783,7 @@ public partial class Main : MonoBehaviour
     public float GetOpponentFireRate()
     {
         float currFireRate = GunDefaultValues[opponentSelectedGunId, FIRE_RATE];
-        float ctot = 0;
+        float clipBonus = 0;
         int index = 0;
         if (GetCurrentGunId() == 0)
             index = 3;
@@ -798,9 +798,9 @@ public partial class Main : MonoBehaviour
         for (int i = 0; i < index; i++)
         {
             if (OpponentGunsOwnedData[CLIP, i] == 1)
-                ctot += newGetGunParameters(opponentSelectedGunId, CLIP, i, FIRE_RATE);
+                clipBonus += newGetGunParameters(opponentSelectedGunId, CLIP, i, FIRE_RATE);
         }
-        currFireRate += ctot;
+        currFireRate += clipBonus;
         return currFireRate;
     }
 
@@ -812,7 +812,7 @@ public partial class Main : MonoBehaviour
             // summing. For example, 10.7 plus upgrades of 2.6 and 3.9 gives 10 + 2 + 3 = 15, not
             // 17.
             int currPower = Mathf.FloorToInt(GunDefaultValues[j, POWER]);
-            int ctot = 0, btot = 0;
+            int barrelBonus = 0, bulletBonus = 0;
             int index = 0;
             if (j == 0)
                 index = 3;
@@ -828,13 +828,13 @@ public partial class Main : MonoBehaviour
             {
                 // Power adds parameter column 0 from both the barrel and the bullet upgrades of
                 // the same slot range.
-                ctot += Mathf.FloorToInt(newGetGunParameters(j, BARREL, i, POWER));
+                barrelBonus += Mathf.FloorToInt(newGetGunParameters(j, BARREL, i, POWER));
             }
             for (int i = 0; i < index; i++)
             {
-                btot += Mathf.FloorToInt(newGetGunParameters(j, BULLET, i, POWER));
+                bulletBonus += Mathf.FloorToInt(newGetGunParameters(j, BULLET, i, POWER));
             }
-            currPower += ctot + btot;
+            currPower += barrelBonus + bulletBonus;
             GunMaxPowerVal[j] = currPower;
         }
     }
@@ -842,7 +842,7 @@ public partial class Main : MonoBehaviour
     public int GetPower(int _gunId)
     {
         int currPower = Mathf.FloorToInt(GunDefaultValues[_gunId, POWER]);
-        int ctot = 0, btot = 0;
+        int barrelBonus = 0, bulletBonus = 0;
         int index = 0;
         if (_gunId == 0)
             index = 3;
@@ -857,21 +857,21 @@ public partial class Main : MonoBehaviour
         for (int i = 0; i < index; i++)
         {
             if (GunsOwnedData[_gunId, BARREL, i] == 1)
-                ctot += Mathf.FloorToInt(newGetGunParameters(_gunId, BARREL, i, POWER));
+                barrelBonus += Mathf.FloorToInt(newGetGunParameters(_gunId, BARREL, i, POWER));
         }
         for (int i = 0; i < index; i++)
         {
             if (GunsOwnedData[_gunId, BULLET, i] == 1)
-                btot += Mathf.FloorToInt(newGetGunParameters(_gunId, BULLET, i, POWER));
+                bulletBonus += Mathf.FloorToInt(newGetGunParameters(_gunId, BULLET, i, POWER));
         }
-        currPower += ctot + btot;
+        currPower += barrelBonus + bulletBonus;
         return currPower;
     }
 
     public int GetOpponentPower()
     {
         int currPower = Mathf.FloorToInt(GunDefaultValues[opponentSelectedGunId, POWER]);
-        int ctot = 0, btot = 0;
+        int barrelBonus = 0, bulletBonus = 0;
         int index = 0;
         if (GetCurrentGunId() == 0)
             index = 3;
@@ -886,14 +886,14 @@ public partial class Main : MonoBehaviour
         for (int i = 0; i < index; i++)
         {
             if (OpponentGunsOwnedData[BARREL, i] == 1)
-                ctot += Mathf.FloorToInt(newGetGunParameters(opponentSelectedGunId, BARREL, i, POWER));
+                barrelBonus += Mathf.FloorToInt(newGetGunParameters(opponentSelectedGunId, BARREL, i, POWER));
         }
         for (int i = 0; i < index; i++)
         {
             if (OpponentGunsOwnedData[BULLET, i] == 1)
-                btot += Mathf.FloorToInt(newGetGunParameters(opponentSelectedGunId, BULLET, i, POWER));
+                bulletBonus += Mathf.FloorToInt(newGetGunParameters(opponentSelectedGunId, BULLET, i, POWER));
         }
-        currPower += ctot + btot;
+        currPower += barrelBonus + bulletBonus;
         return currPower;
     }
 
@@ -902,8 +902,8 @@ public partial class Main : MonoBehaviour
         for (int j = 0; j < 5; j++)
         {
             int currStab = Mathf.FloorToInt(GunDefaultValues[j, STABILTY]);
-            int ctot = 0;
-            int btot = 0;
+            int barrelBonus = 0;
+            int scopeBonus = 0;
             int index = 0;
             if (j == 0)
                 index = 3;
@@ -919,13 +919,13 @@ public partial class Main : MonoBehaviour
             for (int i = 0; i < index; i++)
             {
                 // Stability combines barrel and scope upgrades, each floored before it is added.
-                ctot += Mathf.FloorToInt(newGetGunParameters(j, BARREL, i, STABILTY));
+                barrelBonus += Mathf.FloorToInt(newGetGunParameters(j, BARREL, i, STABILTY));
             }
             for (int i = 0; i < index; i++)
             {
-                btot += Mathf.FloorToInt(newGetGunParameters(j, SCOPE, i, STABILTY));
+                scopeBonus += Mathf.FloorToInt(newGetGunParameters(j, SCOPE, i, STABILTY));
             }
-            currStab += ctot + btot;
+            currStab += barrelBonus + scopeBonus;
             GunMaxStabilityVal[j] = currStab;
         }
     }
@@ -933,7 +933,7 @@ public partial class Main : MonoBehaviour
     public int GetStability(int _gunId)
     {
         int currStab = Mathf.FloorToInt(GunDefaultValues[_gunId, STABILTY]);
-        int ctot = 0, btot = 0;
+        int barrelBonus = 0, scopeBonus = 0;
         int index = 0;
         if (_gunId == 0)
             index = 3;
@@ -948,14 +948,14 @@ public partial class Main : MonoBehaviour
         for (int i = 0; i < index; i++)
         {
             if (GunsOwnedData[_gunId, BARREL, i] == 1)
-                ctot += Mathf.FloorToInt(newGetGunParameters(_gunId, BARREL, i, STABILTY));
+                barrelBonus += Mathf.FloorToInt(newGetGunParameters(_gunId, BARREL, i, STABILTY));
         }
         for (int i = 0; i < index; i++)
         {
             if (GunsOwnedData[_gunId, SCOPE, i] == 1)
-                btot += Mathf.FloorToInt(newGetGunParameters(_gunId, SCOPE, i, STABILTY));
+                scopeBonus += Mathf.FloorToInt(newGetGunParameters(_gunId, SCOPE, i, STABILTY));
         }
-        currStab += ctot + btot;
+        currStab += barrelBonus + scopeBonus;
         return currStab;
     }
 
@@ -964,7 +964,7 @@ public partial class Main : MonoBehaviour
         for (int j = 0; j < 5; j++)
         {
             float currZoom = GunDefaultValues[j, ZOOM];
-            float ctot = 0;
+            float scopeBonus = 0;
             int index = 0;
             if (j == 0)
                 index = 3;
@@ -978,9 +978,9 @@ public partial class Main : MonoBehaviour
                 index = 12;
             for (int i = 0; i < index; i++)
             {
-                ctot += newGetGunParameters(j, SCOPE, i, ZOOM);
+                scopeBonus += newGetGunParameters(j, SCOPE, i, ZOOM);
             }
-            currZoom += ctot;
+            currZoom += scopeBonus;
             GunMaxZoomVal[j] = currZoom;
         }
     }

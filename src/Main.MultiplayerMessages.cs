@@ -52,8 +52,8 @@ public partial class Main : MonoBehaviour
 	
 	public int GetPlayerHealth ()
 	{
-		int h;
-		h = 100;
+		int health;
+		health = 100;
 		int headExtra = 0;
 		int bodyExtra = 0;
 		int handExtra = 0;
@@ -72,14 +72,14 @@ public partial class Main : MonoBehaviour
 				}
 			}
 		}
-		h += headExtra + bodyExtra + handExtra;
-		return h;
+		health += headExtra + bodyExtra + handExtra;
+		return health;
 	}
 	
 	public int GetOpponentHealth ()
 	{
-		int h;
-		h = 100;
+		int health;
+		health = 100;
 		int headExtra = 0;
 		int bodyExtra = 0;
 		int handExtra = 0;
@@ -98,8 +98,8 @@ public partial class Main : MonoBehaviour
                 }
             }
 		}
-		h += headExtra + bodyExtra + handExtra;
-		return h;
+		health += headExtra + bodyExtra + handExtra;
+		return health;
 	}
 	
 	public void LevelSelection()

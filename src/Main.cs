@@ -709,25 +709,26 @@ public partial class Main : MonoBehaviour
 		if (achievements.levelNumber > 4)
 			currMultiplayerlevel = 3;
 		
-		// Per-gun upgrade count: gun 0→3, 1→5, 2→7, 3→9, 4→12. Index a-1 is the gun's last upgrade
-		// slot. The current gun id must be 0–4, otherwise a stays 0 and index -1 throws.
-		int a = 0;
+		// Per-gun upgrade count: gun 0→3, 1→5, 2→7, 3→9, 4→12. Index upgradeSlots-1 is the gun's
+		// last upgrade slot. The current gun id must be 0–4, otherwise upgradeSlots stays 0 and
+		// index -1 throws.
+		int upgradeSlots = 0;
 		if (GetCurrentGunId () == 0)
-			a = 3;
+			upgradeSlots = 3;
 		if (GetCurrentGunId () == 1)
-			a = 5;
+			upgradeSlots = 5;
 		if (GetCurrentGunId () == 2)
-			a = 7;
+			upgradeSlots = 7;
 		if (GetCurrentGunId () == 3)
-			a = 9;
+			upgradeSlots = 9;
 		if (GetCurrentGunId () == 4)
-			a = 12;
+			upgradeSlots = 12;
 		
 		
-		if (GunsOwnedData [GetCurrentGunId (), BARREL, a - 1] == 1 ||
-			GunsOwnedData [GetCurrentGunId (), SCOPE, a - 1] == 1 || 
-			GunsOwnedData [GetCurrentGunId (), BULLET, a - 1] == 1 ||
-			GunsOwnedData [GetCurrentGunId (), CLIP, a - 1] == 1)
+		if (GunsOwnedData [GetCurrentGunId (), BARREL, upgradeSlots - 1] == 1 ||
+			GunsOwnedData [GetCurrentGunId (), SCOPE, upgradeSlots - 1] == 1 || 
+			GunsOwnedData [GetCurrentGunId (), BULLET, upgradeSlots - 1] == 1 ||
+			GunsOwnedData [GetCurrentGunId (), CLIP, upgradeSlots - 1] == 1)
 					currMultiplayerlevel = 3;
 		
 		
