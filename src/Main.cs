@@ -280,9 +280,9 @@ public partial class Main : MonoBehaviour
 			windDistancetutorialOn = false;
 		}
 		
-		int val2 = PlayerPrefs.GetInt ("windDistancetutorialOn");
+		int windTutorialPref = PlayerPrefs.GetInt ("windDistancetutorialOn");
 		
-		if (val2 == 1) {
+		if (windTutorialPref == 1) {
 			windDistancetutorialOn = true;
 		} else {
 			windDistancetutorialOn = false;
@@ -437,9 +437,9 @@ public partial class Main : MonoBehaviour
 		// Otherwise it turns on when wins reach winsUntilScopeTutorial and the equipped gun lacks
 		// its first scope upgrade. This needs playerStats and GunsOwnedData, which are set up
 		// above.
-		int val = PlayerPrefs.GetInt ("scopeTutorialIsActivated");
+		int scopeTutorialPref = PlayerPrefs.GetInt ("scopeTutorialIsActivated");
 		
-		if (val == 1) {
+		if (scopeTutorialPref == 1) {
 			scopeTutorialIsActivated = true;
 			scopeTutorialOn = false;
 		} else {

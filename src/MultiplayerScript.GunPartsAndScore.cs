@@ -245,67 +245,67 @@ public partial class MultiplayerScript : MonoBehaviour {
 		// value agree.
 		_finalScore = (int)(newScoreTime * Main.scoreTimeMultiPlier) + thisLevelHeartShotsCount * Main.scoreHeartMultiPlier + thisLevelLungsShotsCount * Main.scoreLungsMultiPlier + Main.scoreHeadMultiPlier * thisLevelHeadShotsCount + Main.scorePelvisMultiPlier * thisLevelPelvisShotsCount + Main.scoreTorsoMultiPlier * thisLevelTorsoShotsCount + Main.scoreLimbsMultiPlier * thisLevelLimbsShotsCount;
 
-		int tempInt = 0;
+		int bonus = 0;
 		// Shot tiers are 0 to 2 for multiplier 1, exactly 3 for multiplier 2, exactly 4 for
 		// multiplier 3, and 5 or more for multiplier 4. A tier value is always added, even when no
 		// shots hit.
 		if (thisLevelShotshitCount <= 2)
-						tempInt = Main.scoreShotsHitMultiPlier1;
+						bonus = Main.scoreShotsHitMultiPlier1;
 		else if (thisLevelShotshitCount <= 3)
-						tempInt = Main.scoreShotsHitMultiPlier2;
+						bonus = Main.scoreShotsHitMultiPlier2;
 		else if (thisLevelShotshitCount <= 4)
-						tempInt = Main.scoreShotsHitMultiPlier3;
+						bonus = Main.scoreShotsHitMultiPlier3;
 		else
-						tempInt = Main.scoreShotsHitMultiPlier4;
+						bonus = Main.scoreShotsHitMultiPlier4;
 		
-		_finalScore += tempInt;
-		newScoreShotsValueText.text = tempInt.ToString ();
+		_finalScore += bonus;
+		newScoreShotsValueText.text = bonus.ToString ();
 
 		// The rank bonus is the gap times scoreRankDiffMultiPlier, for example 5 * multiplier. A
 		// lower or equal opponent gives 0.
 		if(Main.achievements.levelNumber < Main.opponentLevelNumber)
-			tempInt = Main.scoreRankDiffMultiPlier * (Main.opponentLevelNumber - Main.achievements.levelNumber);
+			bonus = Main.scoreRankDiffMultiPlier * (Main.opponentLevelNumber - Main.achievements.levelNumber);
 		else
-			tempInt = 0;
+			bonus = 0;
 
-		_finalScore += tempInt;
-		newScoreRankValueText.text = tempInt.ToString ();
+		_finalScore += bonus;
+		newScoreRankValueText.text = bonus.ToString ();
 
 		// Each kill feat adds a flat multiplier or nothing, and its value label holds the same
 		// number that is added.
 		if (newScoreFirstBlood == true)
-						tempInt = Main.scoreFirstBloodMultiPlier;
+						bonus = Main.scoreFirstBloodMultiPlier;
 		else
-						tempInt = 0;
+						bonus = 0;
 
-		newScoreFirstBloodValueText.text = tempInt.ToString ();
-		_finalScore += tempInt;
+		newScoreFirstBloodValueText.text = bonus.ToString ();
+		_finalScore += bonus;
 
 		if (newScoreComeBackKill == true)
-						tempInt = Main.scoreComeBackKillMultiPlier;
+						bonus = Main.scoreComeBackKillMultiPlier;
 		else
-						tempInt = 0;
+						bonus = 0;
 
-		_finalScore += tempInt;
-		newScoreComeBackKillValueText.text = tempInt.ToString ();
+		_finalScore += bonus;
+		newScoreComeBackKillValueText.text = bonus.ToString ();
 
 		if (newScorefastestKill == true)
-						tempInt = Main.scoreFastestKillMultiPlier;
+						bonus = Main.scoreFastestKillMultiPlier;
 		else
-						tempInt = 0;
+						bonus = 0;
 
-		_finalScore += tempInt;
-		newScoreFastestKillValueText.text = tempInt.ToString ();
+		_finalScore += bonus;
+		newScoreFastestKillValueText.text = bonus.ToString ();
 
 		// This uses the same minus-one rule as the counter, so a stored WinSpree of 3 adds twice
 		// scoreWinSpreeMultiPlier.
 		if (PlayerPrefs.GetInt("WinSpree") > 1)
-						tempInt = Main.scoreWinSpreeMultiPlier * (PlayerPrefs.GetInt("WinSpree") - 1);
+						bonus = Main.scoreWinSpreeMultiPlier * (PlayerPrefs.GetInt("WinSpree") - 1);
 		else
-						tempInt = 0;
+						bonus = 0;
 
-		_finalScore += tempInt;
-		newScoreSpreeBonusValueText.text = tempInt.ToString ();
+		_finalScore += bonus;
+		newScoreSpreeBonusValueText.text = bonus.ToString ();
 
 		// This default covers the loss path and a win without dominance.
 		newScoreDominanceValueText.text = "0";
@@ -326,15 +326,15 @@ public partial class MultiplayerScript : MonoBehaviour {
 						
 						// The kill bonuses are read back from the value labels set above, so those
 						// labels must keep holding plain integers. If a parse fails, TryParse
-						// leaves tempInt at 0 and that bonus adds nothing.
-						int.TryParse (newScoreFastestKillValueText.text, out tempInt); 
-						_finalScore += tempInt; 
+						// leaves bonus at 0 and that bonus adds nothing.
+						int.TryParse (newScoreFastestKillValueText.text, out bonus); 
+						_finalScore += bonus; 
 
-						int.TryParse (newScoreComeBackKillValueText.text, out tempInt); 
-						_finalScore += tempInt; 
+						int.TryParse (newScoreComeBackKillValueText.text, out bonus); 
+						_finalScore += bonus; 
 
-						int.TryParse (newScoreFirstBloodValueText.text, out tempInt); 
-						_finalScore += tempInt;
+						int.TryParse (newScoreFirstBloodValueText.text, out bonus); 
+						_finalScore += bonus;
 		}
 		else { //Player won the match
 						// The dominance bonus needs both of the first two rounds to be won.

@@ -481,10 +481,10 @@ public partial class MultiplayerScript : MonoBehaviour
 
 				// lastXp holds the pre-match total so the results screen can animate from it.
 				Main.lastXp = Main.GetTotalXP ();
-				int temp1 = Main.xpPerBattle [Main.achievements.levelNumber];
-				int temp2 = Main.xpWinBonus [Main.achievements.levelNumber];
+				int battleXp = Main.xpPerBattle [Main.achievements.levelNumber];
+				int winBonusXp = Main.xpWinBonus [Main.achievements.levelNumber];
 				// A win earns the per-battle XP plus the win bonus XP for the current level.
-				Main.xpRewardThisMatch = temp1 + temp2;
+				Main.xpRewardThisMatch = battleXp + winBonusXp;
 
 				// Skin bonus XP
 				skinBonusXP = 0;
@@ -502,7 +502,7 @@ public partial class MultiplayerScript : MonoBehaviour
 					Main.skin3BonusPercentage = (float)Main.GunSkinPercentage [0, 2] / 100f;
 					skinBonusXP = (int)(Main.xpRewardThisMatch * Main.skin3BonusPercentage);
 				}
-				int tempXP = Main.GetTotalXP () + temp1 + temp2 + skinBonusXP;
+				int tempXP = Main.GetTotalXP () + battleXp + winBonusXp + skinBonusXP;
 
 				// Reads xpRequired[levelNumber + 1], so xpRequired needs one more entry than the
 				// highest level. The rank-up bar animation is flagged only when the new total
@@ -633,9 +633,9 @@ public partial class MultiplayerScript : MonoBehaviour
 				thisLevelCoinsEarned = Mathf.RoundToInt(headShotsCoins + rankBonusCoins + thisLevelWinBonusCoins);
 
 				Main.lastXp = Main.GetTotalXP ();
-				int temp1 = Main.xpPerBattle [Main.achievements.levelNumber];
+				int battleXp = Main.xpPerBattle [Main.achievements.levelNumber];
 				// A loss earns only the per-battle XP, with no win bonus.
-				Main.xpRewardThisMatch = temp1;
+				Main.xpRewardThisMatch = battleXp;
 
 				// Skin bonus XP
 				skinBonusXP = 0;
@@ -649,7 +649,7 @@ public partial class MultiplayerScript : MonoBehaviour
 					Main.skin3BonusPercentage = (float)Main.GunSkinPercentage [0, 2] / 100f;
 					skinBonusXP = (int)(Main.xpRewardThisMatch * Main.skin3BonusPercentage);
 				}
-				int tempXP = Main.GetTotalXP () + temp1 + skinBonusXP;
+				int tempXP = Main.GetTotalXP () + battleXp + skinBonusXP;
 
 				if (tempXP >= Main.xpRequired [Main.achievements.levelNumber + 1]) {
 				} else {

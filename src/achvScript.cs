@@ -107,8 +107,8 @@ public class achvScript : MonoBehaviour {
 	void checkAtStart(){
 		
 		int j;
-		int b = 0;
-		b = PlayerPrefs.GetInt("achvFirstTime");
+		int achvSeenBefore = 0;
+		achvSeenBefore = PlayerPrefs.GetInt("achvFirstTime");
 		{
 			PlayerPrefs.SetInt("achvFirstTime",1);
 			
@@ -117,7 +117,7 @@ public class achvScript : MonoBehaviour {
 			achvStatus = new int[totalAchievementCount];
 			for(j=0;j<totalAchievementCount;j++){
 				achvStatus[j] = PlayerPrefs.GetInt ("achv" + j);
-				if(b == 0) PlayerPrefs.SetInt ("achv" + (j), 0);
+				if(achvSeenBefore == 0) PlayerPrefs.SetInt ("achv" + (j), 0);
 			}
 			
 			

@@ -173,7 +173,7 @@ public partial class logicScript : MonoBehaviour {
                 PlayerPrefs.SetInt("GunUnlockedThisGame", 0);
                 mainPageArmoryNotification.SetActive(false);
 
-                int c = 0;
+                int blinkingRifles = 0;
 
                 // Exact equality means only a rifle unlocked at exactly the current level blinks.
                 // A player who skipped past a level gets no blink for it.
@@ -184,7 +184,7 @@ public partial class logicScript : MonoBehaviour {
                     // A Blink pref of 1 marks the blink as pending. The rifle's own button sets it
                     // to 2 when tapped.
                     PlayerPrefs.SetInt("BlinkScottUnlock", 1);
-                    c = c + 1;
+                    blinkingRifles = blinkingRifles + 1;
                 }
 
                 if (Main.achievements.levelNumber == Main.gunLockLevels[2])
@@ -192,7 +192,7 @@ public partial class logicScript : MonoBehaviour {
                     armoryMMHighlightImageUnlock.SetActive(true);
                     armoryMMHighlightImageUnlock.GetComponent<Animator>().Play("BlinkMMUnlock");
                     PlayerPrefs.SetInt("BlinkMMUnlock", 1);
-                    c = c + 1;
+                    blinkingRifles = blinkingRifles + 1;
                 }
 
                 if (Main.achievements.levelNumber == Main.gunLockLevels[3])
@@ -200,7 +200,7 @@ public partial class logicScript : MonoBehaviour {
                     armoryWMHighlightImageUnlock.SetActive(true);
                     armoryWMHighlightImageUnlock.GetComponent<Animator>().Play("BlinkWMUnlock");
                     PlayerPrefs.SetInt("BlinkWMUnlock", 1);
-                    c = c + 1;
+                    blinkingRifles = blinkingRifles + 1;
                 }
 
                 if (Main.achievements.levelNumber == Main.gunLockLevels[4])
@@ -208,7 +208,7 @@ public partial class logicScript : MonoBehaviour {
                     armoryT7HighlightImageUnlock.SetActive(true);
                     armoryT7HighlightImageUnlock.GetComponent<Animator>().Play("BlinkT7Unlock");
                     PlayerPrefs.SetInt("BlinkT7Unlock", 1);
-                    c = c + 1;
+                    blinkingRifles = blinkingRifles + 1;
                 }
             }
             

@@ -215,10 +215,10 @@ public partial class logicScript : MonoBehaviour
 						Main.playerStats.SetTotalExpenditureSoft(Main.playerStats.GetTotalExpenditureSoft() + cost);
 						Main.playerStats.SetTotalExpenditureRifles(Main.playerStats.GetTotalExpenditureRifles() + cost);
 						mainScriptRef.saveProfileForRestore();
-						Vector3 t2 = topBarCoinsText.transform.position;
+						Vector3 topBarCoinsPos = topBarCoinsText.transform.position;
 						// Offset 50 units left of the coin counter, matching the cash branch.
-						t2.x -= 50f;
-						feedbackTextPops.triggerCoins(rifleBarCostButton.transform.position, t2, -cost);
+						topBarCoinsPos.x -= 50f;
+						feedbackTextPops.triggerCoins(rifleBarCostButton.transform.position, topBarCoinsPos, -cost);
 
 						Main.numMatchesFovSS [Main.GetCurrentEquippedGunId ()] = 0;
 						Main.numMatchesStabilitySS [Main.GetCurrentEquippedGunId ()] = 0;

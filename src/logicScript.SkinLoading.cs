@@ -133,29 +133,29 @@ public partial class logicScript : MonoBehaviour {
 			return;
 		}
 		if (Main.GetCurrentGunId () == Main.GUN_SSX) {
-			Texture temp;
+			Texture skinTexture;
 			if (indexOfHit == MENU_SKIN) {
 				if (Main.GunsOwnedData [Main.GUN_SSX, Main.SKIN, 2] == 1) {
-					temp = scottDefault;
+					skinTexture = scottDefault;
 				} else if (Main.GunsOwnedData [Main.GUN_SSX, Main.SKIN, 1] == 1) { 
-					temp = scottDefault;
+					skinTexture = scottDefault;
 				} else if (Main.GunsOwnedData [Main.GUN_SSX, Main.SKIN, 0] == 1) { 
-					temp = scottDefault;
+					skinTexture = scottDefault;
 				} else {
-					temp = scottSkin;
+					skinTexture = scottSkin;
 				}
 			} else {
-				temp = scottDefault;
+				skinTexture = scottDefault;
 			}
 
-			if(temp != null){	
+			if(skinTexture != null){	
 				for(int i=0; i<_gun2Obj.transform.childCount; i++){
 					GameObject child = _gun2Obj.transform.GetChild (i).gameObject;
 						if(child.name=="Body"){
 							if(child.GetComponent<Renderer>()){
 								foreach (Material material in child.GetComponent<Renderer>().materials){
 									if(material.name != "Scott_lazer"){
-										material.mainTexture = temp;
+										material.mainTexture = skinTexture;
 									}
 								}
 									
@@ -166,27 +166,27 @@ public partial class logicScript : MonoBehaviour {
 		}
 
 		if (Main.GetCurrentGunId () == Main.GUN_MM) { //marksman
-			Texture temp;
+			Texture skinTexture;
 			if (indexOfHit == MENU_SKIN) {
 				if (Main.GunsOwnedData [Main.GUN_MM, Main.SKIN, 2] == 1) {
-					temp = mmDefault;
+					skinTexture = mmDefault;
 				} else if (Main.GunsOwnedData [Main.GUN_MM, Main.SKIN, 1] == 1) { 
-					temp = mmDefault;
+					skinTexture = mmDefault;
 				} else if (Main.GunsOwnedData [Main.GUN_MM, Main.SKIN, 0] == 1) { 
-					temp = mmDefault;
+					skinTexture = mmDefault;
 				} else {
-					temp = mmSkin;
+					skinTexture = mmSkin;
 				}
 			} else {
-				temp = mmDefault;
+				skinTexture = mmDefault;
 			}
-			if(temp != null){	
+			if(skinTexture != null){	
 				for(int i=0; i<_gun3Obj.transform.childCount; i++){
 					GameObject child = _gun3Obj.transform.GetChild (i).gameObject;
 						if(child.name=="Body"){
 							if(child.GetComponent<Renderer>()){
 								foreach (Material material in child.GetComponent<Renderer>().materials){
-									material.mainTexture = temp;
+									material.mainTexture = skinTexture;
 								}
 									
 							}
@@ -197,27 +197,27 @@ public partial class logicScript : MonoBehaviour {
 		}
 
 		if (Main.GetCurrentGunId() == Main.GUN_WM) {
-			Texture temp;
+			Texture skinTexture;
 			if (indexOfHit == MENU_SKIN) {
 				if (Main.GunsOwnedData [Main.GUN_WM, Main.SKIN, 2] == 1) {
-					temp = wmDefault;
+					skinTexture = wmDefault;
 				} else if (Main.GunsOwnedData [Main.GUN_WM, Main.SKIN, 1] == 1) { 
-					temp = wmDefault;	
+					skinTexture = wmDefault;	
 				} else if (Main.GunsOwnedData [Main.GUN_WM, Main.SKIN, 0] == 1) { 
-					temp = wmDefault;
+					skinTexture = wmDefault;
 				} else {
-					temp = wmSkin;
+					skinTexture = wmSkin;
 				}
 			} else {
-				temp = wmDefault;
+				skinTexture = wmDefault;
 			}
-			if(temp != null){	
+			if(skinTexture != null){	
 				for(int i=0; i<_gun4Obj.transform.childCount; i++){
 					GameObject child = _gun4Obj.transform.GetChild (i).gameObject;
 						if(child.name=="Body"){
 							if(child.GetComponent<Renderer>()){
 								foreach (Material material in child.GetComponent<Renderer>().materials){
-									material.mainTexture = temp;
+									material.mainTexture = skinTexture;
 								}
 									
 							}
@@ -228,27 +228,27 @@ public partial class logicScript : MonoBehaviour {
 		}
 
 		if (Main.GetCurrentGunId () == Main.GUN_T7) {
-			Texture temp;
+			Texture skinTexture;
 			if (indexOfHit == MENU_SKIN) {
 				if (Main.GunsOwnedData [Main.GUN_T7, Main.SKIN, 2] == 1) {
-					temp = t7Default;
+					skinTexture = t7Default;
 				} else if (Main.GunsOwnedData [Main.GUN_T7, Main.SKIN, 1] == 1) { 
-					temp = t7Default; 
+					skinTexture = t7Default; 
 				} else if (Main.GunsOwnedData [Main.GUN_T7, Main.SKIN, 0] == 1) { 
-					temp = t7Default; 
+					skinTexture = t7Default; 
 				} else {
-					temp = t7Skin;
+					skinTexture = t7Skin;
 				}
 			} else {
-				temp = t7Default;
+				skinTexture = t7Default;
 			}
-			if(temp != null){	
+			if(skinTexture != null){	
 				for(int i=0; i<_gun5Obj.transform.childCount; i++){
 					GameObject child = _gun5Obj.transform.GetChild (i).gameObject;
 						if(child.name=="Body"){
 							if(child.GetComponent<Renderer>()){
 								foreach (Material material in child.GetComponent<Renderer>().materials){
-									material.mainTexture = temp;
+									material.mainTexture = skinTexture;
 								}
 									
 							}
@@ -259,27 +259,27 @@ public partial class logicScript : MonoBehaviour {
 		}
 
 		if (Main.GetCurrentGunId () == Main.GUN_AP) { //AcePoint
-			Texture temp;
+			Texture skinTexture;
 			if (indexOfHit == MENU_SKIN) {
 				if (Main.GunsOwnedData [Main.GUN_AP, Main.SKIN, 2] == 1) {
-					temp = acePointDefault;
+					skinTexture = acePointDefault;
 				} else if (Main.GunsOwnedData [Main.GUN_AP, Main.SKIN, 1] == 1) { 
-					temp = acePointDefault;
+					skinTexture = acePointDefault;
 				} else if (Main.GunsOwnedData [Main.GUN_AP, Main.SKIN, 0] == 1) { 
-					temp = acePointDefault;
+					skinTexture = acePointDefault;
 				} else {
-					temp = acePointSkin;
+					skinTexture = acePointSkin;
 				}
 			} else {
-				temp = acePointDefault;
+				skinTexture = acePointDefault;
 			}
-			if(temp != null){
+			if(skinTexture != null){
 				for(int i=0; i<_gun1Obj.transform.childCount; i++){
 					GameObject child = _gun1Obj.transform.GetChild (i).gameObject;
 						if(child.name=="Body"){
 							if(child.GetComponent<Renderer>()){
 								foreach (Material material in child.GetComponent<Renderer>().materials){
-									material.mainTexture = temp;
+									material.mainTexture = skinTexture;
 								}
 									
 							}
