@@ -529,13 +529,13 @@ public partial class InGameMenu : MonoBehaviour {
                     // seconds. For example, 75.9 becomes 75, then 1 minute and 15 seconds, shown
                     // as "01:15", and 7 seconds shows as "00:07". The "0" prefix assumes the time
                     // is under 10 minutes, so 12 minutes would show as "012:..".
-                    int tm = (int)Main.opponentKillTime;
+                    int killSeconds = (int)Main.opponentKillTime;
                     int min1 = 0;
-                    int sec1 = tm;
-                    if (tm > 59)
+                    int sec1 = killSeconds;
+                    if (killSeconds > 59)
                     {
-                        min1 = tm / 60;
-                        sec1 = tm - (min1 * 60);
+                        min1 = killSeconds / 60;
+                        sec1 = killSeconds - (min1 * 60);
                     }
                     if (Main.deviceAspectRatio == Main._IPAD)
                     {
@@ -580,13 +580,13 @@ public partial class InGameMenu : MonoBehaviour {
                     Camera.main.GetComponent<MultiPlayerCamera>().setScopeCamStatus(false);
 
 
-                    int tm = (int)Main.playerShotTime;
+                    int shotSeconds = (int)Main.playerShotTime;
                     int min = 0;
-                    int sec = tm;
-                    if (tm > 59)
+                    int sec = shotSeconds;
+                    if (shotSeconds > 59)
                     {
-                        min = tm / 60;
-                        sec = tm - (min * 60);
+                        min = shotSeconds / 60;
+                        sec = shotSeconds - (min * 60);
                     }
                     if (sec < 10)
                     {

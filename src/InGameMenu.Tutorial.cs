@@ -355,13 +355,13 @@ public partial class InGameMenu : MonoBehaviour
 
         playerWonRoundText.text = multiplayerScriptRef.GetWinRoundCount().ToString();
 
-        int tmp = multiplayerScriptRef.opponentWinRoundCount;
+        int opponentRoundsWon = multiplayerScriptRef.opponentWinRoundCount;
         // A negative opponent round count is shown as 0.
-        if (tmp < 0)
+        if (opponentRoundsWon < 0)
             opponentWonRoundText.text = "0";
 
         else
-            opponentWonRoundText.text = tmp.ToString();
+            opponentWonRoundText.text = opponentRoundsWon.ToString();
     
     }
     /// <summary>

@@ -147,8 +147,8 @@ public partial class Main : MonoBehaviour {
             for (int boughtGunIndex = 0; boughtGunIndex < 5; boughtGunIndex++)
             {
                 string key = "GunsOwned" + boughtGunIndex;
-                string temp = "gun" + (boughtGunIndex+1);
-                PlayerPrefs.SetInt(key, responseNode[temp].AsInt);
+                string gunKey = "gun" + (boughtGunIndex+1);
+                PlayerPrefs.SetInt(key, responseNode[gunKey].AsInt);
             }
 
             PlayerPrefs.SetInt("currentEquippedGunId", responseNode["currentEquippedGunId"].AsInt);

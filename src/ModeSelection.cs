@@ -48,9 +48,9 @@ public class ModeSelection : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		float x1 = Screen.width * 0.03f;
+		float scaledFontSize = Screen.width * 0.03f;
 		
-		sPmPTextStyle.fontSize = (int) x1;		
+		sPmPTextStyle.fontSize = (int) scaledFontSize;		
 		
 		float box_x = Screen.width * 0.16f;
 		float button1_x = (Screen.width/2) - box_x - (Screen.width * 0.01f);

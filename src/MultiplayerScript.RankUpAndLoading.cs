@@ -514,7 +514,7 @@ public partial class MultiplayerScript : MonoBehaviour {
 		
 		for(int i=0;i<lockPlanes.transform.childCount;i++)
 		{
-			GameObject tempobj = lockPlanes.transform.GetChild(i).gameObject;
+			GameObject lockPlane = lockPlanes.transform.GetChild(i).gameObject;
 			
 			// The server side uses its own plane names and normal X positions. The client side
 			// uses the "Enemy" names with left and right X swapped, so each player sees the lock
@@ -541,13 +541,13 @@ public partial class MultiplayerScript : MonoBehaviour {
 					leftstring = "LeftDesert";
 				}
 				
-				if(tempobj.name == rightstring)
+				if(lockPlane.name == rightstring)
 				{
-					tempobj.transform.localPosition = new Vector3(Main.lockPlaneRightX , tempobj.transform.localPosition.y , tempobj.transform.localPosition.z);;
+					lockPlane.transform.localPosition = new Vector3(Main.lockPlaneRightX , lockPlane.transform.localPosition.y , lockPlane.transform.localPosition.z);;
 				}
-				if(tempobj.name == leftstring)
+				if(lockPlane.name == leftstring)
 				{
-					tempobj.transform.localPosition = new Vector3(Main.lockPlaneLeftX , tempobj.transform.localPosition.y , tempobj.transform.localPosition.z);;
+					lockPlane.transform.localPosition = new Vector3(Main.lockPlaneLeftX , lockPlane.transform.localPosition.y , lockPlane.transform.localPosition.z);;
 				}
 			}
 			else
@@ -571,13 +571,13 @@ public partial class MultiplayerScript : MonoBehaviour {
 					leftstring = "LeftDesertEnemy";
 				}
 				
-				if(tempobj.name == rightstring)
+				if(lockPlane.name == rightstring)
 				{
-					tempobj.transform.localPosition = new Vector3(Main.lockPlaneLeftX , tempobj.transform.localPosition.y , tempobj.transform.localPosition.z);;
+					lockPlane.transform.localPosition = new Vector3(Main.lockPlaneLeftX , lockPlane.transform.localPosition.y , lockPlane.transform.localPosition.z);;
 				}
-				if(tempobj.name == leftstring)
+				if(lockPlane.name == leftstring)
 				{
-					tempobj.transform.localPosition = new Vector3(Main.lockPlaneRightX , tempobj.transform.localPosition.y , tempobj.transform.localPosition.z);;
+					lockPlane.transform.localPosition = new Vector3(Main.lockPlaneRightX , lockPlane.transform.localPosition.y , lockPlane.transform.localPosition.z);;
 				}
 			}
 		}
@@ -639,9 +639,9 @@ public partial class MultiplayerScript : MonoBehaviour {
 		
 		Input.multiTouchEnabled =true;
 		
-		bool hkey = PlayerPrefs.HasKey("vengefulachv");
+		bool hasVengefulKey = PlayerPrefs.HasKey("vengefulachv");
 		
-		if(!hkey)
+		if(!hasVengefulKey)
 		{
 			PlayerPrefs.SetInt("vengefulachv",0);
 		}			

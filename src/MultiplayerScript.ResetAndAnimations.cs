@@ -444,7 +444,7 @@ public partial class MultiplayerScript : MonoBehaviour
 		// repositioned, and all other children keep their positions.
 		for(planeIndex = 0;planeIndex<lockPlanes.transform.childCount;planeIndex++)
 		{
-			GameObject testObj = lockPlanes.transform.GetChild(planeIndex).gameObject;
+			GameObject lockPlane = lockPlanes.transform.GetChild(planeIndex).gameObject;
 			
 		
 			// The server side moves the plain planes, while the other side moves the "Enemy"
@@ -473,21 +473,21 @@ public partial class MultiplayerScript : MonoBehaviour
 				}
 				
 				
-				if (testObj.name==amRightPlane)
+				if (lockPlane.name==amRightPlane)
 				{
 				
-					testObj.transform.localPosition = new Vector3(Main.lockPlaneRightX,
-					                                              testObj.transform.localPosition.y,
-					                                              testObj.transform.localPosition.z);
+					lockPlane.transform.localPosition = new Vector3(Main.lockPlaneRightX,
+					                                              lockPlane.transform.localPosition.y,
+					                                              lockPlane.transform.localPosition.z);
 			
 				}
 			
-				if (testObj.name==amLeftPlane)
+				if (lockPlane.name==amLeftPlane)
 				{
 				
-					testObj.transform.localPosition = new Vector3(Main.lockPlaneLeftX,
-					                                              testObj.transform.localPosition.y,
-					                                              testObj.transform.localPosition.z);
+					lockPlane.transform.localPosition = new Vector3(Main.lockPlaneLeftX,
+					                                              lockPlane.transform.localPosition.y,
+					                                              lockPlane.transform.localPosition.z);
 			
 				}
 				
@@ -513,21 +513,21 @@ public partial class MultiplayerScript : MonoBehaviour
 				}
 				
 				
-				if (testObj.name==amRightPlane)
+				if (lockPlane.name==amRightPlane)
 				{
 				
-					testObj.transform.localPosition = new Vector3(Main.lockPlaneLeftX,
-					                                              testObj.transform.localPosition.y,
-					                                              testObj.transform.localPosition.z);
+					lockPlane.transform.localPosition = new Vector3(Main.lockPlaneLeftX,
+					                                              lockPlane.transform.localPosition.y,
+					                                              lockPlane.transform.localPosition.z);
 			
 				}
 			
-				if (testObj.name==amLeftPlane)
+				if (lockPlane.name==amLeftPlane)
 				{
 				
-					testObj.transform.localPosition = new Vector3(Main.lockPlaneRightX,
-					                                              testObj.transform.localPosition.y,
-					                                              testObj.transform.localPosition.z);
+					lockPlane.transform.localPosition = new Vector3(Main.lockPlaneRightX,
+					                                              lockPlane.transform.localPosition.y,
+					                                              lockPlane.transform.localPosition.z);
 			
 				}
 				

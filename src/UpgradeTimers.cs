@@ -1098,8 +1098,8 @@ public class UpgradeTimers
 	/// </summary>
 	public static void LoadObjects ()
 	{	
-		bool keyExist1 = PlayerPrefs.HasKey("UTO_TimeDateInfo0");
-		if (keyExist1 == false)
+		bool hasSavedTimers = PlayerPrefs.HasKey("UTO_TimeDateInfo0");
+		if (hasSavedTimers == false)
 		{
 			// First run: Init writes the defaults so that the reads below find them. Init's own
 			// list is then replaced by the one built here.

@@ -514,10 +514,10 @@ public void SetMenuState( int _stateId )
 					standShadow.SetActive(true);
 					crouchShadow.SetActive(false);
 					soldierObj.transform.rotation = Quaternion.Euler(new Vector3 (0,137,0));
-					GameObject ms = GameObject.FindGameObjectWithTag("menusoldiergun");
+					GameObject menuSoldierGun = GameObject.FindGameObjectWithTag("menusoldiergun");
 					// FindGameObjectWithTag returns null when nothing active carries the tag,
 					// hence the check.
-					if(ms){ ms.SetActive(true);}
+					if(menuSoldierGun){ menuSoldierGun.SetActive(true);}
 					bottomOffset = -20;
 					Main.singlePlayerMatchOn = false;
 					

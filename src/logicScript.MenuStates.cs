@@ -408,10 +408,10 @@ public partial class logicScript : MonoBehaviour
 
             // FindGameObjectWithTag returns null when no active object has the tag, so the menu
             // gun may already be hidden.
-            GameObject dummy = GameObject.FindGameObjectWithTag("menusoldiergun");
-            if (dummy)
+            GameObject menuSoldierGun = GameObject.FindGameObjectWithTag("menusoldiergun");
+            if (menuSoldierGun)
             {
-                dummy.SetActive(false);
+                menuSoldierGun.SetActive(false);
             }
 
             setGunActiveStatus();
