@@ -1070,7 +1070,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 			Vector3 finalTarget;
 			Vector3 secondTarget;
 			Vector3 thirdTarget;
-			Vector3 targetObj = transform.position;
+			Vector3 cameraPosition = transform.position;
 			
 			if (Main.playerServerStatus) {
 				thirdTarget = new Vector3 (165f, -3f, 140f);
@@ -1078,7 +1078,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 				finalTarget = new Vector3 (-156f, 4f, 140f);
 				
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -1092,7 +1092,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 				thirdTarget = new Vector3 (-278f, 0f, -320f);
 				
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -1106,7 +1106,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 			Vector3 secondTarget;
 			Vector3 thirdTarget;
 			Transform playerTransform = multiplayerScriptRef.getPlayerTransform();
-			Vector3 targetObj = transform.position;
+			Vector3 cameraPosition = transform.position;
 
 			if (Main.playerServerStatus) {
 				thirdTarget = new Vector3 (37f, -3f, -54f);
@@ -1114,7 +1114,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 				finalTarget = new Vector3 (-243f, 4f, -41f);
 				
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -1129,7 +1129,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 		
 				
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -1143,7 +1143,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 			Vector3 secondTarget;
 			Vector3 thirdTarget;
 			Transform playerTransform = multiplayerScriptRef.getPlayerTransform();
-			Vector3 targetObj = transform.position;
+			Vector3 cameraPosition = transform.position;
 			
 			if (Main.playerServerStatus) {
 				thirdTarget = new Vector3 (37f, -3f, -54f);
@@ -1151,7 +1151,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 				finalTarget = new Vector3 (-243f, 4f, -41f);
 				
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -1166,7 +1166,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 				
 				
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -1180,7 +1180,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 			Vector3 secondTarget;
 			Vector3 thirdTarget;
 			Transform playerTransform = multiplayerScriptRef.getPlayerTransform();
-			Vector3 targetObj = transform.position;
+			Vector3 cameraPosition = transform.position;
 			
 			if (Main.playerServerStatus) {
 				thirdTarget = new Vector3 (37f, -3f, -54f);
@@ -1188,7 +1188,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 				finalTarget = new Vector3 (-243f, 4f, -41f);
 				
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -1203,7 +1203,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 				
 				
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -1217,7 +1217,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 			Vector3 secondTarget;
 			Vector3 thirdTarget;
 			Transform playerTransform = multiplayerScriptRef.getPlayerTransform ();
-			Vector3 targetObj = transform.position;
+			Vector3 cameraPosition = transform.position;
 
 			if (Main.playerServerStatus) {
 				thirdTarget = new Vector3 (152f, 98f, 97f);
@@ -1225,7 +1225,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 				finalTarget = new Vector3 (-151f, 98f, 97f);
 				
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -1239,7 +1239,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 				thirdTarget = new Vector3 (-151f, 98f, -101f);
 
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -1253,7 +1253,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 			Vector3 secondTarget;
 			Vector3 thirdTarget;
 			Transform playerTransform = multiplayerScriptRef.getPlayerTransform ();
-			Vector3 targetObj = transform.position;
+			Vector3 cameraPosition = transform.position;
 			Vector3 point1 = new Vector3(352f,98f,97f);
 			Vector3 point2 = new Vector3(-302f,98f,97f);
 			Vector3 point3 = new Vector3(-302f,98f,-101);
@@ -1265,7 +1265,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 				finalTarget = new Vector3 (-302f, 98f, 97f);
 				
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -1279,7 +1279,7 @@ public class MultiPlayerCamera : MonoBehaviour {
 				thirdTarget = new Vector3 (302f, 98f, -101f);
 				
 				if (playerObj) {
-					playerObj.transform.position = targetObj;
+					playerObj.transform.position = cameraPosition;
 					playerObj.transform.LookAt (finalTarget); 
 					navigationAngleLeft = playerObj.transform.rotation.eulerAngles.y;
 					playerObj.transform.LookAt (secondTarget);  
@@ -2940,8 +2940,8 @@ public class MultiPlayerCamera : MonoBehaviour {
 			transform.position = new Vector3(bulletObj.transform.position.x+rightchangeVal,bulletObj.transform.position.y+yCamVal, bulletObj.transform.position.z+0.5f+zCamVal);
 		}
 		
-		Vector3 targetObj = bulletObj.transform.position;
-		transform.LookAt(targetObj);
+		Vector3 bulletPosition = bulletObj.transform.position;
+		transform.LookAt(bulletPosition);
 		if((tempDist <=1.5f ) && !gobackafterkill){
 			if(zCamVal >=2f) {
 				zCamVal = 2f;
@@ -3108,8 +3108,8 @@ public class MultiPlayerCamera : MonoBehaviour {
 			transform.position = new Vector3(bulletObj.transform.position.x+rightchangeVal,bulletObj.transform.position.y+yCamVal, zposbulletcam2+zCamVal);
 		}
 		
-		Vector3 targetObj = bulletObj.transform.position;
-		transform.LookAt(targetObj);
+		Vector3 bulletPosition = bulletObj.transform.position;
+		transform.LookAt(bulletPosition);
 		float tempDistbul = Vector3.Distance(bulletObj.transform.position, multiplayerScriptRef.bulletHitPoint);
 		bulletObj.transform.GetChild (0).transform.localRotation = Quaternion.Euler (new Vector3(0f, 0f, killCamBulletAngle));
 		killCamBulletAngle += (Time.deltaTime*550);
@@ -3240,8 +3240,8 @@ public class MultiPlayerCamera : MonoBehaviour {
 		}
 		
 		
-		Vector3 targetObj = bulletObj.transform.position;
-		transform.LookAt(targetObj);
+		Vector3 bulletPosition = bulletObj.transform.position;
+		transform.LookAt(bulletPosition);
 		float tempDistbul = Vector3.Distance(bulletObj.transform.position, multiplayerScriptRef.bulletHitPoint);
 		bulletObj.transform.GetChild (0).transform.localRotation = Quaternion.Euler (new Vector3(0f, 0f, killCamBulletAngle));
 		killCamBulletAngle += (Time.deltaTime*550);
@@ -3398,8 +3398,8 @@ public class MultiPlayerCamera : MonoBehaviour {
 			transform.position = new Vector3(bulletObj.transform.position.x+10f,bulletObj.transform.position.y+2f, bulletObj.transform.position.z+10f);
 		}
 		
-		Vector3 targetObj = bulletObj.transform.position;
-		transform.LookAt(targetObj);
+		Vector3 bulletPosition = bulletObj.transform.position;
+		transform.LookAt(bulletPosition);
 		
 		
 		bulletObj.transform.GetChild (0).transform.localRotation = Quaternion.Euler (new Vector3(0f, 0f, killCamBulletAngle));
