@@ -263,12 +263,12 @@ namespace Player
 				new object[] { "Rt_Shin", 0.1f, 0.3f, 0f, 0.14f, 0.3f, 0.16f },
 				new object[] { "Rt_Shoe", 0.1f, 0.06f, 0.05f, 0.12f, 0.12f, 0.26f },
 			};
-			foreach (object[] z in zones)
+			foreach (object[] zone in zones)
 			{
-				GameObject part = Child(soldier, (string)z[0]);
+				GameObject part = Child(soldier, (string)zone[0]);
 				part.layer = hitLayer;
-				part.transform.localPosition = new Vector3((float)z[1], (float)z[2], (float)z[3]);
-				part.AddComponent<BoxCollider>().size = new Vector3((float)z[4], (float)z[5], (float)z[6]);
+				part.transform.localPosition = new Vector3((float)zone[1], (float)zone[2], (float)zone[3]);
+				part.AddComponent<BoxCollider>().size = new Vector3((float)zone[4], (float)zone[5], (float)zone[6]);
 			}
 			ms.soldierObj = soldier;
 

@@ -514,16 +514,16 @@ namespace Player
 					throw new CommandError("no member " + name + " on " + t.Name);
 				cur = m is FieldInfo ? ((FieldInfo)m).GetValue(cur) : ((PropertyInfo)m).GetValue(cur);
 				type = null;
-				int b = part.IndexOf('[');
-				while (b >= 0)
+				int open = part.IndexOf('[');
+				while (open >= 0)
 				{
-					int e = part.IndexOf(']', b);
-					int index = int.Parse(part.Substring(b + 1, e - b - 1), CultureInfo.InvariantCulture);
+					int close = part.IndexOf(']', open);
+					int index = int.Parse(part.Substring(open + 1, close - open - 1), CultureInfo.InvariantCulture);
 					IList list = cur as IList;
 					if (list == null)
 						throw new CommandError(name + " is not a list");
 					cur = list[index];
-					b = part.IndexOf('[', e);
+					open = part.IndexOf('[', close);
 				}
 			}
 			return cur;
