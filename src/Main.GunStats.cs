@@ -427,11 +427,11 @@ public partial class Main : MonoBehaviour
                 }
             }
         }
-        GunsOwned[0] = 1;
-        GunsOwned[1] = PlayerPrefs.GetInt("GunsOwned1");
-        GunsOwned[2] = PlayerPrefs.GetInt("GunsOwned2");
-        GunsOwned[3] = PlayerPrefs.GetInt("GunsOwned3");
-        GunsOwned[4] = PlayerPrefs.GetInt("GunsOwned4");
+        GunsOwned[GUN_AP] = 1;
+        GunsOwned[GUN_SSX] = PlayerPrefs.GetInt("GunsOwned1");
+        GunsOwned[GUN_MM] = PlayerPrefs.GetInt("GunsOwned2");
+        GunsOwned[GUN_WM] = PlayerPrefs.GetInt("GunsOwned3");
+        GunsOwned[GUN_T7] = PlayerPrefs.GetInt("GunsOwned4");
         currentGunId = PlayerPrefs.GetInt("currentGunId");
         currentEquippedGunId = PlayerPrefs.GetInt("currentEquippedGunId");
     }
@@ -576,15 +576,15 @@ public partial class Main : MonoBehaviour
         {
             float currCap = GunDefaultValues[j, CAPACITY];
             int index = 0;
-            if (j == 0)
+            if (j == GUN_AP)
                 index = 3;
-            else if (j == 1)
+            else if (j == GUN_SSX)
                 index = 5;
-            else if (j == 2)
+            else if (j == GUN_MM)
                 index = 7;
-            else if (j == 3)
+            else if (j == GUN_WM)
                 index = 9;
-            else if (j == 4)
+            else if (j == GUN_T7)
                 index = 12;
             // Gun j has index upgrade slots: gun 0 has 3, 1 has 5, 2 has 7, 3 has 9 and 4 has 12.
             // Any id outside 0..4 leaves index at 0, so only the default value is used. The same
@@ -604,15 +604,15 @@ public partial class Main : MonoBehaviour
     {
         float currCap = GunDefaultValues[_gunId, CAPACITY];
         int index = 0;
-        if (_gunId == 0)
+        if (_gunId == GUN_AP)
             index = 3;
-        else if (_gunId == 1)
+        else if (_gunId == GUN_SSX)
             index = 5;
-        else if (_gunId == 2)
+        else if (_gunId == GUN_MM)
             index = 7;
-        else if (_gunId == 3)
+        else if (_gunId == GUN_WM)
             index = 9;
-        else if (_gunId == 4)
+        else if (_gunId == GUN_T7)
             index = 12;
         for (int i = 0; i < index; i++)
         {
@@ -631,15 +631,15 @@ public partial class Main : MonoBehaviour
         // The slot count here comes from GetCurrentGunId(), while the base value and the per-slot
         // values come from opponentSelectedGunId. If these ids differ, the loop length and the
         // values come from different guns.
-        if (GetCurrentGunId() == 0)
+        if (GetCurrentGunId() == GUN_AP)
             index = 3;
-        else if (GetCurrentGunId() == 1)
+        else if (GetCurrentGunId() == GUN_SSX)
             index = 5;
-        else if (GetCurrentGunId() == 2)
+        else if (GetCurrentGunId() == GUN_MM)
             index = 7;
-        else if (GetCurrentGunId() == 3)
+        else if (GetCurrentGunId() == GUN_WM)
             index = 9;
-        else if (GetCurrentGunId() == 4)
+        else if (GetCurrentGunId() == GUN_T7)
             index = 12;
         for (int i = 0; i < index; i++)
         {
@@ -659,15 +659,15 @@ public partial class Main : MonoBehaviour
             float currReloadTime = GunDefaultValues[j, RELOAD_TIME];
             float clipBonus = 0;
             int index = 0;
-            if (j == 0)
+            if (j == GUN_AP)
                 index = 3;
-            else if (j == 1)
+            else if (j == GUN_SSX)
                 index = 5;
-            else if (j == 2)
+            else if (j == GUN_MM)
                 index = 7;
-            else if (j == 3)
+            else if (j == GUN_WM)
                 index = 9;
-            else if (j == 4)
+            else if (j == GUN_T7)
                 index = 12;
             for (int i = 0; i < index; i++)
             {
@@ -684,15 +684,15 @@ public partial class Main : MonoBehaviour
         float currReloadTime = GunDefaultValues[_gunId, RELOAD_TIME];
         float clipBonus = 0;
         int index = 0;
-        if (_gunId == 0)
+        if (_gunId == GUN_AP)
             index = 3;
-        else if (_gunId == 1)
+        else if (_gunId == GUN_SSX)
             index = 5;
-        else if (_gunId == 2)
+        else if (_gunId == GUN_MM)
             index = 7;
-        else if (_gunId == 3)
+        else if (_gunId == GUN_WM)
             index = 9;
-        else if (_gunId == 4)
+        else if (_gunId == GUN_T7)
             index = 12;
         for (int i = 0; i < index; i++)
         {
@@ -710,15 +710,15 @@ public partial class Main : MonoBehaviour
         float currReloadTime = GunDefaultValues[opponentSelectedGunId, RELOAD_TIME];
         float clipBonus = 0;
         int index = 0;
-        if (GetCurrentGunId() == 0)
+        if (GetCurrentGunId() == GUN_AP)
             index = 3;
-        else if (GetCurrentGunId() == 1)
+        else if (GetCurrentGunId() == GUN_SSX)
             index = 5;
-        else if (GetCurrentGunId() == 2)
+        else if (GetCurrentGunId() == GUN_MM)
             index = 7;
-        else if (GetCurrentGunId() == 3)
+        else if (GetCurrentGunId() == GUN_WM)
             index = 9;
-        else if (GetCurrentGunId() == 4)
+        else if (GetCurrentGunId() == GUN_T7)
             index = 12;
         for (int i = 0; i < index; i++)
         {
@@ -736,15 +736,15 @@ public partial class Main : MonoBehaviour
             float currFireRate = GunDefaultValues[j, FIRE_RATE];
             float clipBonus = 0;
             int index = 0;
-            if (j == 0)
+            if (j == GUN_AP)
                 index = 3;
-            else if (j == 1)
+            else if (j == GUN_SSX)
                 index = 5;
-            else if (j == 2)
+            else if (j == GUN_MM)
                 index = 7;
-            else if (j == 3)
+            else if (j == GUN_WM)
                 index = 9;
-            else if (j == 4)
+            else if (j == GUN_T7)
                 index = 12;
             for (int i = 0; i < index; i++)
             {
@@ -760,15 +760,15 @@ public partial class Main : MonoBehaviour
         float currFireRate = GunDefaultValues[_gunId, FIRE_RATE];
         float clipBonus = 0;
         int index = 0;
-        if (_gunId == 0)
+        if (_gunId == GUN_AP)
             index = 3;
-        else if (_gunId == 1)
+        else if (_gunId == GUN_SSX)
             index = 5;
-        else if (_gunId == 2)
+        else if (_gunId == GUN_MM)
             index = 7;
-        else if (_gunId == 3)
+        else if (_gunId == GUN_WM)
             index = 9;
-        else if (_gunId == 4)
+        else if (_gunId == GUN_T7)
             index = 12;
         for (int i = 0; i < index; i++)
         {
@@ -785,15 +785,15 @@ public partial class Main : MonoBehaviour
         float currFireRate = GunDefaultValues[opponentSelectedGunId, FIRE_RATE];
         float clipBonus = 0;
         int index = 0;
-        if (GetCurrentGunId() == 0)
+        if (GetCurrentGunId() == GUN_AP)
             index = 3;
-        else if (GetCurrentGunId() == 1)
+        else if (GetCurrentGunId() == GUN_SSX)
             index = 5;
-        else if (GetCurrentGunId() == 2)
+        else if (GetCurrentGunId() == GUN_MM)
             index = 7;
-        else if (GetCurrentGunId() == 3)
+        else if (GetCurrentGunId() == GUN_WM)
             index = 9;
-        else if (GetCurrentGunId() == 4)
+        else if (GetCurrentGunId() == GUN_T7)
             index = 12;
         for (int i = 0; i < index; i++)
         {
@@ -814,15 +814,15 @@ public partial class Main : MonoBehaviour
             int currPower = Mathf.FloorToInt(GunDefaultValues[j, POWER]);
             int barrelBonus = 0, bulletBonus = 0;
             int index = 0;
-            if (j == 0)
+            if (j == GUN_AP)
                 index = 3;
-            else if (j == 1)
+            else if (j == GUN_SSX)
                 index = 5;
-            else if (j == 2)
+            else if (j == GUN_MM)
                 index = 7;
-            else if (j == 3)
+            else if (j == GUN_WM)
                 index = 9;
-            else if (j == 4)
+            else if (j == GUN_T7)
                 index = 12;
             for (int i = 0; i < index; i++)
             {
@@ -844,15 +844,15 @@ public partial class Main : MonoBehaviour
         int currPower = Mathf.FloorToInt(GunDefaultValues[_gunId, POWER]);
         int barrelBonus = 0, bulletBonus = 0;
         int index = 0;
-        if (_gunId == 0)
+        if (_gunId == GUN_AP)
             index = 3;
-        else if (_gunId == 1)
+        else if (_gunId == GUN_SSX)
             index = 5;
-        else if (_gunId == 2)
+        else if (_gunId == GUN_MM)
             index = 7;
-        else if (_gunId == 3)
+        else if (_gunId == GUN_WM)
             index = 9;
-        else if (_gunId == 4)
+        else if (_gunId == GUN_T7)
             index = 12;
         for (int i = 0; i < index; i++)
         {
@@ -873,15 +873,15 @@ public partial class Main : MonoBehaviour
         int currPower = Mathf.FloorToInt(GunDefaultValues[opponentSelectedGunId, POWER]);
         int barrelBonus = 0, bulletBonus = 0;
         int index = 0;
-        if (GetCurrentGunId() == 0)
+        if (GetCurrentGunId() == GUN_AP)
             index = 3;
-        else if (GetCurrentGunId() == 1)
+        else if (GetCurrentGunId() == GUN_SSX)
             index = 5;
-        else if (GetCurrentGunId() == 2)
+        else if (GetCurrentGunId() == GUN_MM)
             index = 7;
-        else if (GetCurrentGunId() == 3)
+        else if (GetCurrentGunId() == GUN_WM)
             index = 9;
-        else if (GetCurrentGunId() == 4)
+        else if (GetCurrentGunId() == GUN_T7)
             index = 12;
         for (int i = 0; i < index; i++)
         {
@@ -905,15 +905,15 @@ public partial class Main : MonoBehaviour
             int barrelBonus = 0;
             int scopeBonus = 0;
             int index = 0;
-            if (j == 0)
+            if (j == GUN_AP)
                 index = 3;
-            else if (j == 1)
+            else if (j == GUN_SSX)
                 index = 5;
-            else if (j == 2)
+            else if (j == GUN_MM)
                 index = 7;
-            else if (j == 3)
+            else if (j == GUN_WM)
                 index = 9;
-            else if (j == 4)
+            else if (j == GUN_T7)
                 index = 12;
 
             for (int i = 0; i < index; i++)
@@ -935,15 +935,15 @@ public partial class Main : MonoBehaviour
         int currStab = Mathf.FloorToInt(GunDefaultValues[_gunId, STABILTY]);
         int barrelBonus = 0, scopeBonus = 0;
         int index = 0;
-        if (_gunId == 0)
+        if (_gunId == GUN_AP)
             index = 3;
-        else if (_gunId == 1)
+        else if (_gunId == GUN_SSX)
             index = 5;
-        else if (_gunId == 2)
+        else if (_gunId == GUN_MM)
             index = 7;
-        else if (_gunId == 3)
+        else if (_gunId == GUN_WM)
             index = 9;
-        else if (_gunId == 4)
+        else if (_gunId == GUN_T7)
             index = 12;
         for (int i = 0; i < index; i++)
         {
@@ -966,15 +966,15 @@ public partial class Main : MonoBehaviour
             float currZoom = GunDefaultValues[j, ZOOM];
             float scopeBonus = 0;
             int index = 0;
-            if (j == 0)
+            if (j == GUN_AP)
                 index = 3;
-            else if (j == 1)
+            else if (j == GUN_SSX)
                 index = 5;
-            else if (j == 2)
+            else if (j == GUN_MM)
                 index = 7;
-            else if (j == 3)
+            else if (j == GUN_WM)
                 index = 9;
-            else if (j == 4)
+            else if (j == GUN_T7)
                 index = 12;
             for (int i = 0; i < index; i++)
             {
