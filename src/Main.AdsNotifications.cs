@@ -84,7 +84,7 @@ public partial class Main : MonoBehaviour {
 					PlayerPrefs.SetInt ("menuAchvMinorId", achievements.ACHV_DO_ANY_INAPP);
 				}
 			}
-			if (buyingGun == 3) {
+			if (buyingGun == GUN_WM) {
 				if (PlayerPrefs.GetInt ("gotAchvInMenu") == 0) {
 					if (achievements.threeStarCurrentCounter == achievements.ACHV_PURCHASE_GUN) {
 						PlayerPrefs.SetInt ("gotAchvInMenu", 1);
@@ -93,10 +93,10 @@ public partial class Main : MonoBehaviour {
 					}
 				}
 				buyingGun = 0;
-				GunsOwned[3] = 1;
+				GunsOwned[GUN_WM] = 1;
 				
 			}
-			else if (buyingGun == 4) {
+			else if (buyingGun == GUN_T7) {
 				if (PlayerPrefs.GetInt ("gotAchvInMenu") == 0) {
 					if (achievements.threeStarCurrentCounter == achievements.ACHV_PURCHASE_GUN) {
 						PlayerPrefs.SetInt ("gotAchvInMenu", 1);
@@ -105,7 +105,7 @@ public partial class Main : MonoBehaviour {
 					}
 				}
 				buyingGun = 0;
-				GunsOwned[4] = 1;
+				GunsOwned[GUN_T7] = 1;
 			}
 			else {
 				if (iosSKUs[productID].Contains("coin")){

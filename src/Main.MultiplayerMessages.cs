@@ -19,19 +19,19 @@ public partial class Main : MonoBehaviour
 		
 		int _num_of_scopes_purchasable = 0;
 		
-		if (GetCurrentGunId () == 0) {
+		if (GetCurrentGunId () == GUN_AP) {
 			_num_of_scopes_purchasable = 3;
 		} // 2 purchasable + 1 inbuilt
-		if (GetCurrentGunId () == 1) {
+		if (GetCurrentGunId () == GUN_SSX) {
 			_num_of_scopes_purchasable = 5;
 		} // 4 purchasable + 1 inbuilt
-		if (GetCurrentGunId () == 2) {
+		if (GetCurrentGunId () == GUN_MM) {
 			_num_of_scopes_purchasable = 7;
 		} // 6 purchasable + 1 inbuilt
-		if (GetCurrentGunId () == 3) {
+		if (GetCurrentGunId () == GUN_WM) {
 			_num_of_scopes_purchasable = 9;
 		} // 8 purchasable + 1 inbuilt
-		if (GetCurrentGunId () == 4) {
+		if (GetCurrentGunId () == GUN_T7) {
 			_num_of_scopes_purchasable = 12;
 		} // 11 purchasable + 1 inbuilt
 		

@@ -713,15 +713,15 @@ public partial class Main : MonoBehaviour
 		// last upgrade slot. The current gun id must be 0–4, otherwise upgradeSlots stays 0 and
 		// index -1 throws.
 		int upgradeSlots = 0;
-		if (GetCurrentGunId () == 0)
+		if (GetCurrentGunId () == GUN_AP)
 			upgradeSlots = 3;
-		if (GetCurrentGunId () == 1)
+		if (GetCurrentGunId () == GUN_SSX)
 			upgradeSlots = 5;
-		if (GetCurrentGunId () == 2)
+		if (GetCurrentGunId () == GUN_MM)
 			upgradeSlots = 7;
-		if (GetCurrentGunId () == 3)
+		if (GetCurrentGunId () == GUN_WM)
 			upgradeSlots = 9;
-		if (GetCurrentGunId () == 4)
+		if (GetCurrentGunId () == GUN_T7)
 			upgradeSlots = 12;
 		
 		

@@ -272,11 +272,11 @@ public partial class MultiplayerScript : MonoBehaviour {
     /// sees the hint. For example, at level 4 with gunLockLevels[1] = 5, ScottSx is chosen.
     /// </summary>
     void InitRankUpGun() {
-        if (Main.achievements.levelNumber <= Main.gunLockLevels[1] && PlayerPrefs.GetInt("Gun1UnlockShown") != 1) {  // player's level has not passed this gun's unlock level
+        if (Main.achievements.levelNumber <= Main.gunLockLevels[Main.GUN_SSX] && PlayerPrefs.GetInt("Gun1UnlockShown") != 1) {  // player's level has not passed this gun's unlock level
             gunRankUpObj = (GameObject)Instantiate(Resources.Load("Guns/ScottSx"), new Vector3(0f, 0f, 0f), Quaternion.identity);
             // The hint reads: localized prefix, then the rank name at that gun's lock level, then
             // the localized suffix. gunLockLevels[n] must be a valid index into LevelNames.
-            rankupPanelCanvas.GetComponent<RankUpCanvas>().lockedText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNames[Main.gunLockLevels[1]] + ScriptLocalization.to_unlock_this_gun;
+            rankupPanelCanvas.GetComponent<RankUpCanvas>().lockedText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNames[Main.gunLockLevels[Main.GUN_SSX]] + ScriptLocalization.to_unlock_this_gun;
             gunRankUpObj.transform.parent = rankUpGuns.transform;
 
                 // Wide screens of 1.7 or more, around 16:9, place the gun nearest the camera.
@@ -298,11 +298,11 @@ public partial class MultiplayerScript : MonoBehaviour {
                     gunRankUpObj.transform.localScale = new Vector3(2f, 2f, 1.4f);
                 }
         }
-        else if (Main.achievements.levelNumber <= Main.gunLockLevels[2] && PlayerPrefs.GetInt("Gun2UnlockShown") != 1) {
+        else if (Main.achievements.levelNumber <= Main.gunLockLevels[Main.GUN_MM] && PlayerPrefs.GetInt("Gun2UnlockShown") != 1) {
             // Whatever spawn position is given here is replaced by the localPosition set below
             // once the gun is parented.
             gunRankUpObj = (GameObject)Instantiate(Resources.Load("Guns/Marksman"), Main.GetGunPosition(Main.GUN_DSR50, Main.STANCE_PRONE), Quaternion.identity);
-            rankupPanelCanvas.GetComponent<RankUpCanvas>().lockedText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNames[Main.gunLockLevels[2]] + ScriptLocalization.to_unlock_this_gun;
+            rankupPanelCanvas.GetComponent<RankUpCanvas>().lockedText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNames[Main.gunLockLevels[Main.GUN_MM]] + ScriptLocalization.to_unlock_this_gun;
             gunRankUpObj.transform.parent = rankUpGuns.transform;
 
                 // Same aspect bands as above, with depths tuned for this model's size.
@@ -322,9 +322,9 @@ public partial class MultiplayerScript : MonoBehaviour {
                     gunRankUpObj.transform.localScale = new Vector3(2f, 2f, 1.4f);
                 }
         }
-        else if (Main.achievements.levelNumber <= Main.gunLockLevels[3] && PlayerPrefs.GetInt("Gun3UnlockShown") != 1) {
+        else if (Main.achievements.levelNumber <= Main.gunLockLevels[Main.GUN_WM] && PlayerPrefs.GetInt("Gun3UnlockShown") != 1) {
             gunRankUpObj = (GameObject)Instantiate(Resources.Load("Guns/Wiedmann"), Main.GetGunPosition(Main.GUN_MS11, Main.STANCE_PRONE), Quaternion.identity);
-            rankupPanelCanvas.GetComponent<RankUpCanvas>().lockedText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNames[Main.gunLockLevels[3]] + ScriptLocalization.to_unlock_this_gun;
+            rankupPanelCanvas.GetComponent<RankUpCanvas>().lockedText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNames[Main.gunLockLevels[Main.GUN_WM]] + ScriptLocalization.to_unlock_this_gun;
             gunRankUpObj.transform.parent = rankUpGuns.transform;
 
                 // Same aspect bands, with depths tuned for this model.
@@ -344,9 +344,9 @@ public partial class MultiplayerScript : MonoBehaviour {
                     gunRankUpObj.transform.localScale = new Vector3(2f, 2f, 1.4f);
                 }
         }
-        else if (Main.achievements.levelNumber <= Main.gunLockLevels[4] && PlayerPrefs.GetInt("Gun4UnlockShown") != 1) {
+        else if (Main.achievements.levelNumber <= Main.gunLockLevels[Main.GUN_T7] && PlayerPrefs.GetInt("Gun4UnlockShown") != 1) {
             gunRankUpObj = (GameObject)Instantiate(Resources.Load("Guns/T7"), Main.GetGunPosition(Main.GUN_MS200, Main.STANCE_PRONE), Quaternion.identity);
-            rankupPanelCanvas.GetComponent<RankUpCanvas>().lockedText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNames[Main.gunLockLevels[4]] + ScriptLocalization.to_unlock_this_gun;
+            rankupPanelCanvas.GetComponent<RankUpCanvas>().lockedText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNames[Main.gunLockLevels[Main.GUN_T7]] + ScriptLocalization.to_unlock_this_gun;
             gunRankUpObj.transform.parent = rankUpGuns.transform;
 
                 // Same aspect bands. This model sits furthest from the camera in every band.

@@ -291,23 +291,23 @@ public partial class MultiplayerScript : MonoBehaviour
                 // Index of the top upgrade slot for each gun: 0→2, 1→4, 2→6, 3→8, 4→11. Any other
                 // gun id keeps 2. The scope check below uses the same table.
                 int barrel = 2;
-                if (Main.GetCurrentEquippedGunId() == 0)
+                if (Main.GetCurrentEquippedGunId() == Main.GUN_AP)
                 {
                     barrel = 2;
                 }
-                if (Main.GetCurrentEquippedGunId() == 1)
+                if (Main.GetCurrentEquippedGunId() == Main.GUN_SSX)
                 {
                     barrel = 4;
                 }
-                if (Main.GetCurrentEquippedGunId() == 2)
+                if (Main.GetCurrentEquippedGunId() == Main.GUN_MM)
                 {
                     barrel = 6;
                 }
-                if (Main.GetCurrentEquippedGunId() == 3)
+                if (Main.GetCurrentEquippedGunId() == Main.GUN_WM)
                 {
                     barrel = 8;
                 }
-                if (Main.GetCurrentEquippedGunId() == 4)
+                if (Main.GetCurrentEquippedGunId() == Main.GUN_T7)
                 {
                     barrel = 11;
                 }
@@ -324,23 +324,23 @@ public partial class MultiplayerScript : MonoBehaviour
             if (Main.achievements.threeStarCurrentCounter == Main.achievements.ACHV_FULLY_UPGRADE_SCOPE)
             {
                 int barrel = 2;
-                if (Main.GetCurrentEquippedGunId() == 0)
+                if (Main.GetCurrentEquippedGunId() == Main.GUN_AP)
                 {
                     barrel = 2;
                 }
-                if (Main.GetCurrentEquippedGunId() == 1)
+                if (Main.GetCurrentEquippedGunId() == Main.GUN_SSX)
                 {
                     barrel = 4;
                 }
-                if (Main.GetCurrentEquippedGunId() == 2)
+                if (Main.GetCurrentEquippedGunId() == Main.GUN_MM)
                 {
                     barrel = 6;
                 }
-                if (Main.GetCurrentEquippedGunId() == 3)
+                if (Main.GetCurrentEquippedGunId() == Main.GUN_WM)
                 {
                     barrel = 8;
                 }
-                if (Main.GetCurrentEquippedGunId() == 4)
+                if (Main.GetCurrentEquippedGunId() == Main.GUN_T7)
                 {
                     barrel = 11;
                 }
@@ -381,7 +381,7 @@ public partial class MultiplayerScript : MonoBehaviour
             if (Main.achievements.threeStarCurrentCounter == Main.achievements.ACHV_UNLOCK_ALL_GUNS)
             {
                 // True only when all five guns, ids 0 to 4, are owned.
-                if (Main.GunsOwned[0] == 1 && Main.GunsOwned[1] == 1 && Main.GunsOwned[2] == 1 && Main.GunsOwned[3] == 1 && Main.GunsOwned[4] == 1)
+                if (Main.GunsOwned[Main.GUN_AP] == 1 && Main.GunsOwned[Main.GUN_SSX] == 1 && Main.GunsOwned[Main.GUN_MM] == 1 && Main.GunsOwned[Main.GUN_WM] == 1 && Main.GunsOwned[Main.GUN_T7] == 1)
                 {
                     PlayerPrefs.SetInt("gotAchvInMenu", 1);
                     PlayerPrefs.SetInt("menuAchvMajorId", Main.achievements.TYPE_THREE_STAR);

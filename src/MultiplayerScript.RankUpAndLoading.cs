@@ -23,7 +23,7 @@ public partial class MultiplayerScript : MonoBehaviour {
 			
 			// Reaching any of the levels at gunLockLevels indexes 1 to 4 marks a gun as unlocked
 			// this game. Index 0 is never checked.
-			if(Main.achievements.levelNumber == Main.gunLockLevels[1] || Main.achievements.levelNumber == Main.gunLockLevels[2] || Main.achievements.levelNumber == Main.gunLockLevels[3] || Main.achievements.levelNumber == Main.gunLockLevels[4])
+			if(Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_SSX] || Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_MM] || Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_WM] || Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_T7])
 			{
 				PlayerPrefs.SetInt("GunUnlockedThisGame" , 1);
 				Main.gunUnlockedThisGame = true;

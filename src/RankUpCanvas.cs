@@ -251,7 +251,7 @@ public class RankUpCanvas : MonoBehaviour
             // The gun reveal shows only up to the last gun level and only until the fourth gun's
             // unlock has been shown. The panel shifts left to make room, and gunsDelay repeats the
             // same test so the shift and the reveal stay in step.
-            if (Main.achievements.levelNumber <= Main.gunLockLevels[4] && PlayerPrefs.GetInt("Gun4UnlockShown") != 1)
+            if (Main.achievements.levelNumber <= Main.gunLockLevels[Main.GUN_T7] && PlayerPrefs.GetInt("Gun4UnlockShown") != 1)
             {
                 LeanTween.moveLocal(panelBG.transform.parent.gameObject, new Vector3(-450f, 0f, 0f), 0.5f).setEase(LeanTweenType.easeInOutQuad);
             }
@@ -259,7 +259,7 @@ public class RankUpCanvas : MonoBehaviour
 
         LeanTween.delayedCall(gunsDelay, () =>
         {
-            if (Main.achievements.levelNumber <= Main.gunLockLevels[4] && PlayerPrefs.GetInt("Gun4UnlockShown") != 1)
+            if (Main.achievements.levelNumber <= Main.gunLockLevels[Main.GUN_T7] && PlayerPrefs.GetInt("Gun4UnlockShown") != 1)
             {
                 rankUpGuns.SetActive(true);
                 // The flag is set elsewhere. Otherwise the locked state is shown.
@@ -269,19 +269,19 @@ public class RankUpCanvas : MonoBehaviour
                     unlocked.gameObject.SetActive(true);
                     // Records which gun's unlock has been shown, matched by the level at which it
                     // unlocks.
-                    if (Main.achievements.levelNumber == Main.gunLockLevels[1])
+                    if (Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_SSX])
                     {
                         PlayerPrefs.SetInt("Gun1UnlockShown", 1);
                     }
-                    else if (Main.achievements.levelNumber == Main.gunLockLevels[2])
+                    else if (Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_MM])
                     {
                         PlayerPrefs.SetInt("Gun2UnlockShown", 1);
                     }
-                    else if (Main.achievements.levelNumber == Main.gunLockLevels[3])
+                    else if (Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_WM])
                     {
                         PlayerPrefs.SetInt("Gun3UnlockShown", 1);
                     }
-                    else if (Main.achievements.levelNumber == Main.gunLockLevels[4])
+                    else if (Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_T7])
                     {
                         PlayerPrefs.SetInt("Gun4UnlockShown", 1);
                     }

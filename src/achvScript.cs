@@ -304,19 +304,19 @@ public class achvScript : MonoBehaviour {
 				// The slot index checked differs per gun: gun 0 uses 2, gun 1 uses 4, gun 2 uses
 				// 6, gun 3 uses 8 and gun 4 uses 11. Each branch fires only for its own i, so one
 				// owned barrel at the listed slot unlocks this.
-				if(i == 0 && Main.GunsOwnedData[i, Main.BARREL, 2] == 1){
+				if(i == Main.GUN_AP && Main.GunsOwnedData[i, Main.BARREL, 2] == 1){
 					gotBARREL = true;
 				}
-				if(i == 1 && Main.GunsOwnedData[i, Main.BARREL, 4] == 1){
+				if(i == Main.GUN_SSX && Main.GunsOwnedData[i, Main.BARREL, 4] == 1){
 					gotBARREL = true;
 				}
-				if(i == 2 && Main.GunsOwnedData[i, Main.BARREL, 6] == 1){
+				if(i == Main.GUN_MM && Main.GunsOwnedData[i, Main.BARREL, 6] == 1){
 					gotBARREL = true;
 				}
-				if(i == 3 && Main.GunsOwnedData[i, Main.BARREL, 8] == 1){
+				if(i == Main.GUN_WM && Main.GunsOwnedData[i, Main.BARREL, 8] == 1){
 					gotBARREL = true;
 				}
-				if(i == 4 && Main.GunsOwnedData[i, Main.BARREL, 11] == 1){
+				if(i == Main.GUN_T7 && Main.GunsOwnedData[i, Main.BARREL, 11] == 1){
 					gotBARREL = true;
 				}
 			}
@@ -356,19 +356,19 @@ public class achvScript : MonoBehaviour {
 			for(int i = 0; i < 5; i++){
 				
 				// Uses the same per-gun slot mapping as the barrel check (2, 4, 6, 8, 11).
-				if(i == 0 && Main.GunsOwnedData[i, Main.BULLET, 2] == 1){
+				if(i == Main.GUN_AP && Main.GunsOwnedData[i, Main.BULLET, 2] == 1){
 					gotBULLET = true;
 				}
-				if(i == 1 && Main.GunsOwnedData[i, Main.BULLET, 4] == 1){
+				if(i == Main.GUN_SSX && Main.GunsOwnedData[i, Main.BULLET, 4] == 1){
 					gotBULLET = true;
 				}
-				if(i == 2 && Main.GunsOwnedData[i, Main.BULLET, 6] == 1){
+				if(i == Main.GUN_MM && Main.GunsOwnedData[i, Main.BULLET, 6] == 1){
 					gotBULLET = true;
 				}
-				if(i == 3 && Main.GunsOwnedData[i, Main.BULLET, 8] == 1){
+				if(i == Main.GUN_WM && Main.GunsOwnedData[i, Main.BULLET, 8] == 1){
 					gotBULLET = true;
 				}
-				if(i == 4 && Main.GunsOwnedData[i, Main.BULLET, 11] == 1){
+				if(i == Main.GUN_T7 && Main.GunsOwnedData[i, Main.BULLET, 11] == 1){
 					gotBULLET = true;
 				}
 				
@@ -390,23 +390,23 @@ public class achvScript : MonoBehaviour {
 				// All four upgrades (bullet, barrel, clip, scope) must be owned at the listed slot
 				// of the same gun. For example, gun 1 needs all four at slot 4; a full set split
 				// across different guns does not count.
-				if(i == 0 && Main.GunsOwnedData[i, Main.BULLET, 2] == 1 && Main.GunsOwnedData[i, Main.BARREL, 2] == 1 &&
+				if(i == Main.GUN_AP && Main.GunsOwnedData[i, Main.BULLET, 2] == 1 && Main.GunsOwnedData[i, Main.BARREL, 2] == 1 &&
 					 Main.GunsOwnedData[i, Main.CLIP, 2] == 1 && Main.GunsOwnedData[i, Main.SCOPE, 2] == 1){
 					gotALL = true;
 				}
-				if(i == 1 && Main.GunsOwnedData[i, Main.BULLET, 4] == 1 && Main.GunsOwnedData[i, Main.BARREL, 4] == 1 &&
+				if(i == Main.GUN_SSX && Main.GunsOwnedData[i, Main.BULLET, 4] == 1 && Main.GunsOwnedData[i, Main.BARREL, 4] == 1 &&
 					Main.GunsOwnedData[i, Main.CLIP, 4] == 1 && Main.GunsOwnedData[i, Main.SCOPE, 4] == 1){
 					gotALL = true;
 				}
-				if(i == 2 && Main.GunsOwnedData[i, Main.BULLET, 6] == 1 && Main.GunsOwnedData[i, Main.BARREL, 6] == 1 &&
+				if(i == Main.GUN_MM && Main.GunsOwnedData[i, Main.BULLET, 6] == 1 && Main.GunsOwnedData[i, Main.BARREL, 6] == 1 &&
 					Main.GunsOwnedData[i, Main.CLIP, 6] == 1 && Main.GunsOwnedData[i, Main.SCOPE, 6] == 1){
 					gotALL = true;
 				}
-				if(i == 3 && Main.GunsOwnedData[i, Main.BULLET, 8] == 1 && Main.GunsOwnedData[i, Main.BARREL, 8] == 1 &&
+				if(i == Main.GUN_WM && Main.GunsOwnedData[i, Main.BULLET, 8] == 1 && Main.GunsOwnedData[i, Main.BARREL, 8] == 1 &&
 					Main.GunsOwnedData[i, Main.CLIP, 8] == 1 && Main.GunsOwnedData[i, Main.SCOPE, 8] == 1){
 					gotALL = true;
 				}
-				if(i == 4 && Main.GunsOwnedData[i, Main.BULLET, 11] == 1 && Main.GunsOwnedData[i, Main.BARREL, 11] == 1 &&
+				if(i == Main.GUN_T7 && Main.GunsOwnedData[i, Main.BULLET, 11] == 1 && Main.GunsOwnedData[i, Main.BARREL, 11] == 1 &&
 					Main.GunsOwnedData[i, Main.CLIP, 11] == 1 && Main.GunsOwnedData[i, Main.SCOPE, 11] == 1){
 					gotALL = true;
 				}

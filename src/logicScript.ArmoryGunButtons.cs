@@ -29,22 +29,22 @@ public partial class logicScript : MonoBehaviour {
         lockT7.SetActive(false);
         // gunLockLevels indices 1 to 4 belong to Scott, MM, WM and T7. Index 0 belongs to the SVD
         // and is checked only in handleGunSVDButton.
-        if(Main.achievements.levelNumber<Main.gunLockLevels[1])
+        if(Main.achievements.levelNumber<Main.gunLockLevels[Main.GUN_SSX])
         {
             lockScott.SetActive(true);
         }
 
-        if(   Main.achievements.levelNumber<Main.gunLockLevels[2])
+        if(   Main.achievements.levelNumber<Main.gunLockLevels[Main.GUN_MM])
         {
             lockMM.SetActive(true);
         }
 
-        if(Main.achievements.levelNumber<Main.gunLockLevels[3])
+        if(Main.achievements.levelNumber<Main.gunLockLevels[Main.GUN_WM])
        {
             lockWm.SetActive(true);
         }
 
-        if(Main.achievements.levelNumber<Main.gunLockLevels[4])
+        if(Main.achievements.levelNumber<Main.gunLockLevels[Main.GUN_T7])
         {
             lockT7.SetActive(true);
         }
@@ -177,7 +177,7 @@ public partial class logicScript : MonoBehaviour {
 
                 // Exact equality means only a rifle unlocked at exactly the current level blinks.
                 // A player who skipped past a level gets no blink for it.
-                if (Main.achievements.levelNumber == Main.gunLockLevels[1])
+                if (Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_SSX])
                 {
                     armorySXHighlightImageUnlock.SetActive(true);
                     armorySXHighlightImageUnlock.GetComponent<Animator>().Play("BlinkScottUnlock");
@@ -187,7 +187,7 @@ public partial class logicScript : MonoBehaviour {
                     c = c + 1;
                 }
 
-                if (Main.achievements.levelNumber == Main.gunLockLevels[2])
+                if (Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_MM])
                 {
                     armoryMMHighlightImageUnlock.SetActive(true);
                     armoryMMHighlightImageUnlock.GetComponent<Animator>().Play("BlinkMMUnlock");
@@ -195,7 +195,7 @@ public partial class logicScript : MonoBehaviour {
                     c = c + 1;
                 }
 
-                if (Main.achievements.levelNumber == Main.gunLockLevels[3])
+                if (Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_WM])
                 {
                     armoryWMHighlightImageUnlock.SetActive(true);
                     armoryWMHighlightImageUnlock.GetComponent<Animator>().Play("BlinkWMUnlock");
@@ -203,7 +203,7 @@ public partial class logicScript : MonoBehaviour {
                     c = c + 1;
                 }
 
-                if (Main.achievements.levelNumber == Main.gunLockLevels[4])
+                if (Main.achievements.levelNumber == Main.gunLockLevels[Main.GUN_T7])
                 {
                     armoryT7HighlightImageUnlock.SetActive(true);
                     armoryT7HighlightImageUnlock.GetComponent<Animator>().Play("BlinkT7Unlock");
@@ -503,7 +503,7 @@ public partial class logicScript : MonoBehaviour {
 		// index.
 		lastSelectedGunsCost = Main.GunsCost[gunSelectionIndex];
 
-		gunSelectionIndex = 0;
+		gunSelectionIndex = Main.GUN_AP;
 
         currentSelectedGunsCost = Main.GunsCost[gunSelectionIndex];
 
@@ -519,11 +519,11 @@ public partial class logicScript : MonoBehaviour {
         
 		// LevelNamesAbbreviations and rankTextures are indexed by the unlock level, so both need
 		// an entry for every value in gunLockLevels.
-		if(Main.achievements.levelNumber<Main.gunLockLevels[0])
+		if(Main.achievements.levelNumber<Main.gunLockLevels[Main.GUN_AP])
 		{
 				gunLockCanvas.enable();
-				gunLockCanvas.contentText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNamesAbbreviations[Main.gunLockLevels[0]] + ScriptLocalization.to_unlock_this_gun ;
-				gunLockCanvas.rankImage.GetComponent<RawImage>().texture = rankTextures[Main.gunLockLevels[0]];
+				gunLockCanvas.contentText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNamesAbbreviations[Main.gunLockLevels[Main.GUN_AP]] + ScriptLocalization.to_unlock_this_gun ;
+				gunLockCanvas.rankImage.GetComponent<RawImage>().texture = rankTextures[Main.gunLockLevels[Main.GUN_AP]];
 		}
 		else
 			gunLockCanvas.disable();
@@ -598,11 +598,11 @@ public partial class logicScript : MonoBehaviour {
         }
 
         // Uses gunLockLevels index 1, the same entry as the Scott lock icon on the armory page.
-        if (Main.achievements.levelNumber<Main.gunLockLevels[1])
+        if (Main.achievements.levelNumber<Main.gunLockLevels[Main.GUN_SSX])
 		{
 				gunLockCanvas.enable();
-				gunLockCanvas.contentText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNamesAbbreviations[Main.gunLockLevels[1]] + ScriptLocalization.to_unlock_this_gun ;
-				gunLockCanvas.rankImage.GetComponent<RawImage>().texture = rankTextures[Main.gunLockLevels[1]];
+				gunLockCanvas.contentText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNamesAbbreviations[Main.gunLockLevels[Main.GUN_SSX]] + ScriptLocalization.to_unlock_this_gun ;
+				gunLockCanvas.rankImage.GetComponent<RawImage>().texture = rankTextures[Main.gunLockLevels[Main.GUN_SSX]];
 		}
 		else
 			gunLockCanvas.disable();
@@ -667,11 +667,11 @@ public partial class logicScript : MonoBehaviour {
         }
 
         // Uses gunLockLevels index 2, the same entry as the MM lock icon.
-        if (Main.achievements.levelNumber<Main.gunLockLevels[2])
+        if (Main.achievements.levelNumber<Main.gunLockLevels[Main.GUN_MM])
 		{
 				gunLockCanvas.enable();
-				gunLockCanvas.contentText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNamesAbbreviations[Main.gunLockLevels[2]] + ScriptLocalization.to_unlock_this_gun ;
-				gunLockCanvas.rankImage.GetComponent<RawImage>().texture = rankTextures[Main.gunLockLevels[2]];
+				gunLockCanvas.contentText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNamesAbbreviations[Main.gunLockLevels[Main.GUN_MM]] + ScriptLocalization.to_unlock_this_gun ;
+				gunLockCanvas.rankImage.GetComponent<RawImage>().texture = rankTextures[Main.gunLockLevels[Main.GUN_MM]];
 		}
 		else
 			gunLockCanvas.disable();
@@ -738,11 +738,11 @@ public partial class logicScript : MonoBehaviour {
         }
 
         // Uses gunLockLevels index 3, the same entry as the WM lock icon.
-        if (Main.achievements.levelNumber<Main.gunLockLevels[3])
+        if (Main.achievements.levelNumber<Main.gunLockLevels[Main.GUN_WM])
 		{
 				gunLockCanvas.enable();
-				gunLockCanvas.contentText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNamesAbbreviations[Main.gunLockLevels[3]] + ScriptLocalization.to_unlock_this_gun ;
-				gunLockCanvas.rankImage.GetComponent<RawImage>().texture = rankTextures[Main.gunLockLevels[3]];
+				gunLockCanvas.contentText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNamesAbbreviations[Main.gunLockLevels[Main.GUN_WM]] + ScriptLocalization.to_unlock_this_gun ;
+				gunLockCanvas.rankImage.GetComponent<RawImage>().texture = rankTextures[Main.gunLockLevels[Main.GUN_WM]];
 		}
 		else
 			gunLockCanvas.disable();
@@ -808,11 +808,11 @@ public partial class logicScript : MonoBehaviour {
         }
 
         // Uses gunLockLevels index 4, the same entry as the T7 lock icon.
-        if (Main.achievements.levelNumber<Main.gunLockLevels[4])
+        if (Main.achievements.levelNumber<Main.gunLockLevels[Main.GUN_T7])
 		{
 				gunLockCanvas.enable();
-				gunLockCanvas.contentText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNamesAbbreviations[Main.gunLockLevels[4]] + ScriptLocalization.to_unlock_this_gun ;
-				gunLockCanvas.rankImage.GetComponent<RawImage>().texture = rankTextures[Main.gunLockLevels[4]];
+				gunLockCanvas.contentText.GetComponent<Text>().text = ScriptLocalization.Rank_up_to + Main.achievements.LevelNamesAbbreviations[Main.gunLockLevels[Main.GUN_T7]] + ScriptLocalization.to_unlock_this_gun ;
+				gunLockCanvas.rankImage.GetComponent<RawImage>().texture = rankTextures[Main.gunLockLevels[Main.GUN_T7]];
 		}
 		else
 			gunLockCanvas.disable();

@@ -602,19 +602,19 @@ public partial class logicScript : MonoBehaviour
 			// The number of rifle-part tiers depends on the current gun id: 0→3, 1→5, 2→7, 3→9,
 			// 4→12. Any other id leaves 0, so the check below returns at once.
 			int maxPanels = 0;
-			if(Main.GetCurrentGunId() == 0){
+			if(Main.GetCurrentGunId() == Main.GUN_AP){
 				maxPanels = 3;
 			}
-			if(Main.GetCurrentGunId() == 1){
+			if(Main.GetCurrentGunId() == Main.GUN_SSX){
 				maxPanels = 5;
 			}
-			if(Main.GetCurrentGunId() == 2){
+			if(Main.GetCurrentGunId() == Main.GUN_MM){
 				maxPanels = 7;
 			}	
-			if(Main.GetCurrentGunId() == 3){
+			if(Main.GetCurrentGunId() == Main.GUN_WM){
 				maxPanels = 9;
 			}
-			if(Main.GetCurrentGunId() == 4){
+			if(Main.GetCurrentGunId() == Main.GUN_T7){
 				maxPanels = 12;
 			}
 

@@ -15,7 +15,7 @@ public partial class logicScript : MonoBehaviour
         // Gun ids start at 0 while the saved keys start at 1, so id 0 reads the GUN1_ keys, id 1
         // reads GUN2_, and so on up to id 4 reading GUN5_. An id outside 0 to 4 matches no branch,
         // so no weapon marker changes, but the gear checks below still run.
-        if(Main.GetCurrentGunId()==0){ 
+        if(Main.GetCurrentGunId()==Main.GUN_AP){ 
             // PlayerPrefs.GetInt returns 0 for a key that was never saved, so an upgrade never
             // started counts as not ready. Only the exact value 1 raises the marker; any other
             // stored number is ignored. The || stops reading keys at the first slot that holds 1.
@@ -61,7 +61,7 @@ public partial class logicScript : MonoBehaviour
                 clockBullet.transform.parent.gameObject.SetActive(false);
             }
         }
-        else if(Main.GetCurrentGunId()==1){
+        else if(Main.GetCurrentGunId()==Main.GUN_SSX){
             // The number of slots per category grows with the gun: 3 for GUN1, 5 for GUN2, 7 for
             // GUN3, 9 for GUN4 and 12 for GUN5. A slot past these counts is never read, so a flag
             // saved under a higher number raises no marker.
@@ -100,7 +100,7 @@ public partial class logicScript : MonoBehaviour
                 skinExclamationOn = true;
             }
         }
-        else if(Main.GetCurrentGunId()==2){
+        else if(Main.GetCurrentGunId()==Main.GUN_MM){
             // Same steps as the GUN1 branch, with 7 slots per category except skins.
             if(PlayerPrefs.GetInt("GUN3_SCOPE1") == 1 || PlayerPrefs.GetInt("GUN3_SCOPE2") == 1 || PlayerPrefs.GetInt("GUN3_SCOPE3") == 1 || PlayerPrefs.GetInt("GUN3_SCOPE4") == 1 || PlayerPrefs.GetInt("GUN3_SCOPE5") == 1 || PlayerPrefs.GetInt("GUN3_SCOPE6") == 1 || PlayerPrefs.GetInt("GUN3_SCOPE7") == 1) {
                 scopeNotification.gameObject.SetActive(true);
@@ -136,7 +136,7 @@ public partial class logicScript : MonoBehaviour
                 skinExclamationOn = true;
             }
         }
-        else if(Main.GetCurrentGunId()==3){
+        else if(Main.GetCurrentGunId()==Main.GUN_WM){
             // Same steps as the GUN1 branch, with 9 slots per category except skins.
             if(PlayerPrefs.GetInt("GUN4_SCOPE1") == 1 || PlayerPrefs.GetInt("GUN4_SCOPE2") == 1 || PlayerPrefs.GetInt("GUN4_SCOPE3") == 1 || PlayerPrefs.GetInt("GUN4_SCOPE4") == 1 || PlayerPrefs.GetInt("GUN4_SCOPE5") == 1 || PlayerPrefs.GetInt("GUN4_SCOPE6") == 1 || PlayerPrefs.GetInt("GUN4_SCOPE7") == 1 || PlayerPrefs.GetInt("GUN4_SCOPE8") == 1 || PlayerPrefs.GetInt("GUN4_SCOPE9") == 1) {
                 scopeNotification.gameObject.SetActive(true);
@@ -172,7 +172,7 @@ public partial class logicScript : MonoBehaviour
                 skinExclamationOn = true;
             }
         }
-        else if(Main.GetCurrentGunId()==4){
+        else if(Main.GetCurrentGunId()==Main.GUN_T7){
             // Same steps as the GUN1 branch, with 12 slots per category except skins. Keys run up
             // to SCOPE12, BARREL12 and so on, with no zero padding.
             if(PlayerPrefs.GetInt("GUN5_SCOPE1") == 1 || PlayerPrefs.GetInt("GUN5_SCOPE2") == 1 || PlayerPrefs.GetInt("GUN5_SCOPE3") == 1 || PlayerPrefs.GetInt("GUN5_SCOPE4") == 1 || PlayerPrefs.GetInt("GUN5_SCOPE5") == 1 || PlayerPrefs.GetInt("GUN5_SCOPE6") == 1 || PlayerPrefs.GetInt("GUN5_SCOPE7") == 1 || PlayerPrefs.GetInt("GUN5_SCOPE8") == 1 || PlayerPrefs.GetInt("GUN5_SCOPE9") == 1 || PlayerPrefs.GetInt("GUN5_SCOPE10") == 1 || PlayerPrefs.GetInt("GUN5_SCOPE11") == 1 || PlayerPrefs.GetInt("GUN5_SCOPE12") == 1) {

@@ -294,23 +294,23 @@ public partial class logicScript : MonoBehaviour
 		}
 		else
 		{
-			if (Main.GetCurrentGunId() == 0)
+			if (Main.GetCurrentGunId() == Main.GUN_AP)
 			{
 				lastSlot = 2;
 			}
-			if (Main.GetCurrentGunId() == 1)
+			if (Main.GetCurrentGunId() == Main.GUN_SSX)
 			{
 				lastSlot = 4;
 			}
-			if (Main.GetCurrentGunId() == 2)
+			if (Main.GetCurrentGunId() == Main.GUN_MM)
 			{
 				lastSlot = 6;
 			}
-			if (Main.GetCurrentGunId() == 3)
+			if (Main.GetCurrentGunId() == Main.GUN_WM)
 			{
 				lastSlot = 8;
 			}
-			if (Main.GetCurrentGunId() == 4)
+			if (Main.GetCurrentGunId() == Main.GUN_T7)
 			{
 				lastSlot = 11;
 			}

@@ -392,12 +392,12 @@ public partial class logicScript : MonoBehaviour
             // On the armory page, the maximum-bar lengths are always taken from entry 4 of each
             // maximum table, whatever gun is selected. This gives every gun the same reference
             // length.
-            powerNewUIMaxUpgValObj.transform.localScale = new Vector3((Main.GunMaxPowerVal[4] - 50) / 300.0f, powerNewUIMaxUpgValObj.transform.localScale.y, powerNewUIMaxUpgValObj.transform.localScale.z);
-            stabilityNewUIMaxUpgValObj.transform.localScale = new Vector3(Main.GunMaxStabilityVal[4] / 100.0f, stabilityNewUIMaxUpgValObj.transform.localScale.y, stabilityNewUIMaxUpgValObj.transform.localScale.z);
-            zoomNewUIMaxUpgValObj.transform.localScale = new Vector3(Main.GunMaxZoomVal[4] / 8.0f, zoomNewUIMaxUpgValObj.transform.localScale.y, zoomNewUIMaxUpgValObj.transform.localScale.z);
-            capacityNewUIMaxUpgValObj.transform.localScale = new Vector3(Main.GunMaxCapacityVal[4] / 8.0f, capacityNewUIMaxUpgValObj.transform.localScale.y, capacityNewUIMaxUpgValObj.transform.localScale.z);
-            rtNewUIMaxUpgValObj.transform.localScale = new Vector3((5.0f - Main.GunMaxReloadTimeVal[4] + 0.75f) / 5.0f, rtNewUIMaxUpgValObj.transform.localScale.y, rtNewUIMaxUpgValObj.transform.localScale.z);
-            frNewUIMaxUpgValObj.transform.localScale = new Vector3((2.5f - Main.GunMaxFireRateVal[4] + 0.5f) / 2.5f, frNewUIMaxUpgValObj.transform.localScale.y, frNewUIMaxUpgValObj.transform.localScale.z);
+            powerNewUIMaxUpgValObj.transform.localScale = new Vector3((Main.GunMaxPowerVal[Main.GUN_T7] - 50) / 300.0f, powerNewUIMaxUpgValObj.transform.localScale.y, powerNewUIMaxUpgValObj.transform.localScale.z);
+            stabilityNewUIMaxUpgValObj.transform.localScale = new Vector3(Main.GunMaxStabilityVal[Main.GUN_T7] / 100.0f, stabilityNewUIMaxUpgValObj.transform.localScale.y, stabilityNewUIMaxUpgValObj.transform.localScale.z);
+            zoomNewUIMaxUpgValObj.transform.localScale = new Vector3(Main.GunMaxZoomVal[Main.GUN_T7] / 8.0f, zoomNewUIMaxUpgValObj.transform.localScale.y, zoomNewUIMaxUpgValObj.transform.localScale.z);
+            capacityNewUIMaxUpgValObj.transform.localScale = new Vector3(Main.GunMaxCapacityVal[Main.GUN_T7] / 8.0f, capacityNewUIMaxUpgValObj.transform.localScale.y, capacityNewUIMaxUpgValObj.transform.localScale.z);
+            rtNewUIMaxUpgValObj.transform.localScale = new Vector3((5.0f - Main.GunMaxReloadTimeVal[Main.GUN_T7] + 0.75f) / 5.0f, rtNewUIMaxUpgValObj.transform.localScale.y, rtNewUIMaxUpgValObj.transform.localScale.z);
+            frNewUIMaxUpgValObj.transform.localScale = new Vector3((2.5f - Main.GunMaxFireRateVal[Main.GUN_T7] + 0.5f) / 2.5f, frNewUIMaxUpgValObj.transform.localScale.y, frNewUIMaxUpgValObj.transform.localScale.z);
         }
 
         //GLOVES

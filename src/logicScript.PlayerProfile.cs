@@ -410,7 +410,7 @@ public partial class logicScript : MonoBehaviour
     }
     if (Main.buyUpgradeTutorialOn) {
       // Clears the first barrel upgrade on gun 0 so the upgrade tutorial has something to buy.
-      Main.GunsOwnedData [0, Main.BARREL, 0] = 0;        
+      Main.GunsOwnedData [Main.GUN_AP, Main.BARREL, 0] = 0;        
       buyBarrelTutorialOn = true;
       buyUpgradeMainPageOn = true;
     }

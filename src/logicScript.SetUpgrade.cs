@@ -32,35 +32,35 @@ public partial class logicScript : MonoBehaviour {
 		// 7, gun 3 gives 9 and gun 4 gives 12. Any other id leaves it at 0.
 		int numOfUpgrades = 0;
 
-		if (Main.GetCurrentGunId() == 0)
+		if (Main.GetCurrentGunId() == Main.GUN_AP)
 		{
 
 			numOfUpgrades = 3;
 
 		}
 
-		if (Main.GetCurrentGunId() == 1)
+		if (Main.GetCurrentGunId() == Main.GUN_SSX)
 		{
 
 			numOfUpgrades = 5;
 
 		}
 
-        if (Main.GetCurrentGunId() == 2)
+        if (Main.GetCurrentGunId() == Main.GUN_MM)
         {
 
             numOfUpgrades = 7;
 
         }
 
-        if (Main.GetCurrentGunId() == 3)
+        if (Main.GetCurrentGunId() == Main.GUN_WM)
         {
 
             numOfUpgrades = 9;
 
         }
 
-        if (Main.GetCurrentGunId() == 4)
+        if (Main.GetCurrentGunId() == Main.GUN_T7)
         {
 
             numOfUpgrades = 12;
@@ -464,35 +464,35 @@ public partial class logicScript : MonoBehaviour {
 		// ownership loop below scans only the slots that exist for this gun.
 		int numOfUpgrades = 0;
 
-		if (Main.GetCurrentGunId() == 0)
+		if (Main.GetCurrentGunId() == Main.GUN_AP)
 		{
 
 			numOfUpgrades = 3;
 
 		}
 
-		if (Main.GetCurrentGunId() == 1)
+		if (Main.GetCurrentGunId() == Main.GUN_SSX)
 		{
 
 			numOfUpgrades = 5;
 
 		}
 
-        if (Main.GetCurrentGunId() == 2)
+        if (Main.GetCurrentGunId() == Main.GUN_MM)
         {
 
             numOfUpgrades = 7;
 
         }
 
-        if (Main.GetCurrentGunId() == 3)
+        if (Main.GetCurrentGunId() == Main.GUN_WM)
         {
 
             numOfUpgrades = 9;
 
         }
 
-        if (Main.GetCurrentGunId() == 4)
+        if (Main.GetCurrentGunId() == Main.GUN_T7)
         {
 
             numOfUpgrades = 12;

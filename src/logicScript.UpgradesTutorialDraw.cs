@@ -21,7 +21,7 @@ public partial class logicScript : MonoBehaviour
 				Main.timeForThisStep += Time.deltaTime;
 				// Slot 0 is forced to unowned on every frame of this step. This keeps the rifle
 				// buyable until the player moves on.
-				Main.GunsOwned [0] = 0;
+				Main.GunsOwned [Main.GUN_AP] = 0;
 				tutorialBarCanvas.gameObject.SetActive (true);
 				// The doOnce flags toggle between steps. This step sets doOnceItsTime to true, and
 				// the next step shows its text only while it is true, then clears it. If either

@@ -27,7 +27,7 @@ public partial class logicScript : MonoBehaviour
 			rightPanelItemNameBottom.text = " ";
 			// The first rifle has no locked or price state. It is always either equipped or
 			// selectable.
-			if (Main.GetCurrentEquippedGunId() == 0)
+			if (Main.GetCurrentEquippedGunId() == Main.GUN_AP)
 			{
 				rifleBarStateCostText.text = ScriptLocalization.Equipped;
 			}
@@ -51,15 +51,15 @@ public partial class logicScript : MonoBehaviour
 			rightPanelItemName.text = ScriptLocalization.Scott_Sx;
 			rightPanelItemNameBottom.text = " ";
 			rifleBarStateCostText.transform.localPosition = new Vector3(0.0f, rifleBarStateCostText.transform.localPosition.y, 0.0f);
-			if (Main.GetCurrentEquippedGunId() == 1)
+			if (Main.GetCurrentEquippedGunId() == Main.GUN_SSX)
 			{
 				rifleBarStateCostText.text = ScriptLocalization.Equipped;
 			}
-			else if (Main.GunsOwned[1] == 1)
+			else if (Main.GunsOwned[Main.GUN_SSX] == 1)
 			{
 				rifleBarStateCostText.text = ScriptLocalization.Select;
 			}
-			else if (Main.achievements.levelNumber < Main.gunLockLevels[1])
+			else if (Main.achievements.levelNumber < Main.gunLockLevels[Main.GUN_SSX])
 			{
 				rifleBarStateCostText.text = ScriptLocalization.LOCKED;
 			}
@@ -118,15 +118,15 @@ public partial class logicScript : MonoBehaviour
 			rifleBarCoinsTexture.SetActive(false);
 			rifleBarPremiumTexture.SetActive(false);
 			rifleBarStateCostText.transform.localPosition = new Vector3(0.0f, rifleBarStateCostText.transform.localPosition.y, 0.0f);
-			if (Main.GetCurrentEquippedGunId() == 2)
+			if (Main.GetCurrentEquippedGunId() == Main.GUN_MM)
 			{
 				rifleBarStateCostText.text = ScriptLocalization.Equipped;
 			}
-			else if (Main.GunsOwned[2] == 1)
+			else if (Main.GunsOwned[Main.GUN_MM] == 1)
 			{
 				rifleBarStateCostText.text = ScriptLocalization.Select;
 			}
-			else if (Main.achievements.levelNumber < Main.gunLockLevels[2])
+			else if (Main.achievements.levelNumber < Main.gunLockLevels[Main.GUN_MM])
 			{
 				rifleBarStateCostText.text = ScriptLocalization.LOCKED;
 			}
@@ -177,15 +177,15 @@ public partial class logicScript : MonoBehaviour
 			rifleBarCoinsTexture.SetActive(false);
 			rifleBarPremiumTexture.SetActive(false);
 			rifleBarStateCostText.transform.localPosition = new Vector3(0.0f, rifleBarStateCostText.transform.localPosition.y, 0.0f);
-			if (Main.GetCurrentEquippedGunId() == 3)
+			if (Main.GetCurrentEquippedGunId() == Main.GUN_WM)
 			{
 				rifleBarStateCostText.text = ScriptLocalization.Equipped;
 			}
-			else if (Main.GunsOwned[3] == 1)
+			else if (Main.GunsOwned[Main.GUN_WM] == 1)
 			{
 				rifleBarStateCostText.text = ScriptLocalization.Select;
 			}
-			else if (Main.achievements.levelNumber < Main.gunLockLevels[3])
+			else if (Main.achievements.levelNumber < Main.gunLockLevels[Main.GUN_WM])
 			{
 				rifleBarStateCostText.text = ScriptLocalization.LOCKED;
 			}
@@ -235,15 +235,15 @@ public partial class logicScript : MonoBehaviour
 			rightPanelItemName.text = ScriptLocalization.T7;
 			rightPanelItemNameBottom.text = " ";
 			rifleBarStateCostText.transform.localPosition = new Vector3(0.0f, rifleBarStateCostText.transform.localPosition.y, 0.0f);
-			if (Main.GetCurrentEquippedGunId() == 4)
+			if (Main.GetCurrentEquippedGunId() == Main.GUN_T7)
 			{
 				rifleBarStateCostText.text = ScriptLocalization.Equipped;
 			}
-			else if (Main.GunsOwned[4] == 1)
+			else if (Main.GunsOwned[Main.GUN_T7] == 1)
 			{
 				rifleBarStateCostText.text = ScriptLocalization.Select;
 			}
-			else if (Main.achievements.levelNumber < Main.gunLockLevels[4])
+			else if (Main.achievements.levelNumber < Main.gunLockLevels[Main.GUN_T7])
 			{
 				rifleBarStateCostText.text = ScriptLocalization.LOCKED;
 			}
