@@ -484,16 +484,16 @@ public partial class Main : MonoBehaviour
 
         // The stand stance is always owned on load; the saved "StanceStand" value is never read
         // back.
-        StanceOwned[0] = 1;
-        StanceOwned[1] = PlayerPrefs.GetInt("crouchStanceOn");
-        StanceOwned[2] = PlayerPrefs.GetInt("proneStanceOn");
+        StanceOwned[STANCE_STAND] = 1;
+        StanceOwned[STANCE_CROUCH] = PlayerPrefs.GetInt("crouchStanceOn");
+        StanceOwned[STANCE_PRONE] = PlayerPrefs.GetInt("proneStanceOn");
     }
 
     public void SaveStanceOwnedData()
     {
-        PlayerPrefs.SetInt("StanceStand", StanceOwned[0]);
-        PlayerPrefs.SetInt("crouchStanceOn", StanceOwned[1]);
-        PlayerPrefs.SetInt("proneStanceOn", StanceOwned[2]);
+        PlayerPrefs.SetInt("StanceStand", StanceOwned[STANCE_STAND]);
+        PlayerPrefs.SetInt("crouchStanceOn", StanceOwned[STANCE_CROUCH]);
+        PlayerPrefs.SetInt("proneStanceOn", StanceOwned[STANCE_PRONE]);
     }
 
     void InitializeAccessoriesOwnedData()

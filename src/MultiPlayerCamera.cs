@@ -189,10 +189,10 @@ public class MultiPlayerCamera : MonoBehaviour {
 		
 		// Near clip depends on the best stance owned: index 2 is checked before index 1, and the
 		// rest fall back to 0.13. Update overrides this every frame.
-		if (Main.StanceOwned [2] == 1) {
+		if (Main.StanceOwned [Main.STANCE_PRONE] == 1) {
 			this.GetComponent<Camera>().nearClipPlane = 0.22f;
 		}
-		else  if (Main.StanceOwned [1] == 1) {
+		else  if (Main.StanceOwned [Main.STANCE_CROUCH] == 1) {
 			this.GetComponent<Camera>().nearClipPlane = 0.22f;
 		}
 		else {
@@ -433,9 +433,9 @@ public class MultiPlayerCamera : MonoBehaviour {
 		// stance owned.
 		if (multiplayerScriptRef.GetScopeStatus ()) {
 			this.GetComponent<Camera>().nearClipPlane = 2f;
-		} else if (Main.StanceOwned [2] == 1) {
+		} else if (Main.StanceOwned [Main.STANCE_PRONE] == 1) {
 			this.GetComponent<Camera>().nearClipPlane = 0.12f;
-		} else if (Main.StanceOwned [1] == 1) {
+		} else if (Main.StanceOwned [Main.STANCE_CROUCH] == 1) {
 			this.GetComponent<Camera>().nearClipPlane = 0.15f;
 		} else {
 			this.GetComponent<Camera>().nearClipPlane = 0.1f;

@@ -493,7 +493,7 @@ public class achvScript : MonoBehaviour {
 		if(achvStatus[23] == 0){
 			bool gotAcc = false;
 			// Stance 1 unlocks 23 and stance 2 unlocks 24, each on its own.
-			if(Main.StanceOwned[1] == 1){
+			if(Main.StanceOwned[Main.STANCE_CROUCH] == 1){
 				gotAcc = true;
 			}
 			if(gotAcc == true){
@@ -507,7 +507,7 @@ public class achvScript : MonoBehaviour {
 		
 		if(achvStatus[24] == 0){
 			bool gotAcc = false;
-			if(Main.StanceOwned[2] == 1){
+			if(Main.StanceOwned[Main.STANCE_PRONE] == 1){
 				gotAcc = true;
 			}
 			if(gotAcc == true){
