@@ -755,8 +755,6 @@ public class PlayerStats
     /// </summary>
     public void Reset()
     {
-        bool prefStatus = false;
-
         PlayerPrefs.SetInt("totalWins", 0);
         totalWins = 0;
 
@@ -774,11 +772,7 @@ public class PlayerStats
         totalGamesPlayed = 0;
 
 
-        prefStatus = PlayerPrefs.HasKey("totalHitsReceived");
-        if (!prefStatus)
-        {
-            PlayerPrefs.SetInt("totalHitsReceived", 0);
-        }
+        PlayerPrefs.SetInt("totalHitsReceived", 0);
         totalHitsReceived = 0;
 
         PlayerPrefs.SetInt("totalBodyShots", 0);
@@ -794,6 +788,9 @@ public class PlayerStats
         PlayerPrefs.SetInt("levelsTotalPlayed" + 0, 0);
         PlayerPrefs.SetInt("levelsTotalPlayed" + 1, 0);
         PlayerPrefs.SetInt("levelsTotalPlayed" + 2, 0);
+
+        levelsTotalWins = new int[3] { 0, 0, 0 };
+        levelsTotalPlayed = new int[3] { 0, 0, 0 };
 
         totalLostMatches = 0;
 
