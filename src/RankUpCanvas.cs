@@ -61,6 +61,9 @@ public class RankUpCanvas : MonoBehaviour
     {
         // Zero width hides the banner; triggerRankUp then widens it to 1065 over prevRankDelay.
         promotedTextBG.sizeDelta = new Vector2(0f, 230f);       
+        // A second rank-up on this component starts both bars and their shared timer afresh.
+        newRankBarAnim = false;
+        delayBarAnim = 0f;
 
         // Tiny-duration tweens set the alpha almost at once while still going through LeanTween,
         // so a later tween on the same target starts from this value.
@@ -208,11 +211,12 @@ public class RankUpCanvas : MonoBehaviour
         {
             
             // Takes the part of the reward spent on finishing the old rank out of the match
-            // reward, so the remainder counts toward the new rank. lastXp is reset because
+            // reward, so the remainder counts toward the new rank. The old rank's span is the
+            // difference of neighbouring cumulative totals, as above. lastXp is reset because
             // progress in the new rank starts at zero.
             if (Main.achievements.levelNumber > 0)
             {
-                Main.xpRewardThisMatch -= Main.xpRequired[Main.achievements.levelNumber - 1] - (Main.lastXp);
+                Main.xpRewardThisMatch -= Main.xpRequired[Main.achievements.levelNumber - 1] - (Main.achievements.levelNumber > 1 ? Main.xpRequired[Main.achievements.levelNumber - 2] : 0) - (Main.lastXp);
             }
             else
             {

@@ -92,6 +92,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ARankUpPastRankOneKeepsTheRestOfTheRewardForTheNewRank()
+		{
+			// Rank 1 (span 50) with 40 XP: the win's 60 XP finish it with 10 and leave 50 in rank 2.
+			using (Session s = Harness.Start("Start", Harness.Profile(() => { PlayerPrefs.SetInt("levelNumber", 1); ObscuredPrefs.SetInt("totalXP", 40); })))
+			{
+				UnityEngine.Random.InitState(1);
+				MultiplayerScript ms = StartBotMatch(s);
+				PlayToTheResult(s, ms);
+				s.Run("call MultiplayerScript MultiplayerScript.handleResultsPanelNext");
+				s.Run("wait 15");
+				Assert.True(ms.showRankUpScreenStatus);
+				Assert.Equal(2, Main.achievements.levelNumber);
+				Assert.Equal(50, Main.GetTotalXP());
+				Assert.Equal(50, Main.xpRewardThisMatch);
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+
+		[Fact]
 		public void ScottSxEquippedPlaysARoundOfTheBotMatch()
 		{
 			// The match skins the Scott SX's body through the second material of its renderers.
