@@ -648,6 +648,7 @@ public partial class MultiplayerScript : MonoBehaviour
 								Main.menuAchievements.UpdateAchievement (Main.menuAchievements.TYPE_TWO_GOLD, NewAchievements.NEWACHV_GET_10_KILLS, 0);
 								Main.menuAchievements.UpdateAchievement (Main.menuAchievements.TYPE_TWO_GOLD, NewAchievements.NEWACHV_GET_15_KILLS, 0);
 								Main.menuAchievements.UpdateAchievement (Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_GET_20_KILLS, 0);
+								Main.menuAchievements.UpdateAchievement (Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_GET_30_KILLS, 0);
 								Main.menuAchievements.UpdateAchievement (Main.menuAchievements.TYPE_THREE_GOLD, NewAchievements.NEWACHV_GET_25_KILLS, 0);
 					
 								// Setting this stops the round timer at the top and blocks all

@@ -1169,6 +1169,8 @@ public class NewAchievements : MonoBehaviour {
                 case 16:
                 case 17:
                 case 18:
+                case 19:
+                case 20:
                 case 21:
                 case 22:
                 case 23:
@@ -1294,8 +1296,12 @@ public class NewAchievements : MonoBehaviour {
                     maxCounter = 20;
 
                     break;
+                case 6:
+                    maxCounter = 30;
+
+                    break;
                 case 3:
-                    maxCounter = 3;
+                    maxCounter = 5;
 
                     break;
                 case 25:
@@ -1460,7 +1466,7 @@ public class NewAchievements : MonoBehaviour {
             case 22:
             case 23:
             case 24:
-                achvTwoStarCounterString = twoGoldAchivementCounter + "/6";
+                achvTwoStarCounterString = twoGoldAchivementCounter + "/4";
                 break;
 
             case 2:
@@ -1578,6 +1584,8 @@ public class NewAchievements : MonoBehaviour {
                 achvThreeStarCounterString = threeGoldAchivementCounter + "/20";
                 break;
             case 3:
+                achvThreeStarCounterString = threeGoldAchivementCounter + "/5";
+                break;
             case 25:
                 achvThreeStarCounterString = threeGoldAchivementCounter + "/4";
                 break;
