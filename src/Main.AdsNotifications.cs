@@ -644,7 +644,9 @@ public partial class Main : MonoBehaviour {
 			{
 				using(AndroidJavaObject jo = jc.CallStatic<AndroidJavaObject>("instance"))
 				{
-					jo.Call("startNotificationAlarm", notification_text, notification_title, notification_text, bigImageURL, timeInSecsLoc, "param", dataStr, bigIconFileNew);
+					// The native method takes the case number as an int; 5 is the custom-time case
+					// of scheduleNotifications.
+					jo.Call("startNotificationAlarm", notification_text, notification_title, notification_text, bigImageURL, timeInSecsLoc, 5, dataStr, bigIconFileNew);
 				}
 			}
 		}

@@ -447,10 +447,10 @@ public partial class MultiplayerScript: MonoBehaviour
             friend2.SetActive(true);
             friend3.SetActive(true);
             fbConnectButton.SetActive(false);
-            // When the list is null, the rows are still shown but keep their previous text and
-            // images.
-            if(mainScriptRef.lstFriendsWeekly!=null){
-				int currentplayerIndex =-1;
+            // When the list is null or empty, the rows are still shown but keep their previous
+            // text and images.
+            if(mainScriptRef.lstFriendsWeekly!=null && mainScriptRef.lstFriendsWeekly.Count > 0){
+				int currentplayerIndex =0;
                 
 				for(int i=0;i<mainScriptRef.lstFriendsWeekly.Count;i++){
                     // IDs are stored escaped, so they are unescaped before comparing with the
@@ -466,9 +466,11 @@ public partial class MultiplayerScript: MonoBehaviour
 					}
 					
 				}
-				// The player at the top is shown with the next two entries. Each lower row is
-				// filled only if the list is long enough, so a one-entry list shows only row 1.
-				if(currentplayerIndex == 0){//if the player is in first position
+				// The player at the top, not on the board, or a list too short for a window: the
+				// top of the board is shown. Each lower row is filled only if the list is long
+				// enough, so a one-entry list shows only row 1.
+				if(currentplayerIndex == 0 || mainScriptRef.lstFriendsWeekly.Count < 3){//if the player is in first position
+					currentplayerIndex = 0;
 					name1.text = System.Uri.UnescapeDataString(mainScriptRef.lstFriendsWeekly[currentplayerIndex].playerName);
 					wins1.text = ""+mainScriptRef.lstFriendsWeekly[currentplayerIndex].playerWins;
 					rank1.text = "1";
