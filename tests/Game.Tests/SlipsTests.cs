@@ -1,5 +1,6 @@
 // Rules the menu's jobs rest on, where plain slips had broken them: the profile's
-// counters, unlocks and daily mission set across a launch; a fully upgraded T7 part; the refund popup.
+// counters, unlocks and daily mission set across a launch; the daily challenges' targets; a fully
+// upgraded T7 part; the refund popup.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -25,9 +26,13 @@ namespace Game.Tests
 				// Reset, then a win: the count starts again from zero.
 				Main.playerStats.AddTotalWins(5);
 				Main.playerStats.AddTotalKills(7);
+				Main.playerStats.AddTotalWinsLevels(1, 3);
+				Main.playerStats.SetTotalHitsReceived(4);
 				Main.playerStats.Reset();
 				Main.playerStats.AddTotalWins(1);
+				Main.playerStats.AddTotalWinsLevels(1, 1);
 				Assert.Equal(1, PlayerPrefs.GetInt("totalWins"));
+				Assert.Equal(1, PlayerPrefs.GetInt("levelsTotalWins1"));
 				Assert.Equal(0, Main.playerStats.GetTotalKills());
 
 				// The first achievement unlocked, as the match's check stores it.
@@ -44,8 +49,44 @@ namespace Game.Tests
 				s.Run("wait 2");
 				Assert.Equal(1, PlayerPrefs.GetInt("achv0"));
 				Assert.Equal(1, Main.playerStats.GetTotalWins());
+				Assert.Equal(0, Main.playerStats.GetTotalHitsReceived());
 				// The set after the last wraps to the first.
 				Assert.Equal(0, Main.menuAchievements.GetCurrentSetId());
+				Assert.Empty(Engine.Exceptions);
+			}
+		}
+
+		[Fact]
+		public void DailyChallengesAreWonAtTheCountTheirTextsName()
+		{
+			// Missions on (three games): each set's challenge is counted as the match's events call it.
+			using (Session s = Harness.Start("Start", Harness.Profile(() => PlayerPrefs.SetInt("totalGamesPlayed", 3))))
+			{
+				s.Run("wait 2");
+				NewAchievements a = Main.menuAchievements;
+				// Set 11's three-gold "dominate 5 matches", set 23's "30 kills", set 21's two-gold
+				// "4 kills with a lung shot".
+				int[,] cases = { { 11, a.TYPE_THREE_GOLD, NewAchievements.NEWACHV_DOMINATE_5_MATCHES, 5 },
+					{ 23, a.TYPE_THREE_GOLD, NewAchievements.NEWACHV_GET_30_KILLS, 30 },
+					{ 21, a.TYPE_TWO_GOLD, NewAchievements.NEWACHV_KILL_WITH_LUNGS_SHOT_4_TIMES, 4 } };
+				for (int c = 0; c < cases.GetLength(0); c++)
+				{
+					a.SetCurrentSetId(cases[c, 0]);
+					a.ResetAchievementsData();
+					for (int i = 1; i < cases[c, 3]; i++)
+						a.UpdateAchievement(cases[c, 1], cases[c, 2], 0);
+					Assert.False(a.twoGoldAchievementAchieved || a.threeGoldAchievementAchieved);
+					a.UpdateAchievement(cases[c, 1], cases[c, 2], 0);
+					Assert.True(cases[c, 1] == a.TYPE_TWO_GOLD ? a.twoGoldAchievementAchieved : a.threeGoldAchievementAchieved);
+				}
+				a.SetCurrentSetId(11);
+				a.ResetAchievementsData();
+				a.UpdateAchievement(a.TYPE_THREE_GOLD, NewAchievements.NEWACHV_DOMINATE_5_MATCHES, 0);
+				Assert.Equal("1/5", a.GetThreeStarCounterString(false));
+				a.SetCurrentSetId(21);
+				a.ResetAchievementsData();
+				a.UpdateAchievement(a.TYPE_TWO_GOLD, NewAchievements.NEWACHV_KILL_WITH_LUNGS_SHOT_4_TIMES, 0);
+				Assert.Equal("1/4", a.GetTwoStarCounterString(false));
 				Assert.Empty(Engine.Exceptions);
 			}
 		}
